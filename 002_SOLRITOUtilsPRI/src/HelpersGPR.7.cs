@@ -1,0 +1,12 @@
+#region usings
+#endregion
+
+namespace SOLRITO.Utils.PRI
+{
+    public partial class HelpersGPR
+    {
+        public partial class GprOrdensFabrico
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SOLRITO.Utils.PRI
+{
+    public partial class Plat
+    {
+        public partial class PltLicensing
+        {
+        }
+    }
+}
