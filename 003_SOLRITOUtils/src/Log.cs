@@ -598,7 +598,7 @@ namespace SOLRITO.Utils
                         EventLogEntryType   EvLogType;
                         EvtLog             = (EventLog)ListenerParams["EvtLog"];
                         EvLogType          = CastLogMsgSeverityToEventLogEntryType(eLogMsgSeverity);
-                        EvLog.WriteEventLog(FormattedMsg, EvLogType);
+                        EvLog.WriteEventLog(FormattedMsg, EvLogType, EvtLog);
                         break;
                     }
 

@@ -145,7 +145,7 @@ namespace SOLRITO.Utils
             // GetDirectoryName keeps only the folder part, so strFolderDLL is expected to be a
             // path to a file inside that folder. A bare folder path without a trailing separator
             // resolves to its parent: "C:\App\bin" gives "C:\App".
-            var strDLLPath = Path.Combine(Path.GetDirectoryName(strFolderDLL), strDLLNameOnly);
+            var strDLLPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(strFolderDLL), strDLLNameOnly);
             if (!File.Exists(strDLLPath))
                 throw new Exception(string.Format(UserMsg.RES_CHK_FILE_NOT_EXISTS, strDLLPath));
                 
@@ -196,7 +196,7 @@ namespace SOLRITO.Utils
 
             // Same path rule as CreateObjectInstance: the extension of strDllName is replaced by
             // ".dll", and the folder is taken from the path in strFolderDLL.
-            var strDLLPath = Path.Combine(Path.GetDirectoryName(strFolderDLL), strDLLNameOnly);
+            var strDLLPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(strFolderDLL), strDLLNameOnly);
             if (!File.Exists(strDLLPath))
                 throw new Exception(string.Format(UserMsg.RES_CHK_FILE_NOT_EXISTS, strDLLPath));
             Assembly assy = Assembly.LoadFrom(strDLLPath);

@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Collections.Generic;
 using Ionic.Zip;
+using ZipFile = Ionic.Zip.ZipFile;
 
 namespace SOLRITO.Utils
 	{

@@ -12,7 +12,6 @@ using System.Net.Mime;
 
 using ImapX;
 
-using SOLRITO.Utils.Data;
 using SOLRITO.Utils.ErrorHandling;
 
 using AA = OpenPop.Mime.Header;
@@ -506,7 +505,7 @@ namespace SOLRITO.Utils.Mail
                             {
                                 var fileName = file.FileName;
                                 Logger?.LogMsg(eLogLevel.Trace, $" Saving attachment file {fileName}, content type {file.ContentType.MediaType} on {Account.FileDirectory}...");
-                                File.WriteAllBytes(GetAttachmentFilePath(fileName), file.FileData);
+                                System.IO.File.WriteAllBytes(GetAttachmentFilePath(fileName), file.FileData);
                                 Logger?.LogMsg(eLogLevel.Trace, $" Attachment file {fileName} saved successfully.");
                                 mail.Attachments.Add(new EmailAttachment(fileName, file.FileData, file.ContentType.MediaType));
                             }
@@ -524,7 +523,7 @@ namespace SOLRITO.Utils.Mail
                                 mail.Body = mail.Body.Replace("\"cid:" + file.ContentId.Replace("<", "").Replace(">", "") + "\"", "\"data:" + file.ContentType.MediaType + ";base64," + imgBase64 + "\"");
 
                                 Logger?.LogMsg(eLogLevel.Trace, $" Saving attachment file {fileName}, content type {file.ContentType.MediaType} on {Account.FileDirectory}...");
-                                File.WriteAllBytes(GetAttachmentFilePath(fileName), file.FileData);
+                                System.IO.File.WriteAllBytes(GetAttachmentFilePath(fileName), file.FileData);
                                 Logger?.LogMsg(eLogLevel.Trace, $" Attachment file {fileName} saved successfully.");
                             }
                         }
@@ -663,7 +662,7 @@ namespace SOLRITO.Utils.Mail
                                         fileName = file.FileName;
                                     }
                                     Logger?.LogMsg(eLogLevel.Trace, $" Saving attachment file {fileName}, content type {file.ContentType.MediaType} on {Account.FileDirectory}...");
-                                    File.WriteAllBytes(GetAttachmentFilePath(fileName), file.Body);
+                                    System.IO.File.WriteAllBytes(GetAttachmentFilePath(fileName), file.Body);
                                     Logger?.LogMsg(eLogLevel.Trace, $" Attachment file {fileName} saved successfully.");
                                 }
                                 mail.Attachments.Add(new EmailAttachment(fileName, file.Body, file.ContentType.MediaType));
@@ -720,7 +719,7 @@ namespace SOLRITO.Utils.Mail
 
         private string GetAttachmentFilePath(string fileName)
         {
-            return Path.Combine(Account.FileDirectory, Path.GetFileName(fileName));
+            return System.IO.Path.Combine(Account.FileDirectory, System.IO.Path.GetFileName(fileName));
         }
 
         public static String ToEml(MailMessage pMail)
@@ -746,36 +745,36 @@ namespace SOLRITO.Utils.Mail
             // onde podemos optar por enviar para os bem endereçados, mas reportando os outros
             if (ex is System.Net.Mail.SmtpFailedRecipientsException)
             {
-                throw new SlimException("MAIL_DELIVERY_FAILED_RECIPIENT", "", ex);  // X emails não entregues!
+                throw new SolritoException("MAIL_DELIVERY_FAILED_RECIPIENT", "", ex);  // X emails não entregues!
             }
             else if (ex is System.Net.Mail.SmtpException)
             {
                 switch ((ex as System.Net.Mail.SmtpException).StatusCode)
                 {
                     case SmtpStatusCode.ClientNotPermitted:
-                        throw new SlimException("MAIL_AUTHENTICATION_ERROR", "", ex);
+                        throw new SolritoException("MAIL_AUTHENTICATION_ERROR", "", ex);
                     case SmtpStatusCode.ExceededStorageAllocation:
-                        throw new SlimException("MAIL_MESSAGE_TOO_LARGE_ON_DESTINATION_MBOX", "", ex);
+                        throw new SolritoException("MAIL_MESSAGE_TOO_LARGE_ON_DESTINATION_MBOX", "", ex);
                     case SmtpStatusCode.GeneralFailure:
-                        throw new SlimException("MAIL_SMTP_SERVER_NOT_FOUND", "", ex);
+                        throw new SolritoException("MAIL_SMTP_SERVER_NOT_FOUND", "", ex);
                     case SmtpStatusCode.InsufficientStorage:
-                        throw new SlimException("MAIL_SMTP_SERVICE_INSUFICIENT_STORAGE_RESOURCES", "", ex);
+                        throw new SolritoException("MAIL_SMTP_SERVICE_INSUFICIENT_STORAGE_RESOURCES", "", ex);
                     case SmtpStatusCode.LocalErrorInProcessing:
-                        throw new SlimException("MAIL_UNABLE_TO_RESOLVE_SMTP_SERVER_IP_ADDRESS", "", ex);
+                        throw new SolritoException("MAIL_UNABLE_TO_RESOLVE_SMTP_SERVER_IP_ADDRESS", "", ex);
                     case SmtpStatusCode.MailboxBusy:
-                        throw new SlimException("MAIL_DESTINATION_MAILBOX_IN_USE)", "", ex);
+                        throw new SolritoException("MAIL_DESTINATION_MAILBOX_IN_USE)", "", ex);
                     case SmtpStatusCode.MailboxNameNotAllowed:
-                        throw new SlimException("MAIL_DESTINATION_MAILBOX_SINTAX_ERROR", "", ex);
+                        throw new SolritoException("MAIL_DESTINATION_MAILBOX_SINTAX_ERROR", "", ex);
                     case SmtpStatusCode.MailboxUnavailable:
-                        throw new SlimException("MAIL_DESTINATION_MAILBOX_NOT_FOUND", "", ex);
+                        throw new SolritoException("MAIL_DESTINATION_MAILBOX_NOT_FOUND", "", ex);
                     case SmtpStatusCode.ServiceNotAvailable:
-                        throw new SlimException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
+                        throw new SolritoException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
                     case (SmtpStatusCode)453:
-                        throw new SlimException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
+                        throw new SolritoException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
                     case SmtpStatusCode.UserNotLocalTryAlternatePath:
-                        throw new SlimException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
+                        throw new SolritoException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
                     default:
-                        throw new SlimException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
+                        throw new SolritoException("MAIL_SMTP_SERVICE_NOT_AVAILABLE", "", ex);
                 }
             }
             else
