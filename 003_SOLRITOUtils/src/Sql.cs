@@ -41,6 +41,10 @@ namespace SOLRITO.Utils
             /// Retorna uma connection string DSN MySQL
             /// </summary>
             MySQL = 6,
+            /// <summary>
+            /// Retorna uma connection string ODBC SqlServer
+            /// </summary>
+            DbConnectionODBC = 7,
         }
 
         /// <summary>
@@ -63,6 +67,8 @@ namespace SOLRITO.Utils
                     return string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}", strServername, strDbName, strUsername, strPassword);
                 case Sql.eDbConnectionType.MySQL:
                     return string.Format("DRIVER={{MySQL ODBC 3.51 Driver}};SERVER={0};DATABASE={1};USER={2};PASSWORD={3};OPTION=3;", strServername, strDbName, strUsername, strPassword);
+                case Sql.eDbConnectionType.DbConnectionODBC:
+                    return string.Format("DRIVER={{SQL Server}};SERVER={0};DATABASE={1};UID={2};PWD={3};", strServername, strDbName, strUsername, strPassword);
                 default:
                     return "";
             }
