@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using SOLRITO.Utils.PRI;
-using SOLRITO.Utils.Persistence;
 
 namespace SOLRITO.Utils.PRI
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using SOLRITO.Utils.Extensions;
 using SOLRITO.Utils.ErrorHandling;
 
 namespace SOLRITO.Utils.PRI

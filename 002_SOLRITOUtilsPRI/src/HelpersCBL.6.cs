@@ -1,13 +1,6 @@
 using System;
 using System.Data;
-using ERP_Iberia_Enums;
-using SOLRITO.Utils.v8.DataBase;
 using SOLRITO.Utils.ErrorHandling;
-using SOLRITO.Utils.v8;
-using Formulas;
-using Person;
-using Company;
-using CountryDependence;
 namespace SOLRITO.Utils.PRI
 {
     public partial class HelpersCBL

@@ -1,4 +1,3 @@
-using SLIM.Sistema;
 
 using System.Xml.Schema;
 

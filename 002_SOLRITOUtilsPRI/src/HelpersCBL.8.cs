@@ -1,9 +1,6 @@
 using System.Data.SqlClient;
 
 
-using SLIM;
-using SLIM.Language;
-using SLIM.Forms;
 
 using SOLRITO.Utils.PRI;
 using SOLRITO.Utils;

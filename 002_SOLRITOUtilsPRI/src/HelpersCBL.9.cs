@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 
 namespace SOLRITO.Utils.PRI {
-public class HelpersCBL {
+public partial class HelpersCBL {
 	#region Criacao de Exercicios
-    public class CblCriacaoExercicios {
-        private PRImotor EngineERP;
+    public partial class CblCriacaoExercicios {
 
         /// <summary>
         /// Opens the new year inside one transaction: base carry-over first, then each configured

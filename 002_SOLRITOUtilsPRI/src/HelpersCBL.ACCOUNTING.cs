@@ -1,11 +1,6 @@
 using System;
 using System.Data;
-using SOLRITO.Utils.PRI.Repositories;
 using SOLRITO.Utils.ErrorHandling;
-using ResD = SLIM.Resources.EN.Resources;
-using UserMsg = SLIM.Resources.EN.UserMessages;
-using DbLog = SLIM.Resources.EN.DataBaseLog;
-using DbCols = SLIM.Resources.EN.DbCols;
 
 namespace SOLRITO.Utils.PRI
 {

@@ -47,7 +47,7 @@ namespace SOLRITO.Utils.PRI
                     }
 
 
-                    objBeLineFlow = EngineERP.CreateObjInstance(HelpersCBL.DLL_NAME(), HelpersCBL.CLASS_BEOlineFlow(), true, false);
+                    objBeLineFlow = EngineERP.CreateObjInstance(DLL_NAME(), CLASS_BEOlineFlow(), true, false);
 
                     // The flow line is tied back to its source line through the line's ID.
                     objBeLineFlow.IDMovimento = objBeLine.ID;

@@ -1,11 +1,6 @@
 using System;
 using System.Data;
-using Interop.StdBE800;
 using SOLRITO.Utils.ErrorHandling;
-using SOLRITO.Utils.StdPlat;
-using static SOLRITO.Utils.EngineERP.StdPlatMethods;
-using SOLRITO.Utils.EngineERP;
-using VndFunc = Interop.GcpBE800.GcpBEVndFunctions;
 
 namespace SOLRITO.Utils.PRI
 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using SOLRITO.Utils.ErrorHandling;
-using SOLRITO.Utils.Misc;
+using static SOLRITO.Utils.Misc;
 
 
 namespace SOLRITO.Utils.PRI

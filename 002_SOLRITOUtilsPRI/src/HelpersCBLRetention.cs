@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using VariableMemory;
 using Dict = System.Collections.Generic.KeyValuePair<string, string>;
 
 namespace SOLRITO.Utils.PRI

@@ -1,14 +1,7 @@
 using System;
-using Primavera.Extensibility.BusinessEntities;
-using ADODB;
-using Primavera.Extensibility.Extender;
-using VndFX.WF;
-using VndFX.PRI;
 using System.Windows.Forms;
-using Primavera.Extensibility.CustomXmlNodes;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Runtime.CompilerServices;
-using Primavera.Extensibility.BusinessObjects;
 using SOLRITO.Utils;
 
 namespace SOLRITO.Utils.PRI

@@ -1,4 +1,3 @@
-using SOLRITO.Utils.Javascript;
 
 namespace SOLRITO.Utils.PRI {
     public partial class HelpersContext {

@@ -1,11 +1,5 @@
-using ERP.Enumeracoes;
 using SOLRITO.Utils;
-using SOLRITO.Utils.Data;
 using System.Data.SqlClient;
-using COMIcePrimaveiraBSO;
-using GcpBESql;
-using SOLRITO.Utils.IO;
-using SOLRITO.Utils.Painter;
 using System.Windows.Forms;
 
 namespace SOLRITO.Utils.PRI

@@ -1,5 +1,4 @@
 using System;
-using Interop.StdBE800;
 
 
 namespace SOLRITO.Utils.PRI

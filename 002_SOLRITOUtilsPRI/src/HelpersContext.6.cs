@@ -1,9 +1,3 @@
-using CrsBase;
-using CrsMcr;
-using Interop.StdBE900;
-using Interop.StdBECmpUpg900;
-using Interop.StdPlatBS900;
-using PRI;
 using SOLRITO.Utils.PRI;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using SOLRITO.Mapa3;
 using SOLRITO.Utils.PRI;
 using SOLRITO.Utils;
 

@@ -1,15 +1,8 @@
 using System.IO.Ports;
 
-using ErpBS100;
-using Interop.StdPlatBS100;
-using Interop.StdBE100;
-using CrystalDecisions.CrystalReports.Engine;
 using SOLRITO.Utils;
 using System.Data.OleDb;
-using SOLRITO.Utils.Classes;
 using Microsoft.Win32;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
 using System.Windows.Forms;
 namespace SOLRITO.Utils.PRI
 {

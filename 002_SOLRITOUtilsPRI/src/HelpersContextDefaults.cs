@@ -1,9 +1,4 @@
-using ADODB;
 
-using Primavera.Extensibility.BusinessEntities;
-using Primavera.Extensibility.Main;
-using BE100 = Interop.StdBE100;
-using BSO100 = Interop.StdBSO100;
 namespace SOLRITO.Utils.PRI
 {
     public partial class HelpersContext

@@ -1,9 +1,4 @@
 using SOLRITO.Utils.PRI;
-using SOLRITO.Utils.PRI.API;
-using SOLRITO.Utils.PRI.CfgUserInteract;
-using SOLRITO.Utils.PRI.ExtensionMethods.ERP;
-using SOLRITO.Utils.PRI.Insert;
-using SOLRITO.Utils.PRI.PlatinumFilters;
 using System;
 using System.Data;
 

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 //
-using HelpersGCP;
-using HelpersCSD;
-using HelpersLTD;
-using HelpersAPM;
-using HelpersAPP;
-using HelpersGPR;
 
 namespace SOLRITO.Utils.PRI
 {

@@ -15,8 +15,6 @@ namespace SOLRITO.Utils.PRI
         /// </summary>
         public partial class GprCriacaoExercicios
         {
-            // Motor ERP
-            PRImotor EngineERP;
             /// <summary>
             /// Execução Operação
             /// </summary>

@@ -1,5 +1,5 @@
 using System;
-using SOLRITO.Utils.PRI.Plat;
+using static SOLRITO.Utils.PRI.Plat;
 
 namespace SOLRITO.Utils.PRI
 {

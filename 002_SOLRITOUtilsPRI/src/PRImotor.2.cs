@@ -1,9 +1,9 @@
 using System;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices.ComTypes;
-using SOLRITO.Utils.File;
+using static SOLRITO.Utils.File;
 using SOLRITO.Utils.ErrorHandling;
-using PltEmulate;
+using static SOLRITO.Utils.PRI.PltEmulate;
 
 namespace SOLRITO.Utils.PRI
 {

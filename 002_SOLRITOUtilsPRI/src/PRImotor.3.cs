@@ -1,8 +1,3 @@
-using CSharpForExcel;
-using ExcelDataReader;
-using SOLRITO.Utils.v8;
-using SOLRITO.Utils.v8.DataSets;
-using SOLRITO.Utils.v8.Models;
 using System;
 
 namespace SOLRITO.Utils.PRI

@@ -12,35 +12,35 @@ namespace SOLRITO.Utils.PRI {
 				case "E":
 				case "EMPRESARIAL":
 				case "ENTERPRISE":
-					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.Enterprise, Modulo, strInstance, Version, blnAbrirExtensibility);
+					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.tpEmpresarial, Modulo, strInstance, Version, blnAbrirExtensibility);
 					break;
 
 				case "1":
 				case "LP":
 				case "P":
 				case "PROFISSIONAL":
-					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.Profissional, Modulo, strInstance, Version, blnAbrirExtensibility);
+					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.tpProfissional, Modulo, strInstance, Version, blnAbrirExtensibility);
 					break;
 
 				case "2":
 				case "LS":
 				case "S":
 				case "STARTER":
-					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.Starter, Modulo, strInstance, Version, blnAbrirExtensibility);
+					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.tpFirst, Modulo, strInstance, Version, blnAbrirExtensibility);
 					break;
 
 				case "3":
 				case "LV":
 				case "V":
 				case "EVOLUTION":
-					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.Evolution, Modulo, strInstance, Version, blnAbrirExtensibility);
+					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.tpEvolution, Modulo, strInstance, Version, blnAbrirExtensibility);
 					break;
 
 				// These public-administration values open the company as Enterprise, the same as
 				// the "0"/"E" group.
 				case "AP":
 				case "PUBLICA":
-					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.Enterprise, Modulo, strInstance, Version, blnAbrirExtensibility);
+					OpenCompany(Company, Login, Password, PltEmulate.EnumTipoPlataforma.tpEmpresarial, Modulo, strInstance, Version, blnAbrirExtensibility);
 					break;
 
 				// Unknown lines fail before any company is opened.

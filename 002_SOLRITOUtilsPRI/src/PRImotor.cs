@@ -16,8 +16,8 @@ namespace SOLRITO.Utils.PRI {
         public string ConnStringPRI { get; set; }
         public string ERP_VERSION { get; set; }
         public string PathPrimaveraApl { get; set; }
-        public object Plataforma { get; private set; }
-        public object BSO { get; private set; }
+        public dynamic Plataforma { get; private set; }
+        public dynamic BSO { get; private set; }
         public Plat Plat { get; private set; }
 
         public HelpersContext Context { get; private set; }

@@ -1,6 +1,5 @@
 using System;
 //
-using SOLRITO.Utils.WIN;
 
 namespace SOLRITO.Utils.PRI
 {

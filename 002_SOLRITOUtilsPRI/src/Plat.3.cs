@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using SOLRITO.Utils.Exceptions;
+using SOLRITO.Utils.ErrorHandling;
 
 namespace SOLRITO.Utils.PRI
 {

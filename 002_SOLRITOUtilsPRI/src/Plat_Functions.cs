@@ -356,8 +356,8 @@ namespace SOLRITO.Utils.PRI
                             if (!lExecSucesso) throw new Exception("Número de Contribuinte inválido.");
                             return retorno;
                         case EnumLocalizacaoSede.lsPortugalCont:
-                        case EnumLocalizacaoSede.lsPortugalAcores:
-                        case EnumLocalizacaoSede.lsPortugalMadeira:
+                        case EnumLocalizacaoSede.lsAcores:
+                        case EnumLocalizacaoSede.lsMadeira:
                             return ValidaNumContribuinte_PT(strNumContribuinte);
                         default:
                             return false;

@@ -133,11 +133,11 @@ namespace SOLRITO.Utils.PRI
                     string PathAttachmFile = SOLRITO.Utils.PRI.Plat.PltRegistryPrimavera.DaPercursoAnexos(Motor.ERP_VERSION, Motor.PriLevel(), Motor.PriInstance());
                     // Path.Make is applied so the folder can be prefixed directly to the file
                     // name.
-                    PathAttachmFile = SOLRITO.Utils.OS.Path.Make(PathAttachmFile);
+                    PathAttachmFile = SOLRITO.Utils.Path.Make(PathAttachmFile);
 
                     //Full path and file name of the ATTACH
                     string sDrive = ""; string sDirectory = ""; string sFileName = "";
-                    SOLRITO.Utils.OS.Path.Split(PathFile, ref sDrive, ref sDirectory, ref sFileName);
+                    SOLRITO.Utils.Path.Split(PathFile, ref sDrive, ref sDirectory, ref sFileName);
 
                     string sPathNovoAnexo = ID.ToString();
                     // The stored file is named {ID}.<name>, so the deletions below rebuild the
@@ -207,7 +207,7 @@ namespace SOLRITO.Utils.PRI
                         //Problema da janela da PdO que obtém para AttachmPath o local aplicação em Attach\
                         //Se esse caso ocorrer obtemos o anexo a partir do registry
                         string sAttachmPath = SOLRITO.Utils.PRI.Plat.PltRegistryPrimavera.DaPercursoAnexos(Motor.ERP_VERSION, Motor.PriLevel(), Motor.PriInstance());
-                        sAttachmPath = SOLRITO.Utils.OS.Path.Make(sAttachmPath);
+                        sAttachmPath = SOLRITO.Utils.Path.Make(sAttachmPath);
 
                         // Built with the extension only, which matches the {ID}.name form only
                         // when the original name was just that extension.
@@ -248,7 +248,7 @@ namespace SOLRITO.Utils.PRI
 
                     // The folder is read once, before the transaction, and reused for every row.
                     string sAttachmPath = SOLRITO.Utils.PRI.Plat.PltRegistryPrimavera.DaPercursoAnexos(Motor.ERP_VERSION, Motor.PriLevel(), Motor.PriInstance());
-                    sAttachmPath = SOLRITO.Utils.OS.Path.Make(sAttachmPath);
+                    sAttachmPath = SOLRITO.Utils.Path.Make(sAttachmPath);
 
                     Motor.BeginTransaction();
                     lTransaction = true;

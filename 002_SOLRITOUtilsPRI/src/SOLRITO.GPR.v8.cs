@@ -1,7 +1,3 @@
-using VariousUtils;
-using VariousUtils.File;
-using SOLRITO.Utils.GCE;
-using SOLRITO.PRI;
 
 namespace    SOLRITO.Utils.PRI
     {

@@ -1,8 +1,7 @@
 using System;
 using SOLRITO.Utils.PRI;
 using System.Data.SqlClient;
-using PltEmulate;
-using HelpersGCP;
+using static SOLRITO.Utils.PRI.PltEmulate;
 
 namespace SOLRITO.Utils.PRI
 {

@@ -1,4 +1,4 @@
-namespace SOLRITO.Utils.WELRENO
+namespace SOLRITO.Utils.PRI
 {
     public partial class Plat
     {

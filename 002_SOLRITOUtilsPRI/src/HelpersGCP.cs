@@ -1,0 +1,11 @@
+namespace SOLRITO.Utils.PRI
+{
+    public partial class HelpersGCP
+    {
+        private PRImotor EngineERP;
+        public HelpersGCP(PRImotor Engine)
+        {
+            EngineERP = Engine;
+        }
+    }
+}

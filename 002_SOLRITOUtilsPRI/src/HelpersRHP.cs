@@ -1,0 +1,11 @@
+namespace SOLRITO.Utils.PRI
+{
+    public class HelpersRHP
+    {
+        private PRImotor EngineERP;
+        public HelpersRHP(PRImotor Engine)
+        {
+            EngineERP = Engine;
+        }
+    }
+}
