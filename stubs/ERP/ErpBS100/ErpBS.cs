@@ -1,0 +1,90 @@
+// Stand-in of the host ERP's ErpBS100 assembly (stubs/ERP): the business object of one company
+// session. The setting (environment variable) ERP_COMPANY_ODBC gives the ODBC connection string of
+// the database server; the company's database on it is "PRI" plus the company code.
+using System;
+using System.Data.Odbc;
+using StdBE100;
+
+namespace ErpBS100
+{
+    public class ErpBSUtilizador
+    {
+        public int Idioma { get; set; }
+        public int IdiomaPorDefeito { get; set; } = 2070;
+    }
+
+    public class ErpBSContexto
+    {
+        public string CodEmp { get; set; } = "";
+        public string Instancia { get; set; } = "";
+        public string UtilizadorActual { get; set; } = "";
+        public string PasswordUtilizadorActual { get; set; } = "";
+        public EnumTipoPlataforma TipoPlataforma { get; set; }
+        public ErpBSUtilizador ObjUtilizador { get; set; }
+    }
+
+    /// <summary>Unlicensed installation: no licence holder.</summary>
+    public class ErpBSLicenca
+    {
+        public string Utilizador { get; set; } = "";
+        public bool Licenciado => false;
+    }
+
+    public class ErpBSBDAPL
+    {
+        public string ConnectionString { get; set; } = "";
+    }
+
+    public class ErpBSRegistry
+    {
+        public string DaNomeAplicacao { get; set; } = "ERP 10.00";
+    }
+
+    public class ErpBSPlat
+    {
+        public ErpBSRegistry RegistryPrimavera { get; } = new ErpBSRegistry();
+    }
+
+    public class ErpBSDSO
+    {
+        public ErpBSBDAPL BDAPL { get; } = new ErpBSBDAPL();
+        public ErpBSPlat Plat { get; } = new ErpBSPlat();
+    }
+
+    public class ErpBS : IDisposable
+    {
+        public ErpBSContexto Contexto { get; } = new ErpBSContexto();
+        public ErpBSLicenca Licenca { get; } = new ErpBSLicenca();
+        public ErpBSDSO DSO { get; } = new ErpBSDSO();
+        public bool EmpresaAberta { get; private set; }
+
+        public void AbreEmpresaTrabalho(EnumTipoPlataforma tipo, string empresa, string utilizador, string password, StdBETransaccao transaccao, string instancia)
+        {
+            if (string.IsNullOrEmpty(empresa)) throw new ArgumentException("Company code is empty.");
+            string conn = Environment.GetEnvironmentVariable("ERP_COMPANY_ODBC");
+            if (string.IsNullOrEmpty(conn)) throw new InvalidOperationException("Setting ERP_COMPANY_ODBC is not set.");
+            Contexto.TipoPlataforma = tipo;
+            Contexto.CodEmp = empresa;
+            Contexto.UtilizadorActual = utilizador;
+            Contexto.PasswordUtilizadorActual = password;
+            Contexto.Instancia = instancia;
+            Contexto.ObjUtilizador = new ErpBSUtilizador();
+            OdbcConnectionStringBuilder csb = new OdbcConnectionStringBuilder(conn);
+            csb["Database"] = "PRI" + empresa;
+            DSO.BDAPL.ConnectionString = csb.ConnectionString;
+            EmpresaAberta = true;
+        }
+
+        public void FechaEmpresaTrabalho()
+        {
+            if (!EmpresaAberta) throw new InvalidOperationException("No company is open.");
+            EmpresaAberta = false;
+            Contexto.CodEmp = "";
+        }
+
+        public void Dispose()
+        {
+            EmpresaAberta = false;
+        }
+    }
+}

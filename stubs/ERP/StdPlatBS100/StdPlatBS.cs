@@ -1,0 +1,82 @@
+// Stand-in of the host ERP's StdPlatBS100 assembly (stubs/ERP): the platform object and its
+// configuration, keeping the context the platform was opened with.
+using System;
+using StdBE100;
+
+namespace StdPlatBS100
+{
+    public class StdBSConfApl
+    {
+        public string Instancia { get; set; }
+        public string AbvtApl { get; set; }
+        public string LicVersaoMinima { get; set; }
+        public string Utilizador { get; set; }
+        public string PwdUtilizador { get; set; }
+    }
+
+    public class StdBSUtilizador
+    {
+        public string Codigo { get; set; }
+        public int Cultura { get; set; }
+        public int CulturaPorDefeito { get; set; } = 2070;
+    }
+
+    public class StdBSEmpresa
+    {
+        public string CodEmp { get; set; } = "";
+    }
+
+    /// <summary>Unlicensed installation: no licence holder.</summary>
+    public class StdBSLicenca
+    {
+        public string Utilizador { get; set; } = "";
+        public bool Licenciado => false;
+    }
+
+    public class StdBSContexto
+    {
+        public EnumTipoPlataforma TipoPlataforma { get; set; }
+        public string Instancia { get; set; }
+        public StdBSEmpresa Empresa { get; } = new StdBSEmpresa();
+        public StdBSUtilizador Utilizador { get; set; }
+        public StdBSLicenca Licenca { get; } = new StdBSLicenca();
+    }
+
+    public class StdBSRegistry
+    {
+        public string DaNomeAplicacao { get; set; } = "ERP 10.00";
+    }
+
+    public class StdBSBaseDados
+    {
+        public string DaNomeBDdoPRIEMPRE() => "PRIEMPRE";
+    }
+
+    public class StdPlatBS : IDisposable
+    {
+        public StdBSContexto Contexto { get; } = new StdBSContexto();
+        public StdBSRegistry RegistryPrimavera { get; } = new StdBSRegistry();
+        public StdBSBaseDados BaseDados { get; } = new StdBSBaseDados();
+        public bool Aberta { get; private set; }
+
+        public void AbrePlataforma(EnumTipoPlataforma tipo, StdBSConfApl conf)
+        {
+            if (conf == null) throw new ArgumentNullException(nameof(conf));
+            Contexto.TipoPlataforma = tipo;
+            Contexto.Instancia = conf.Instancia;
+            Aberta = true;
+        }
+
+        public void AbrePlataformaEmpresa(string empresa, StdBETransaccao transaccao, StdBSConfApl conf, EnumTipoPlataforma tipo)
+        {
+            AbrePlataforma(tipo, conf);
+            Contexto.Empresa.CodEmp = empresa;
+            Contexto.Utilizador = new StdBSUtilizador { Codigo = conf.Utilizador };
+        }
+
+        public void Dispose()
+        {
+            Aberta = false;
+        }
+    }
+}
