@@ -58,12 +58,13 @@ namespace ErpBS100
         public ErpBSDSO DSO { get; } = new ErpBSDSO();
         public bool EmpresaAberta { get; private set; }
 
-        public void AbreEmpresaTrabalho(EnumTipoPlataforma tipo, string empresa, string utilizador, string password, StdBETransaccao transaccao, string instancia)
+        // The line and the transaction come as object, as in StdPlatBS.AbrePlataforma.
+        public void AbreEmpresaTrabalho(object tipo, string empresa, string utilizador, string password, object transaccao, string instancia)
         {
             if (string.IsNullOrEmpty(empresa)) throw new ArgumentException("Company code is empty.");
             string conn = Environment.GetEnvironmentVariable("ERP_COMPANY_ODBC");
             if (string.IsNullOrEmpty(conn)) throw new InvalidOperationException("Setting ERP_COMPANY_ODBC is not set.");
-            Contexto.TipoPlataforma = tipo;
+            Contexto.TipoPlataforma = (EnumTipoPlataforma)Convert.ToInt32(tipo);
             Contexto.CodEmp = empresa;
             Contexto.UtilizadorActual = utilizador;
             Contexto.PasswordUtilizadorActual = password;

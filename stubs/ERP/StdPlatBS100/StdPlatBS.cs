@@ -59,15 +59,17 @@ namespace StdPlatBS100
         public StdBSBaseDados BaseDados { get; } = new StdBSBaseDados();
         public bool Aberta { get; private set; }
 
-        public void AbrePlataforma(EnumTipoPlataforma tipo, StdBSConfApl conf)
+        // The line and the transaction come as object: under Mono the caller's copy of StdBE100
+        // (loaded by file name) need not be the one this assembly binds to.
+        public void AbrePlataforma(object tipo, StdBSConfApl conf)
         {
             if (conf == null) throw new ArgumentNullException(nameof(conf));
-            Contexto.TipoPlataforma = tipo;
+            Contexto.TipoPlataforma = (EnumTipoPlataforma)Convert.ToInt32(tipo);
             Contexto.Instancia = conf.Instancia;
             Aberta = true;
         }
 
-        public void AbrePlataformaEmpresa(string empresa, StdBETransaccao transaccao, StdBSConfApl conf, EnumTipoPlataforma tipo)
+        public void AbrePlataformaEmpresa(string empresa, object transaccao, StdBSConfApl conf, object tipo)
         {
             AbrePlataforma(tipo, conf);
             Contexto.Empresa.CodEmp = empresa;

@@ -1,0 +1,195 @@
+using System;
+using System.Data.Odbc;
+using System.IO;
+using Microsoft.Win32;
+using SOLRITO.Utils.PRI;
+using Xunit;
+using Line = SOLRITO.Utils.PRI.PltEmulate.EnumTipoPlataforma;
+
+namespace SOLRITO.Utils.Tests
+{
+    /// <summary>
+    /// The ERP stand-in (stubs/ERP) as the host's setup leaves it: the installation key of an
+    /// instance names stubs/ERP/bin and the database server, and company "PRI"+code has the
+    /// stand-in's tables on the local PostgreSQL (.ci/start-postgres.sh).
+    /// </summary>
+    internal static class P01ErpStandIn
+    {
+        public static string Env(string name)
+        {
+            var value = Environment.GetEnvironmentVariable(name);
+            Assert.False(string.IsNullOrEmpty(value), name + " is not set: source .ci/start-postgres.sh");
+            return value;
+        }
+
+        public static string StubDir()
+        {
+            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+                if (System.IO.File.Exists(System.IO.Path.Combine(dir.FullName, "stubs", "ERP", "bin", "ErpBS100.dll")))
+                    return System.IO.Path.Combine(dir.FullName, "stubs", "ERP");
+            throw new DirectoryNotFoundException("stubs/ERP/bin not built");
+        }
+
+        /// <summary>Seeds instance's key for every line and creates the company's database.</summary>
+        public static void Setup(string instance, string company)
+        {
+            string root = Environment.Is64BitOperatingSystem ? @"Software\Wow6432Node\PRIMAVERA\" : @"Software\PRIMAVERA\";
+            foreach (var line in new[] { "SGE", "SGP", "SGS", "SGV" })
+                using (var key = Registry.LocalMachine.CreateSubKey(root + line + @"100\" + instance + @"\ADM"))
+                {
+                    key.SetValue("PERCURSOAPL", System.IO.Path.Combine(StubDir(), "bin") + System.IO.Path.DirectorySeparatorChar);
+                    key.SetValue("SERVIDOR", Env("TEST_PG_HOST") + ";PORT=" + Env("TEST_PG_PORT"));
+                    key.SetValue("LOGIN", Env("TEST_PG_USER"));
+                    key.SetValue("PASSWORD", Env("TEST_PG_PASSWORD"));
+                    key.SetValue("TIPOENGINE", "0");
+                }
+            Environment.SetEnvironmentVariable("ERP_COMPANY_ODBC", Env("TEST_ODBC_CONNSTR"));
+            using (var conn = new OdbcConnection(Env("TEST_ODBC_CONNSTR")))
+            {
+                conn.Open();
+                new OdbcCommand($"DROP DATABASE IF EXISTS \"PRI{company}\"", conn).ExecuteNonQuery();
+                new OdbcCommand($"CREATE DATABASE \"PRI{company}\"", conn).ExecuteNonQuery();
+            }
+            var csb = new OdbcConnectionStringBuilder(Env("TEST_ODBC_CONNSTR"));
+            csb["Database"] = "PRI" + company;
+            using (var conn = new OdbcConnection(csb.ConnectionString))
+            {
+                conn.Open();
+                new OdbcCommand(System.IO.File.ReadAllText(System.IO.Path.Combine(StubDir(), "schema.sql")), conn).ExecuteNonQuery();
+                new OdbcCommand($"INSERT INTO Empresas (Codigo, IDNome, IDLocalidade) VALUES ('{company}', 'Company {company}', 'Braga')", conn).ExecuteNonQuery();
+                new OdbcCommand("INSERT INTO Diarios (Diario, Descricao) VALUES ('41', 'Sales')", conn).ExecuteNonQuery();
+            }
+        }
+    }
+
+    public class P01CompanySessionFixture
+    {
+        public const string Instance = "P01INST", Company = "P01CO";
+        public P01CompanySessionFixture() => P01ErpStandIn.Setup(Instance, Company);
+    }
+
+    public class P01CompanySessionTests : IClassFixture<P01CompanySessionFixture>
+    {
+        const string Inst = P01CompanySessionFixture.Instance, Co = P01CompanySessionFixture.Company;
+
+        [Fact]
+        public void OpenCompanyOpensTheSessionAndCloseCompanyEndsIt()
+        {
+            var prim = new PRImotor();
+            prim.OpenCompany(Co, "ana", "pw1", Line.tpEmpresarial, "GCP", Inst);
+
+            Assert.Equal(Co, prim.PriCompany());
+            Assert.Equal("ana", prim.PriUsername());
+            Assert.Equal("pw1", prim.PriPassword());
+            Assert.Equal(Inst, prim.PriInstance());
+            Assert.Equal("LE", prim.PriLine());
+            Assert.Equal("0", prim.PriLevel());
+            Assert.Equal("100", prim.ERP_VERSION);
+            Assert.Equal("Company " + Co, prim.ExecuteQueryReturnScalar("SELECT IDNome FROM Empresas"));
+            Assert.NotNull(prim.Context);
+            dynamic bso = prim.BSO;
+
+            prim.CloseCompany();
+            Assert.Null(prim.BSO);
+            Assert.Null(prim.Plataforma);
+            Assert.False((bool)bso.EmpresaAberta);
+        }
+
+        [Theory]
+        [InlineData("2", false, "LS", "tpFirst")]
+        [InlineData("Profissional", true, "LP", "tpProfissional")]
+        [InlineData("AP", false, "LE", "tpEmpresarial")]
+        public void OpenCompanyByLineTextPicksTheEdition(string line, bool extensibility, string priLine, string platformType)
+        {
+            var prim = new PRImotor();
+            prim.OpenCompany(Co, "ana", "pw1", line, "GCP", Inst, "100", extensibility);
+            Assert.Equal(priLine, prim.PriLine());
+            Assert.Equal(platformType, prim.Plataforma.Contexto.TipoPlataforma.ToString());
+            Assert.Equal(platformType, prim.BSO.Contexto.TipoPlataforma.ToString());
+            prim.CloseCompany();
+        }
+
+        [Fact]
+        public void UnknownLineIsRejectedBeforeAnythingOpens()
+        {
+            var prim = new PRImotor();
+            Assert.Throws<ArgumentException>(() => prim.OpenCompany(Co, "ana", "pw1", "XX", "GCP", Inst));
+            Assert.Null(prim.Plataforma);
+            Assert.Null(prim.BSO);
+        }
+
+        [Fact]
+        public void OpenCompanyBSOTakesOverAnOpenSessionAndReadsTheDatabaseSettings()
+        {
+            var host = new PRImotor();
+            host.OpenCompany(Co, "rui", "pw2", Line.tpEvolution, "GCP", Inst);
+
+            var prim = new PRImotor();
+            prim.OpenCompanyBSO(host.BSO);
+            Assert.Equal(2070, prim.LanguageID); // Idioma 0 falls back to IdiomaPorDefeito
+            Assert.Equal("LV", prim.PriLine());
+            Assert.Equal("100", prim.ERP_VERSION);
+            Assert.Contains("DATABASE=PRI" + Co + ";", prim.ConnStringPRI);
+            Assert.True(prim.ExecuteQueryReturnExists("Diarios", "Diario", "41"));
+            Assert.False(prim.ExecuteQueryReturnExists("Diarios", "Diario", "99"));
+            host.CloseCompany();
+        }
+
+        [Fact]
+        public void OpenCompanyPLTTakesTheCompanyFromThePlatform()
+        {
+            var prim = new PRImotor();
+            prim.AbrePlataformaEmpresa(Line.tpProfissional, "eva", "pw3", Co, Inst);
+            Assert.Equal(Co, (string)prim.Plataforma.Contexto.Empresa.CodEmp);
+            Assert.Equal("eva", (string)prim.Plataforma.Contexto.Utilizador.Codigo);
+
+            var other = new PRImotor();
+            other.OpenCompanyPLT(prim.Plataforma);
+            Assert.Equal(2070, other.LanguageID); // Cultura 0 falls back to CulturaPorDefeito
+            Assert.Equal("1", other.PriLevel());
+            Assert.Null(other.BSO);
+            Assert.Equal("Braga", other.ExecuteQueryReturnScalar("Empresas", "IDLocalidade", "Codigo = '" + Co + "'", false));
+        }
+
+        [Fact]
+        public void AbrePlataformaMotorOpensThePlatformOnly()
+        {
+            var prim = new PRImotor();
+            prim.AbrePlataformaMotor(Line.tpFirst, Inst);
+            Assert.Equal("2", prim.PriLevel());
+            Assert.Equal(Inst, (string)prim.Plataforma.Contexto.Instancia);
+            Assert.Null(prim.BSO);
+            Assert.Equal("tpEvolution", prim.TipoPlataforma("100", 3).ToString());
+            Assert.Throws<ExpectedException>(() => prim.TipoPlataforma("100", 4));
+        }
+
+        [Fact]
+        public void CreateObjInstanceFailsOnAnUnknownClassUnlessIgnored()
+        {
+            var prim = new PRImotor();
+            prim.AbrePlataformaMotor(Line.tpEmpresarial, Inst);
+            var ex = Assert.Throws<Exception>(() => prim.CreateObjInstance("ErpBS100", "NoSuchClass"));
+            Assert.Contains("NoSuchClass", ex.Message);
+            Assert.Null(prim.CreateObjInstance("ErpBS100", "NoSuchClass", true, true));
+        }
+
+        [Fact]
+        public void DatabaseCommandsRunInsideTheOpenTransaction()
+        {
+            var prim = new PRImotor();
+            prim.OpenCompany(Co, "ana", "pw1", Line.tpEmpresarial, "GCP", Inst);
+            prim.BeginTransaction();
+            prim.ExecuteSQL("INSERT INTO Diarios (Diario, Descricao) VALUES ('T1', 'gone')");
+            Assert.Equal(1, prim.ExecuteQueryReturnDT("SELECT Diario FROM Diarios WHERE Diario = 'T1'").Rows.Count);
+            prim.RollbackTransaction();
+            Assert.False(prim.ExecuteQueryReturnExists("Diarios", "Diario", "T1"));
+
+            prim.BeginTransaction();
+            prim.ExecuteSQL("INSERT INTO Diarios (Diario, Descricao) VALUES ('T2', 'kept')");
+            prim.CommitTransaction();
+            Assert.Equal("kept", prim.ExecuteQueryReturnScalar("SELECT Descricao FROM Diarios WHERE Diario = 'T2'"));
+            Assert.Null(prim.ExecuteQueryReturnScalar("SELECT nothing FROM nowhere", true));
+            prim.CloseCompany();
+        }
+    }
+}
