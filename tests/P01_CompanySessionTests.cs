@@ -15,12 +15,7 @@ namespace SOLRITO.Utils.Tests
     /// </summary>
     internal static class P01ErpStandIn
     {
-        public static string Env(string name)
-        {
-            var value = Environment.GetEnvironmentVariable(name);
-            Assert.False(string.IsNullOrEmpty(value), name + " is not set: source .ci/start-postgres.sh");
-            return value;
-        }
+        static string Env(string name) => U11PgDb.Env(name);
 
         public static string StubDir()
         {
