@@ -57,7 +57,10 @@ namespace Example
             using (var conn = new OdbcConnection(csb.ConnectionString))
             {
                 conn.Open();
-                new OdbcCommand(File.ReadAllText(Path.Combine(stubDir, "schema.sql")), conn).ExecuteNonQuery();
+                var schemas = Directory.GetFiles(stubDir, "schema*.sql");
+                Array.Sort(schemas, StringComparer.Ordinal);
+                foreach (var schema in schemas)
+                    new OdbcCommand(File.ReadAllText(schema), conn).ExecuteNonQuery();
                 var cmd = new OdbcCommand("INSERT INTO Empresas (Codigo, IDNome, IDLocalidade) VALUES (?, ?, ?)", conn);
                 cmd.Parameters.AddWithValue("@1", Company);
                 cmd.Parameters.AddWithValue("@2", "Demo company");

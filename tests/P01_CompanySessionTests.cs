@@ -25,6 +25,14 @@ namespace SOLRITO.Utils.Tests
             throw new DirectoryNotFoundException("stubs/ERP/bin not built");
         }
 
+        /// <summary>schema.sql, then each area's schema.*.sql, in name order.</summary>
+        public static string[] SchemaFiles(string stubDir)
+        {
+            var files = Directory.GetFiles(stubDir, "schema*.sql");
+            Array.Sort(files, StringComparer.Ordinal);
+            return files;
+        }
+
         /// <summary>Seeds instance's key for every line and creates the company's database.</summary>
         public static void Setup(string instance, string company)
         {
@@ -50,7 +58,8 @@ namespace SOLRITO.Utils.Tests
             using (var conn = new OdbcConnection(csb.ConnectionString))
             {
                 conn.Open();
-                new OdbcCommand(System.IO.File.ReadAllText(System.IO.Path.Combine(StubDir(), "schema.sql")), conn).ExecuteNonQuery();
+                foreach (var schema in SchemaFiles(StubDir()))
+                    new OdbcCommand(System.IO.File.ReadAllText(schema), conn).ExecuteNonQuery();
                 new OdbcCommand($"INSERT INTO Empresas (Codigo, IDNome, IDLocalidade) VALUES ('{company}', 'Company {company}', 'Braga')", conn).ExecuteNonQuery();
                 new OdbcCommand("INSERT INTO Diarios (Diario, Descricao) VALUES ('41', 'Sales')", conn).ExecuteNonQuery();
             }

@@ -7,13 +7,13 @@ using StdBE100;
 
 namespace ErpBS100
 {
-    public class ErpBSUtilizador
+    public partial class ErpBSUtilizador
     {
         public int Idioma { get; set; }
         public int IdiomaPorDefeito { get; set; } = 2070;
     }
 
-    public class ErpBSContexto
+    public partial class ErpBSContexto
     {
         public string CodEmp { get; set; } = "";
         public string Instancia { get; set; } = "";
@@ -24,34 +24,34 @@ namespace ErpBS100
     }
 
     /// <summary>Unlicensed installation: no licence holder.</summary>
-    public class ErpBSLicenca
+    public partial class ErpBSLicenca
     {
         public string Utilizador { get; set; } = "";
         public bool Licenciado => false;
     }
 
-    public class ErpBSBDAPL
+    public partial class ErpBSBDAPL
     {
         public string ConnectionString { get; set; } = "";
     }
 
-    public class ErpBSRegistry
+    public partial class ErpBSRegistry
     {
         public string DaNomeAplicacao { get; set; } = "ERP 10.00";
     }
 
-    public class ErpBSPlat
+    public partial class ErpBSPlat
     {
         public ErpBSRegistry RegistryPrimavera { get; } = new ErpBSRegistry();
     }
 
-    public class ErpBSDSO
+    public partial class ErpBSDSO
     {
         public ErpBSBDAPL BDAPL { get; } = new ErpBSBDAPL();
         public ErpBSPlat Plat { get; } = new ErpBSPlat();
     }
 
-    public class ErpBS : IDisposable
+    public partial class ErpBS : IDisposable
     {
         public ErpBSContexto Contexto { get; } = new ErpBSContexto();
         public ErpBSLicenca Licenca { get; } = new ErpBSLicenca();

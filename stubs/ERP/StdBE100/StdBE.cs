@@ -11,7 +11,7 @@ namespace StdBE100
     }
 
     /// <summary>Transaction handle passed from the platform to the company session.</summary>
-    public class StdBETransaccao
+    public partial class StdBETransaccao
     {
         public bool EmTransaccao { get; set; }
     }

@@ -5,7 +5,7 @@ using StdBE100;
 
 namespace StdPlatBS100
 {
-    public class StdBSConfApl
+    public partial class StdBSConfApl
     {
         public string Instancia { get; set; }
         public string AbvtApl { get; set; }
@@ -14,26 +14,26 @@ namespace StdPlatBS100
         public string PwdUtilizador { get; set; }
     }
 
-    public class StdBSUtilizador
+    public partial class StdBSUtilizador
     {
         public string Codigo { get; set; }
         public int Cultura { get; set; }
         public int CulturaPorDefeito { get; set; } = 2070;
     }
 
-    public class StdBSEmpresa
+    public partial class StdBSEmpresa
     {
         public string CodEmp { get; set; } = "";
     }
 
     /// <summary>Unlicensed installation: no licence holder.</summary>
-    public class StdBSLicenca
+    public partial class StdBSLicenca
     {
         public string Utilizador { get; set; } = "";
         public bool Licenciado => false;
     }
 
-    public class StdBSContexto
+    public partial class StdBSContexto
     {
         public EnumTipoPlataforma TipoPlataforma { get; set; }
         public string Instancia { get; set; }
@@ -42,17 +42,17 @@ namespace StdPlatBS100
         public StdBSLicenca Licenca { get; } = new StdBSLicenca();
     }
 
-    public class StdBSRegistry
+    public partial class StdBSRegistry
     {
         public string DaNomeAplicacao { get; set; } = "ERP 10.00";
     }
 
-    public class StdBSBaseDados
+    public partial class StdBSBaseDados
     {
         public string DaNomeBDdoPRIEMPRE() => "PRIEMPRE";
     }
 
-    public class StdPlatBS : IDisposable
+    public partial class StdPlatBS : IDisposable
     {
         public StdBSContexto Contexto { get; } = new StdBSContexto();
         public StdBSRegistry RegistryPrimavera { get; } = new StdBSRegistry();
