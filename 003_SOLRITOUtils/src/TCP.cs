@@ -56,13 +56,12 @@ namespace SOLRITO.Utils
         {
             try
             {
-                // Only one Read is done, of up to 257 bytes, and all 257 bytes are decoded. Bytes
-                // that were not filled stay zero and appear as trailing '\0' chars in the result.
+                // Only one Read is done, of up to 257 bytes, and only the bytes read are decoded.
                 byte[] readBuffer = new byte[257];
                 NetworkStream stream = clientTCP.GetStream();
                 clientTCP.ReceiveTimeout = 30000;
-                stream.Read(readBuffer, 0, readBuffer.Length);
-                string sRESP000 = Encoding.ASCII.GetString(readBuffer);
+                int intRead = stream.Read(readBuffer, 0, readBuffer.Length);
+                string sRESP000 = Encoding.ASCII.GetString(readBuffer, 0, intRead);
                 stream.Close();
                 // The connection is closed and the caller's reference is set to null through ref.
                 clientTCP.Close();

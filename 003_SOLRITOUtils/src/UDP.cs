@@ -15,6 +15,9 @@ namespace SOLRITO.Utils
         public Thread ThreadReceive;
 
         public IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
+        // Set by the listener thread: the text received, or the error that ended the wait.
+        public string ReceivedText;
+        public Exception ReceiveError;
 
 
         /// <summary>
@@ -111,11 +114,12 @@ namespace SOLRITO.Utils
                 // Blocks until one datagram arrives and then overwrites RemoteIpEndPoint with the
                 // sender's address and port, so the field holds whoever sent the last message.
                 var recieveByteBuffer = RecvClientUDP.Receive(ref RemoteIpEndPoint);
-                Encoding.ASCII.GetString(recieveByteBuffer);
+                ReceivedText = Encoding.ASCII.GetString(recieveByteBuffer);
             }
             catch (Exception ex)
             {
-                throw new Exception("Error receiving bytes from UDP server.", ex);
+                // Kept for the caller: thrown on the listener thread it would end the process.
+                ReceiveError = new Exception("Error receiving bytes from UDP server.", ex);
             }
         }
 
