@@ -135,13 +135,13 @@ namespace SOLRITO.Utils
             blnNewFile = false;
             if (!File.Exists(strPathFile))
             {
-                blnNewFile = true;
                 // CreateNew fails instead of overwriting if the file appears between the existence
                 // check and this point.
                 using (var fs = new FileStream(strPathFile, FileMode.CreateNew))
                 {
                     this.client.DownloadFile(pFile.FullName, fs);
                 }
+                blnNewFile = true;
             }
             return strPathFile;
         }
@@ -152,7 +152,7 @@ namespace SOLRITO.Utils
             FileInfo fi = new FileInfo(strPathFile);
             // Files under 10 bytes are treated as empty or broken downloads, despite the log text
             // saying 0kb.
-            if (fi.Length < 10)
+            if (fi.Exists && fi.Length < 10)
             {
                 File.Delete(strPathFile, true);
                 this.Log?.Invoke($"DownloadFileToFolder :: File [{strPathFile}] deleted due size being 0kb.");
