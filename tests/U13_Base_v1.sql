@@ -1,0 +1,3 @@
+CREATE TEMP TABLE #T# (id int)
+GO
+INSERT INTO #T# VALUES (1)
