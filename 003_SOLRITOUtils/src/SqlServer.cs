@@ -227,7 +227,7 @@ namespace SOLRITO.Utils
 		{
 			try
 			{
-                string strSQL =  SqlServer.GetSQL_TestDbExistence( eVersion, strDbName);
+                string strSQL =  "DROP DATABASE " + QuoteSqlIdentifier( strDbName );
 				DbConnections.ExecuteNonQuery(oSqlConn, strSQL, null, 0);
 			}
 			catch ( Exception )
@@ -244,8 +244,7 @@ namespace SOLRITO.Utils
 		{
 			try
 			{
-				string strSQL =  SqlServer.GetSQL_TestDbExistence( SqlServer.GetVersion( pSqlConn ), strDbName);
-				DbConnections.ExecuteNonQuery(pSqlConn, strSQL, null, 0);
+				SqlServer.DropDatabase( pSqlConn, SqlServer.GetVersion( pSqlConn ), strDbName );
 			}
 			catch ( Exception )
 			{
@@ -579,7 +578,7 @@ namespace SOLRITO.Utils
 			if ( blnSQL2000 )
 			{
 				strSQL +=
-					"FROM sysproperties prop " + Environment.NewLine
+					"FROM SysProperties prop " + Environment.NewLine
                     + "WHERE (prop.type = 3) AND (prop.ID = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
 			}
 			else
@@ -589,13 +588,13 @@ namespace SOLRITO.Utils
 				// stays NULL.
 				strSQL += 
 					"FROM sys.extended_properties prop " + Environment.NewLine
-					+ "WHERE (prop.class = 1) AND (prop.minor_id > 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
+					+ "WHERE (prop.class = 1) AND (prop.minor_id = 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
 			}
 			
 			strSQL +=   
 				"SELECT obj.name AS TableName, @TableDesc AS TableDescription, col.name AS ColName, typ.name AS ColType, prop.value AS ColDescription, col.length AS Length, col.isnullable As Nullable " + Environment.NewLine
-				+ "FROM sysobjects obj INNER JOIN syscolumns col ON obj.ID = col.ID " + Environment.NewLine
-				+ "INNER JOIN systypes typ ON col.xtype = typ.xusertype " + Environment.NewLine;
+				+ "FROM SysObjects obj INNER JOIN SysColumns col ON obj.ID = col.ID " + Environment.NewLine
+				+ "INNER JOIN SysTypes typ ON col.xtype = typ.xusertype " + Environment.NewLine;
 
 			if ( blnSQL2000 )
 			{
@@ -603,7 +602,7 @@ namespace SOLRITO.Utils
 				// WHERE stops the property filter from discarding them, while rows for other
 				// property kinds are removed.
 				strSQL += 
-					 "LEFT OUTER JOIN sysproperties prop ON obj.id=prop.id AND col.colid=prop.smallid " + Environment.NewLine
+					 "LEFT OUTER JOIN SysProperties prop ON obj.id=prop.id AND col.colid=prop.smallid " + Environment.NewLine
 					+ "WHERE obj.name='" + EscapeSqlLiteral( strTable ) + "' AND obj.xtype='u' " + Environment.NewLine
 					+ "AND (prop.type IS NULL OR (prop.type=4 AND prop.name='MS_Description')) " + Environment.NewLine;
 			}
@@ -667,7 +666,7 @@ namespace SOLRITO.Utils
 			if ( blnSQL2000 )
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
-					+ "FROM sysproperties prop " + Environment.NewLine
+					+ "FROM SysProperties prop " + Environment.NewLine
 					+ "WHERE ((prop.type = 3) AND (prop.name='MS_Description')) " + Environment.NewLine
 					+ "AND (ID = @TableID) " + Environment.NewLine;
 			}
@@ -675,7 +674,7 @@ namespace SOLRITO.Utils
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
 					+ "FROM sys.extended_properties prop " + Environment.NewLine
-					+ "WHERE (prop.class = 1) AND (prop.minor_id > 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
+					+ "WHERE (prop.class = 1) AND (prop.minor_id = 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
 			}
 			// ORDER BY k.KeyNo returns the key columns in their position within the key, not in
 			// table column order.
@@ -689,7 +688,7 @@ namespace SOLRITO.Utils
 			if ( blnSQL2000 )
 			{
 				strSQL += 
-					 "LEFT OUTER JOIN sysproperties prop ON @TableID=prop.id AND col.colid=prop.smallid " + Environment.NewLine
+					 "LEFT OUTER JOIN SysProperties prop ON @TableID=prop.id AND col.colid=prop.smallid " + Environment.NewLine
 					+ "WHERE k.[ID]=@TableID AND k.IndId=@PkIndex " + Environment.NewLine
 					+ "AND col.[ID]=@TableID AND k.ColId=col.ColId " + Environment.NewLine
 					+ "AND (prop.type IS NULL OR (prop.type=4 AND prop.name='MS_Description')) " + Environment.NewLine
@@ -742,7 +741,7 @@ namespace SOLRITO.Utils
 			if ( blnSQL2000 )
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
-					+ "FROM sysproperties prop " + Environment.NewLine
+					+ "FROM SysProperties prop " + Environment.NewLine
 					+ "WHERE ((prop.type = 3) AND (prop.name='MS_Description')) " + Environment.NewLine
 					+ "AND (ID = @TableID) " + Environment.NewLine;
 			}
@@ -750,7 +749,7 @@ namespace SOLRITO.Utils
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
 					+ "FROM sys.extended_properties prop " + Environment.NewLine
-					+ "WHERE (prop.class = 1) AND (prop.minor_id > 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
+					+ "WHERE (prop.class = 1) AND (prop.minor_id = 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
 			}
 
 			// This lookup matches on the constraint name alone and is not restricted to @TableID.
@@ -770,7 +769,7 @@ namespace SOLRITO.Utils
 			if ( blnSQL2000 )
 			{
 				strSQL += 
-					 "LEFT OUTER JOIN sysproperties prop ON @TableID=prop.id AND col.colid=prop.smallid " + Environment.NewLine
+					 "LEFT OUTER JOIN SysProperties prop ON @TableID=prop.id AND col.colid=prop.smallid " + Environment.NewLine
 					+ "WHERE k.[ID]=@TableID AND k.IndId=@Indid " + Environment.NewLine
 					+ "AND col.[ID]=@TableID AND k.ColId=col.ColId " + Environment.NewLine
 					+ "AND (prop.type IS NULL OR (prop.type=4 AND prop.name='MS_Description')) " + Environment.NewLine
@@ -812,7 +811,7 @@ namespace SOLRITO.Utils
 			if ( blnSQL2000 )
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
-					+ "FROM sysproperties prop " + Environment.NewLine
+					+ "FROM SysProperties prop " + Environment.NewLine
 					+ "WHERE ((prop.type = 3) AND (prop.name='MS_Description')) " + Environment.NewLine
 					+ "AND (ID = @TableID) " + Environment.NewLine;
 			}
@@ -820,7 +819,7 @@ namespace SOLRITO.Utils
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
 					+ "FROM sys.extended_properties prop " + Environment.NewLine
-					+ "WHERE (prop.class = 1) AND (prop.minor_id > 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
+					+ "WHERE (prop.class = 1) AND (prop.minor_id = 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
 			}
 			strSQL += "-- " + Environment.NewLine 
 				+ "SELECT Master.TableName TableName, @TableDesc As TableDescription, Child.ColumnName ColName, Types.name ColType, prop.value AS ColDescription, Child.length AS Length, Child.isnullable As Nullable, fk.name AS FKname " + Environment.NewLine
@@ -843,7 +842,7 @@ namespace SOLRITO.Utils
 			
 			if ( blnSQL2000 )
 			{
-				strSQL += "LEFT OUTER JOIN sysproperties prop ON Child.id=prop.id AND Child.colid=prop.smallid " + Environment.NewLine
+				strSQL += "LEFT OUTER JOIN SysProperties prop ON Child.id=prop.id AND Child.colid=prop.smallid " + Environment.NewLine
 						+ "WHERE (prop.type IS NULL OR (prop.type=4 AND prop.name='MS_Description')) " + Environment.NewLine;
 			}
 			else
@@ -887,7 +886,7 @@ namespace SOLRITO.Utils
 			if ( blnSQL2000 )
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
-					+ "FROM sysproperties prop " + Environment.NewLine
+					+ "FROM SysProperties prop " + Environment.NewLine
 					+ "WHERE ((prop.type = 3) AND (prop.name='MS_Description')) " + Environment.NewLine
 					+ "AND (ID = @TableID) " + Environment.NewLine;
 			}
@@ -895,7 +894,7 @@ namespace SOLRITO.Utils
 			{
 				strSQL += "SELECT @TableDesc = cast(prop.value As Varchar) " + Environment.NewLine
 					+ "FROM sys.extended_properties prop " + Environment.NewLine
-					+ "WHERE (prop.class = 1) AND (prop.minor_id > 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
+					+ "WHERE (prop.class = 1) AND (prop.minor_id = 0) AND (prop.major_id = @TableID) AND (prop.name='MS_Description') " + Environment.NewLine;
 			}
 			strSQL += "-- " + Environment.NewLine 
 				+ "SELECT Child.TableName TableName, @TableDesc As TableDescription, Child.ColumnName ColName, Types.name ColType, prop.value AS ColDescription, Master.length AS Length, Master.isnullable As Nullable, fk.name AS FKname " + Environment.NewLine
@@ -918,7 +917,7 @@ namespace SOLRITO.Utils
 
 			if ( blnSQL2000 )
 			{
-				strSQL += "LEFT OUTER JOIN sysproperties prop ON Master.id=prop.id AND Master.colid=prop.smallid " + Environment.NewLine
+				strSQL += "LEFT OUTER JOIN SysProperties prop ON Master.id=prop.id AND Master.colid=prop.smallid " + Environment.NewLine
 						+ "WHERE (prop.type IS NULL OR (prop.type=4 AND prop.name='MS_Description')) " + Environment.NewLine;
 			}
 			else
