@@ -13,7 +13,9 @@ if ! "$PG_BIN/pg_isready" -q -h "$TEST_PG_HOST" -p "$TEST_PG_PORT"; then
     -o "-h $TEST_PG_HOST -p $TEST_PG_PORT -k $PG_ROOT" >/dev/null
 fi
 for _ in $(seq 30); do "$PG_BIN/pg_isready" -q -h "$TEST_PG_HOST" -p "$TEST_PG_PORT" && break; sleep 1; done
-pg_sql() { runuser -u postgres -- "$PG_BIN/psql" -h "$PG_ROOT" -p "$TEST_PG_PORT" -U postgres -qtAc "$1"; }
+# A server already answering (e.g. the Debian cluster that apt-get started) is reached on its own socket.
+PG_SOCK=$PG_ROOT; [ -S "$PG_ROOT/.s.PGSQL.$TEST_PG_PORT" ] || PG_SOCK=/var/run/postgresql
+pg_sql() { runuser -u postgres -- "$PG_BIN/psql" -h "$PG_SOCK" -p "$TEST_PG_PORT" -U postgres -qtAc "$1"; }
 [ "$(pg_sql "SELECT 1 FROM pg_roles WHERE rolname='$TEST_PG_USER'")" = 1 ] ||
   pg_sql "CREATE ROLE $TEST_PG_USER LOGIN CREATEDB PASSWORD '$TEST_PG_PASSWORD'"
 [ "$(pg_sql "SELECT 1 FROM pg_database WHERE datname='$TEST_PG_DATABASE'")" = 1 ] ||
