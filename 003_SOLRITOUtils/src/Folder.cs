@@ -127,7 +127,7 @@ namespace SOLRITO.Utils
                 // destination with the same name.
                 Path.GetLastSubDir(f, ref sDstFolder);
 
-                string sDst = strFolderDst + sDstFolder + @"\";
+                string sDst = strFolderDst + sDstFolder + System.IO.Path.DirectorySeparatorChar;
 
                 FolderCopy(f, sDst, blnOverWrite);
             }

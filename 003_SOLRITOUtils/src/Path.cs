@@ -23,10 +23,11 @@ namespace SOLRITO.Utils
                 strFullPath = Conv.FStr(strFullPath);
                 if (strFullPath.Length == 0) return;
                 string strFilePart;
-                // A backslash takes precedence, and a forward slash is used only when no backslash
-                // is present at all.
-                int index = strFullPath.LastIndexOf(@"\");
-                if (index < 0) index = strFullPath.LastIndexOf("/");
+                // The platform separator takes precedence (a backslash on Windows), and the other
+                // slash is used only when it is not present at all.
+                char chSep = System.IO.Path.DirectorySeparatorChar;
+                int index = strFullPath.LastIndexOf(chSep);
+                if (index < 0) index = strFullPath.LastIndexOf(chSep == '\\' ? '/' : '\\');
                 if (index >= 0)
                 {
                     strFilePart = strFullPath.Substring(index + 1);
@@ -101,24 +102,26 @@ namespace SOLRITO.Utils
         }
 
         /// <summary>
-        /// Returns the folder upper-cased and ending in exactly one appended backslash, so "c:\tmp"
-        /// becomes "C:\TMP\".
+        /// Returns the folder ending in exactly one platform separator. On Windows, whose file
+        /// system ignores case, it is also upper-cased, so "c:\tmp" becomes "C:\TMP\"; elsewhere the
+        /// case is kept, so "/tmp/a" becomes "/tmp/a/".
         /// </summary>
         public static string Make(string strPath)
         {
             strPath = Conv.FStr(strPath);
             if (strPath.Length == 0) return "";
 
-            if (strPath.Substring(strPath.Length - 1, 1) != @"\")
-                return (strPath + @"\").ToUpper();
+            string strSep = System.IO.Path.DirectorySeparatorChar.ToString();
+            if (strPath.Substring(strPath.Length - 1, 1) != strSep)
+                strPath = strPath + strSep;
 
-            return strPath.ToUpper();
+            return strSep == @"\" ? strPath.ToUpper() : strPath;
         }
 
         /// <summary>
         /// Builds an output name from the input file. Any option left empty keeps the part taken
-        /// from the input. The separator is added only when the folder is non-empty and lacks a
-        /// trailing backslash, so an empty folder gives just "name.ext".
+        /// from the input. The platform separator is added only when the folder is non-empty and
+        /// lacks it, so an empty folder gives just "name.ext".
         /// </summary>
         public static void ComputePathFileResult(string strFileIn, ref string strFileOut, string strNewFilePrefix = "", string strNewFileSufix = "", string strNewFolder = "", string strNewExtension = "")
         {
@@ -140,8 +143,8 @@ namespace SOLRITO.Utils
             if (strNewExtension.Length > 0)
                 strExt = strNewExtension;
 
-            if (strPath.Length > 0 && strPath.Substring(strPath.Length - 1, 1) != @"\")
-                strFileOut = string.Format(@"{0}\{1}.{2}", strPath, strFileNameOnly, strExt);
+            if (strPath.Length > 0 && strPath.Substring(strPath.Length - 1, 1) != System.IO.Path.DirectorySeparatorChar.ToString())
+                strFileOut = string.Format(@"{0}{3}{1}.{2}", strPath, strFileNameOnly, strExt, System.IO.Path.DirectorySeparatorChar);
             else
                 strFileOut = string.Format(@"{0}{1}.{2}", strPath, strFileNameOnly, strExt);
 
@@ -180,8 +183,8 @@ namespace SOLRITO.Utils
             try
             {
                 if (strDir.Length == 0) throw new ArgumentException("Path was not supplied.");
-                // The parent is normalised through Make, so it comes back upper-cased with a
-                // trailing backslash.
+                // The parent is normalised through Make, so it comes back with a trailing
+                // separator (and upper-cased on Windows).
                 return SOLRITO.Utils.Path.Make(Directory.GetParent(strDir).FullName);
             }
             catch { throw; }
