@@ -401,7 +401,7 @@ namespace SOLRITO.Utils
                         sOperSev = Strs.SubString(strFilterBySeverity, 0, 1);
                     }
 
-                    strFilterBySeverity = Strs.SubString(strFilterBySeverity, 1 + sOperSev.Length, strFilterBySeverity.Length);
+                    strFilterBySeverity = Strs.SubString(strFilterBySeverity, sOperSev.Length, strFilterBySeverity.Length);
 
                     Sev = strFilterBySeverity;
                     // Names here are TRACE, INFO, WARNING, ERROR and FATAL, with WARNING rather
@@ -471,8 +471,8 @@ namespace SOLRITO.Utils
         /// <summary>
         /// Continuation lines of a multi-line message are indented by three spaces. An empty format
         /// returns the message alone. Otherwise date and time templates are applied first, then
-        /// #SEV# and #MSG#, then every remaining #Name# is replaced with that context property, or
-        /// with nothing when it is missing.
+        /// #SEV#, then every remaining #Name# but #MSG# is replaced with that context property, or
+        /// with nothing when it is missing; #MSG# goes in last, so '#' in the message is kept.
         /// </summary>
         private string EvaluateLogMsgFormat(enuLog_MsgSeverity eLogMsgSeverity, string strMsg, string strFormat)
         {
@@ -493,7 +493,6 @@ namespace SOLRITO.Utils
                 strSev    = Log.MsgSeverityDesc(eLogMsgSeverity);
 
                 strFormat = strFormat.Replace("#SEV#", strSev);
-                strFormat = strFormat.Replace("#MSG#", strMsg);
 
                 intPosIni = strFormat.IndexOf("#");
                 intPosFim = intPosIni + 1;
@@ -510,11 +509,11 @@ namespace SOLRITO.Utils
                 while (intPosFim > 0)
                 {
                     strContext = strFormat.Substring(intPosIni + 1, intPosFim - intPosIni - 1);
-                    // For an empty token, ##, scanning resumes after the second #, leaving both in
-                    // place.
+                    // For an empty token, ##, or #MSG#, scanning resumes after the second #, leaving
+                    // both in place.
                     int intNextPos = intPosFim + 1;
 
-                    if (strContext.Length > 0)
+                    if (strContext.Length > 0 && strContext != "MSG")
                     {
                         objContext = GetContextProperty(strContext);
                         string strValue = System.Convert.ToString(objContext);
@@ -529,7 +528,7 @@ namespace SOLRITO.Utils
                     intPosFim = 0;
                     if (intPosIni >= 0) intPosFim = strFormat.IndexOf("#", intPosIni + 1);
                 }
-                return strFormat;
+                return strFormat.Replace("#MSG#", strMsg);
             }
             catch (Exception)
             {

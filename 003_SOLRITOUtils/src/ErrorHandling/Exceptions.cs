@@ -107,6 +107,7 @@ namespace SOLRITO.Utils.ErrorHandling
 					if (pException != null)
 					{
 						strError = pException.Message;
+						pException = pException.InnerException;
 					}
 				}
 				else
