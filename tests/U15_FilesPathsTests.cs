@@ -1,4 +1,8 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using Xunit;
 using UPath = SOLRITO.Utils.Path;
 
@@ -32,9 +36,67 @@ namespace SOLRITO.Utils.Tests
             Directory.CreateDirectory(src + "/Sub");
             System.IO.File.WriteAllText(src + "/a.txt", "A");
             System.IO.File.WriteAllText(src + "/Sub/b.txt", "B");
+            System.IO.File.WriteAllText(src + "/README", "R");
             Folder.FolderCopy(src, dst);
             Assert.Equal("A", System.IO.File.ReadAllText(dst + "/a.txt"));
+            Assert.True(System.IO.File.Exists(dst + "/README"));
             Assert.Equal("B", System.IO.File.ReadAllText(dst + "/Sub/b.txt"));
+        }
+
+        [Fact]
+        public void FileNamesAndMasks()
+        {
+            Assert.Equal("README", UPath.GetFileName("/tmp/README"));
+            Assert.Equal("a.tar.gz", UPath.GetFileName("/tmp/a.tar.gz"));
+            Assert.Equal("gz", UPath.GetExt("/tmp/a.tar.gz"));
+            Assert.True(UPath.FileIncludedInMask("a.txt", "*.TXT"));
+            Assert.True(UPath.FileIncludedInMask("a1.txt", "A?.txt"));
+            Assert.False(UPath.FileIncludedInMask("XA.TXTX", "A.TXT"));
+            Assert.False(UPath.FileIncludedInMask("a.txt.bak", "*.txt"));
+        }
+
+        [Fact]
+        public void CreateOkCreatesAMissingFolderUnderAnExistingParent()
+        {
+            string dir = NewDir() + "/New";
+            Assert.True(Folder.CreateOk(dir));
+            Assert.True(Folder.IsEmpty(dir));
+            Assert.True(Folder.CreateOk(dir));
+            Assert.False(Folder.CreateOk(""));
+        }
+
+        [Fact]
+        public void TextAndBinaryFilesRoundTrip()
+        {
+            string dir = NewDir(), f = dir + "/t.txt";
+            Assert.True(TextFile.WriteFromColl(f, new[] { "one", "two" }));
+            Assert.False(TextFile.WriteFromColl(f, new[] { "x" }));
+            TextFile.AppendLine(f, "three");
+            List<string> lines = null;
+            Assert.True(TextFile.Read2ArrayList(f, ref lines));
+            Assert.Equal(new[] { "one", "two", "three" }, lines);
+            Assert.True(SOLRITO.Utils.File.Exists(dir, "*.txt"));
+            SOLRITO.Utils.File.Copy(f, dir + "/c.txt");
+            SOLRITO.Utils.File.Move(dir + "/c.txt", dir + "/m.txt");
+            SOLRITO.Utils.File.Delete(dir, "t.*");
+            Assert.False(System.IO.File.Exists(f));
+            Assert.Throws<Exception>(() => SOLRITO.Utils.File.Copy(f, dir + "/x.txt", true, false));
+            FileBinary.Write(dir + "/b.bin", new byte[] { 0, 1, 255 });
+            FileBinary.Copy(dir + "/b.bin", dir + "/b2.bin");
+            Assert.Equal(new byte[] { 0, 1, 255 }, FileBinary.Read(dir + "/b2.bin"));
+            Assert.Equal("one\ntwo\nthree".Replace("\n", Environment.NewLine), TextFile.Read2String(dir + "/m.txt"));
+        }
+
+        [Fact]
+        public void GuessEncodingReadersDetectTheFileEncoding()
+        {
+            string f = NewDir() + "/l.txt";
+            System.IO.File.WriteAllText(f, "Informação sobre a ação\nsegunda linha", Encoding.Unicode);
+            Assert.Equal("Informação sobre a ação\nsegunda linha", TextFile.Read2String_GuessEncoding(f));
+            ArrayList list = null;
+            Assert.True(TextFile.Read2ArrayList_GuessEncoding(f, ref list));
+            Assert.Equal("segunda linha", list[1]);
+            Assert.Throws<Exception>(() => TextFile.Read2String_GuessEncoding(f + ".none", false));
         }
     }
 }

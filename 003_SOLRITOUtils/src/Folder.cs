@@ -189,9 +189,9 @@ namespace SOLRITO.Utils
                 strFolder = Conv.FStr(strFolder);
                 if (strFolder.Length == 0) return false;
 
-                // The folder is created only when the parent path reported by GetDir does not
-                // exist. Any failure gives false instead of an error.
-                if (!Exists(Path.GetDir(strFolder)))
+                // The folder is created only when it does not exist yet. Any failure gives false
+                // instead of an error.
+                if (!Exists(strFolder))
                     Create(strFolder);
 
                 return true;

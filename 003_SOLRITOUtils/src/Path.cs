@@ -80,7 +80,7 @@ namespace SOLRITO.Utils
             string strFileNameOnly = "";
             string strExt = "";
             SOLRITO.Utils.Path.Split(str, ref strPath, ref strFileNameOnly, ref strExt);
-            return string.Format("{0}.{1}", strFileNameOnly, strExt);
+            return strExt.Length > 0 ? string.Format("{0}.{1}", strFileNameOnly, strExt) : strFileNameOnly;
         }
 
         public static string GetDir(string str)
@@ -199,8 +199,8 @@ namespace SOLRITO.Utils
 
             if (strFileMask == "*" || strFileMask == "*.*") return true;
             // Dots must be bracketed before the wildcards are expanded. Otherwise the dots that
-            // "*" and "?" introduce would become literal dots too. "*.TXT" becomes ".*[.]TXT".
-            strFileMask = strFileMask.Replace(".", "[.]").Replace("*", ".*").Replace("?", ".");
+            // "*" and "?" introduce would become literal dots too. "*.TXT" becomes "^.*[.]TXT$".
+            strFileMask = "^" + strFileMask.Replace(".", "[.]").Replace("*", ".*").Replace("?", ".") + "$";
             Regex re = new Regex(strFileMask);
             return (re.IsMatch(strFileName));
         }
