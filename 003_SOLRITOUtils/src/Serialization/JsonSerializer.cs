@@ -14,8 +14,7 @@ namespace SOLRITO.Utils.Serialization
 
 		/// <summary>
 		/// A string that already looks like a JSON object or array is returned as it is; any other
-		/// string is wrapped as {"root": "text"} with no escaping, so quotes or backslashes in it
-		/// give invalid JSON.
+		/// string is wrapped as {"root": "text"}, escaped as a JSON string.
 		/// </summary>
 		public string Serialize<T>(T obj, string strEncoding, bool blnIndented, string strRootTagName) where T: class 
 			{
@@ -27,7 +26,7 @@ namespace SOLRITO.Utils.Serialization
 				    ||   strContent.StartsWith("[") && strContent.EndsWith("]"))
 					strResult = strContent;
 				else
-					strResult = "{\"" + strRootTagName + "\": \"" + strContent + "\" }";
+					strResult = "{\"" + strRootTagName + "\": \"" + HttpUtility.JavaScriptStringEncode(strContent) + "\" }";
 
 				return strResult;
 				}
@@ -92,7 +91,7 @@ namespace SOLRITO.Utils.Serialization
 				    ||   strContent.StartsWith("[") && strContent.EndsWith("]"))
 				    strBytes = Encoding.GetEncoding(strEncoding).GetBytes(strContent);
 				else
-					strBytes = Encoding.GetEncoding(strEncoding).GetBytes("{\"" + strRootTagName + "\": \"" + strContent + "\" }");
+					strBytes = Encoding.GetEncoding(strEncoding).GetBytes("{\"" + strRootTagName + "\": \"" + HttpUtility.JavaScriptStringEncode(strContent) + "\" }");
 
 				stream.Write(strBytes, 0, strBytes.GetLength(0));
 				stream.Flush();

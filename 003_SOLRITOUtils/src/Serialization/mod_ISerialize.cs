@@ -81,7 +81,7 @@ namespace SOLRITO.Utils.Serialization
                         xw.Formatting = (blnIndented ? System.Xml.Formatting.Indented : System.Xml.Formatting.None);
                         serializer.WriteObject(xw, obj);
                         xw.Flush();
-                        result = System.Text.Encoding.GetEncoding(strEncoding).GetString(strm.ToArray());
+                        result = System.Text.Encoding.GetEncoding(strEncoding).GetString(strm.ToArray()).TrimStart('\uFEFF');
                     }
                 }
             }
