@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace SOLRITO.Utils.Tests
+{
+    public class U17ZipTests
+    {
+        static string NewDir()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u17_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void GZipRoundTrip()
+        {
+            string dir = NewDir();
+            System.IO.File.WriteAllText(dir + "/a.txt", new string('x', 5000));
+            ZIP.CompressFile_GZIP(dir + "/a.txt", dir + "/a.gz");
+            Assert.True(new FileInfo(dir + "/a.gz").Length < 500);
+            ZIP.UncompressFile_GZIP(dir + "/a.gz", dir + "/b.txt");
+            Assert.Equal(new string('x', 5000), System.IO.File.ReadAllText(dir + "/b.txt"));
+            Assert.ThrowsAny<IOException>(() => ZIP.UncompressFile_GZIP(dir + "/none.gz", dir + "/b.txt"));
+            Assert.True(System.IO.File.Exists(dir + "/b.txt"));
+        }
+
+        [Fact]
+        public void ZipWithPasswordRoundTrip()
+        {
+            string dir = NewDir();
+            Directory.CreateDirectory(dir + "/src/sub");
+            System.IO.File.WriteAllText(dir + "/src/sub/a.txt", "secret");
+            ZIP.CompressFile(dir + "/src/sub/a.txt", dir + "/one.zip", "in", "pw");
+            Assert.ThrowsAny<Exception>(() => ZIP.unZipFolder(dir + "/bad", dir + "/one.zip", "wrong"));
+            ZIP.unZipFolder(dir + "/out", dir + "/one.zip", "pw");
+            Assert.Equal("secret", System.IO.File.ReadAllText(dir + "/out/in/a.txt"));
+            ZIP.CompressFolder(dir + "/src", dir + "/all.zip", "");
+            ZIP.unZipFolder(dir + "/all", dir + "/all.zip", "");
+            Assert.Equal("secret", System.IO.File.ReadAllText(dir + "/all/sub/a.txt"));
+            ZIP.CompressFiles(new List<string> { dir + "/src/sub/a.txt" }, dir + "/files.zip", "pw");
+            using (var zip = Ionic.Zip.ZipFile.Read(dir + "/files.zip"))
+                Assert.True(zip[0].UsesEncryption);
+        }
+
+        [Fact]
+        public void UnzipRejectsEntriesOutsideTheFolder()
+        {
+            string dir = NewDir();
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("../evil.txt", "x");
+                zip.Save(dir + "/evil.zip");
+            }
+            Assert.Throws<InvalidDataException>(() => ZIP.unZipFolder(dir + "/out", dir + "/evil.zip", ""));
+            Assert.False(System.IO.File.Exists(dir + "/evil.txt"));
+        }
+    }
+}
