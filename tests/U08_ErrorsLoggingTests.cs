@@ -8,12 +8,7 @@ namespace SOLRITO.Utils.Tests
 {
     public class U08ErrorsLoggingTests
     {
-        static string NewDir()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u08_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+        static string NewDir() => U08TempDir.New("u08");
 
         [Fact]
         public void ExceptionsBuildAndExtractMessages()

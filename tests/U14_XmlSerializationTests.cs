@@ -18,12 +18,7 @@ namespace SOLRITO.Utils.Tests
             public int Qty { get; set; }
         }
 
-        static string NewDir()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u14_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+        static string NewDir() => U08TempDir.New("u14");
 
         [Fact]
         public void FactorySerializersRoundTripObjects()

@@ -10,12 +10,7 @@ namespace SOLRITO.Utils.Tests
 {
     public class U15FilesPathsTests
     {
-        static string NewDir()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u15_" + System.Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+        static string NewDir() => U08TempDir.New("u15");
 
         [Fact]
         public void MakeEndsWithPlatformSeparatorAndKeepsCase()

@@ -7,12 +7,7 @@ namespace SOLRITO.Utils.Tests
 {
     public class U17ZipTests
     {
-        static string NewDir()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u17_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+        static string NewDir() => U08TempDir.New("u17");
 
         [Fact]
         public void GZipRoundTrip()
