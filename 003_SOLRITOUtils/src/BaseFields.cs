@@ -230,9 +230,9 @@ namespace SOLRITO.Utils
 
             var joinedList = oSb.ToString();
 
-            // This drops the leading comma from the joined list, assuming Strs.SubString is
-            // 1-based; an empty collection gives an empty string.
-            return Strs.SubString(joinedList, 2, joinedList.Length);
+            // This drops the leading comma from the joined list; an empty collection gives an
+            // empty string.
+            return Strs.SubString(joinedList, 1, joinedList.Length);
 
         }
 

@@ -317,8 +317,6 @@ namespace SOLRITO.Utils
             switch (Type.ToString())
             {
                 case "System.String":
-                // Unlike the overload without a default, here Int32 goes through FLng and comes
-                // back as a long boxed in object. Callers unboxing as int will fail.
                 case "System.Char":
                     {
                         return FStr(varVal, Convert.ToString(valDef));
@@ -346,10 +344,10 @@ namespace SOLRITO.Utils
                         return FByt(varVal, Convert.ToByte(valDef));
                     }
                 case "System.Int16":
+                case "System.Int32":
                     {
                         return FInt(varVal, Convert.ToInt32(valDef));
                     }
-                case "System.Int32":
                 case "System.Int64":
                     {
                         return FLng(varVal, Convert.ToInt64(valDef));
@@ -1087,7 +1085,7 @@ namespace SOLRITO.Utils
 
             //create the double using 10 to the power of number of decimal places
             if (Convert.ToDouble(strDec) != 0)
-                dblNoDec = dblNoDec + (Convert.ToDouble(strDec) / Convert.ToDouble("1" + Strs.Replicate("0", intNDec)));
+                dblNoDec = dblNoDec + (strNoDec.StartsWith("-") ? -1 : 1) * (Convert.ToDouble(strDec) / Convert.ToDouble("1" + Strs.Replicate("0", intNDec)));
 
             //return
             return dblNoDec;
@@ -1166,14 +1164,14 @@ namespace SOLRITO.Utils
                 case "Byte":
                     return typeof(byte);
                 case "System.Int16":
-                // "Int16" and "Integer" map to int, and the Int32 and Int64 names map to long.
+                // "Int16" and "Integer" map to int, and the Int64 names map to long.
                 // These names and the default of string do not round-trip with Type2String.
                 case "Integer":
                 case "Int16":
-                    return typeof(int);
                 case "System.Int32":
-                case "System.Int64":
                 case "Int32":
+                    return typeof(int);
+                case "System.Int64":
                 case "Int64":
                     return typeof(long);
                 case "System.Guid":

@@ -86,7 +86,7 @@ public class DT
         if (GetColumnIndex(dr.Table, strColName) == -1)
             return false;
 
-        object objValue = Reflection.GetObjPropertyValue(dr, strColName);
+        object objValue = dr.IsNull(strColName) ? null : dr[strColName];
 
         if (objValue == null)
             return false;
@@ -109,7 +109,7 @@ public class DT
         if (strColName.Length == 0)
             return false;
 
-        object objValue = Reflection.GetObjPropertyValue(dr, strColName);
+        object objValue = dr.IsNull(strColName) ? null : dr[strColName];
 
         if (objValue == null)
             return false;
@@ -417,6 +417,7 @@ public class DT
         }
         finally
         {
+            if (dt.DataSet == ds) ds.Tables.Remove(dt);
             ds.Dispose()                                        ; ds  = null;
         
         }
@@ -936,7 +937,7 @@ public class DT
             {
                 strCol = dt.Columns[intCol].ColumnName;
                 object objVal = dr[intCol];
-                objVal = Conv.FGeneric(objVal, objVal.GetType());
+                if (objVal != DBNull.Value) objVal = Conv.FGeneric(objVal, objVal.GetType());
                 
                 // Each value is formatted by Sql.FormatSql, but the table name and column names
                 // are placed in the statement as they are. The result has one INSERT per row, each
@@ -1061,8 +1062,8 @@ public class DT
                 throw new Exception(string.Format("File does not exist: [{0}].", strPathFile));
 
             List<string> lstFile = new List<string>();
-            // The source file is read as ASCII.
-            TextFile.Read2ArrayList(strPathFile, ref lstFile, false, System.Text.Encoding.ASCII);
+            // The source file is read as UTF-8.
+            TextFile.Read2ArrayList(strPathFile, ref lstFile, false, System.Text.Encoding.UTF8);
 
             StringBuilder sb = new StringBuilder("");
             bool blnFirst = true;

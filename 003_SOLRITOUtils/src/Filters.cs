@@ -51,8 +51,8 @@ namespace SOLRITO.Utils
 
                         break;
                     case enuTILTER_TYPES.MinValue :
-                        t = objFilter.MinValue.GetType();
-                        if (objFilter.MinValue.Equals(Conv.DEFVALUE(t)))
+                        t = objFilter.MinValue?.GetType();
+                        if (objFilter.MinValue == null || objFilter.MinValue.Equals(Conv.DEFVALUE(t)))
                             break;
 
                         strFilter = " (@1@.@2@ >= £1£) ";
@@ -66,8 +66,8 @@ namespace SOLRITO.Utils
 
                         break;
                     case enuTILTER_TYPES.MaxValue :
-                        t = objFilter.MaxValue.GetType();
-                        if (objFilter.MaxValue.Equals(Conv.DEFVALUE(t)))
+                        t = objFilter.MaxValue?.GetType();
+                        if (objFilter.MaxValue == null || objFilter.MaxValue.Equals(Conv.DEFVALUE(t)))
                             break;
 
                         strFilter = " (@1@.@2@ <= £1£) ";
@@ -84,8 +84,8 @@ namespace SOLRITO.Utils
                     // bound is left in strFilter and added by the shared step after the switch.
                     // Either bound may be missing.
                     case enuTILTER_TYPES.Interval :
-                        t = objFilter.MinValue.GetType();
-                        if (!objFilter.MinValue.Equals(Conv.DEFVALUE(t)))
+                        t = objFilter.MinValue?.GetType();
+                        if (objFilter.MinValue != null && !objFilter.MinValue.Equals(Conv.DEFVALUE(t)))
                         {
                             strFilter = " (@1@.@2@ >= £1£) ";
 
@@ -106,8 +106,8 @@ namespace SOLRITO.Utils
                         }
 
                         strFilter = "";
-                        t = objFilter.MaxValue.GetType();
-                        if (!objFilter.MaxValue.Equals(Conv.DEFVALUE(t)))
+                        t = objFilter.MaxValue?.GetType();
+                        if (objFilter.MaxValue != null && !objFilter.MaxValue.Equals(Conv.DEFVALUE(t)))
                         {
                             strFilter = " (@1@.@2@ <= £1£) ";
 

@@ -77,7 +77,7 @@ namespace SOLRITO.Utils
 
             /// <summary>
             /// A shallow copy: the clone shares its FilterItems list with the original, so
-            /// consuming or editing one affects the other.
+            /// editing one affects the other.
             /// </summary>
             public Object Clone()
             {
@@ -269,13 +269,13 @@ namespace SOLRITO.Utils
 
             /// <summary>
             /// Builds t =&gt; cond1 op cond2 op ..., and no items gives null. With three or more
-            /// items the FilterItems list is consumed two at a time and is empty afterwards. Five
+            /// items a copy of the FilterItems list is consumed two at a time. Five
             /// items a..e become ((a op b) op (c op d)) op e. Since one operator is used
             /// throughout, the grouping does not change the result.
             /// </summary>
             public static Expression<Func<T, bool>> GetExpression<T>(LINQ.Filter pFilter)
             {
-                List<FilterItem> filters = pFilter.FilterItems;
+                List<FilterItem> filters = new List<FilterItem>(pFilter.FilterItems);
 
                 if (filters.Count == 0)
                     return null;

@@ -348,11 +348,10 @@ namespace SOLRITO.Utils
             } // End Select
 
             strResult += MaskIDcounter;
-            // X4 pads only to four hex digits, so the new text keeps the GUID layout only when its
-            // length equals that part's width: 8 for part 1, 12 for part 5, 4 otherwise. Example:
-            // part 2 "0ffa" plus counter 5 gives "0FFF", but "ffff" plus 1 gives "10000", which
-            // fails the parse below.
-            string strStringResult = strResult.ToString("X4");
+            // The new text is padded to that part's width: 8 for part 1, 12 for part 5, 4 otherwise.
+            // Example: part 2 "0ffa" plus counter 5 gives "0FFF", but "ffff" plus 1 gives "10000",
+            // which fails the parse below.
+            string strStringResult = strResult.ToString("X" + (PartToUse == 1 ? 8 : PartToUse == 5 ? 12 : 4));
             switch (PartToUse)
             {
                 case 1:

@@ -58,10 +58,9 @@ namespace SOLRITO.Utils
                 else
                     t = pAssy.GetType(strElems[0]);
             }
-            // Each later element is searched with BindingFlags.NonPublic alone, so only non-public
-            // nested types match.
+            // Each later element is searched among the public and non-public nested types.
             for (int i = 1; i < strElems.Length; i++)
-                t = t.GetNestedType(strElems[i], BindingFlags.NonPublic);
+                t = t.GetNestedType(strElems[i], BindingFlags.Public | BindingFlags.NonPublic);
             return t;
         }
 
@@ -890,15 +889,15 @@ namespace SOLRITO.Utils
         /// </summary>
         public static string GetCurrentFunctionName(int intOffset)
         {
-            // The frame index is intOffset - 1, so intOffset must be at least 1. Zero makes
-            // GetFrame(-1) return null, which yields an empty string.
+            // Frame 0 is this method, so the frame index is intOffset; an index past the stack
+            // yields an empty string.
             var st = new StackTrace();
 
             if (st == null)
                 return "";
-            if (st.FrameCount < intOffset)
+            if (st.FrameCount <= intOffset)
                 return "";
-            StackFrame sf = st.GetFrame(intOffset - 1);
+            StackFrame sf = st.GetFrame(intOffset);
             if (sf == null)
                 return "";
             MethodBase mb = sf.GetMethod();

@@ -130,7 +130,7 @@ namespace SOLRITO.Utils
                 case "System.Int32":
                 case "System.Int16":
                 case "System.Byte":
-                    return Value.ToString();
+                    return Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture);
                 case "System.String":
                 case "System.Char":
                     string str = Convert.ToString(Value);
@@ -146,10 +146,11 @@ namespace SOLRITO.Utils
 
                     datetmp = (DateTime)Convert.ToDateTime(Value);
 
-                    // Day-month-year order matches CONVERT style 105. Fields are not zero-padded,
-                    // so day 5 of month 3 gives 5-3-yyyy, and 9 seconds gives :9.
+                    // Day-month-year order matches CONVERT style 105. Fields other than the
+                    // milliseconds are not zero-padded, so day 5 of month 3 gives 5-3-yyyy, and
+                    // 9 seconds gives :9.
                     if (blnDateTime)
-                        strDateTime = string.Format("{0}-{1}-{2} {3}:{4}:{5}.{6}", datetmp.Day, datetmp.Month, datetmp.Year, datetmp.Hour, datetmp.Minute, datetmp.Second, datetmp.Millisecond);
+                        strDateTime = string.Format("{0}-{1}-{2} {3}:{4}:{5}.{6:000}", datetmp.Day, datetmp.Month, datetmp.Year, datetmp.Hour, datetmp.Minute, datetmp.Second, datetmp.Millisecond);
                     else
                         strDateTime = string.Format("{0}-{1}-{2}", datetmp.Day, datetmp.Month, datetmp.Year);
 
@@ -204,7 +205,7 @@ namespace SOLRITO.Utils
                     return "BIGINT";
 
                 case "System.Decimal":
-                    return "DECIMAL (" + intScale + ", " + intPrecision + ")";
+                    return "DECIMAL (" + intPrecision + ", " + intScale + ")";
 
                 case "System.Double":
                     return "FLOAT";
@@ -309,7 +310,7 @@ namespace SOLRITO.Utils
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "go   ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "go  ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "go ", Environment.NewLine + "GO" + Environment.NewLine);
-            RetValue = Strs.Replace(RetValue, Environment.NewLine + "go", Environment.NewLine + "GO" + Environment.NewLine);
+            RetValue = Strs.Replace(RetValue, Environment.NewLine + "go" + Environment.NewLine, Environment.NewLine + "GO" + Environment.NewLine);
             //
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "Go      ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "Go     ", Environment.NewLine + "GO" + Environment.NewLine);
@@ -317,7 +318,7 @@ namespace SOLRITO.Utils
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "Go   ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "Go  ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "Go ", Environment.NewLine + "GO" + Environment.NewLine);
-            RetValue = Strs.Replace(RetValue, Environment.NewLine + "Go", Environment.NewLine + "GO" + Environment.NewLine);
+            RetValue = Strs.Replace(RetValue, Environment.NewLine + "Go" + Environment.NewLine, Environment.NewLine + "GO" + Environment.NewLine);
             //
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "GO      ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "GO     ", Environment.NewLine + "GO" + Environment.NewLine);

@@ -743,9 +743,8 @@ namespace SOLRITO.Utils
                 return "";
             if (pEncoder == null)
                 pEncoder = new System.Text.UTF8Encoding();
-            // GetBuffer can be longer than the data, so only Length bytes are decoded. Length must
-            // fit in an int.
-            return pEncoder.GetString(pStream.GetBuffer(), 0, System.Convert.ToInt32(pStream.Length));
+            // ToArray copies only the data, and works also when the buffer is not exposed.
+            return pEncoder.GetString(pStream.ToArray());
         }
 
     }
