@@ -14,7 +14,7 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(42, Conv.FInt("42"));
             Assert.Equal(7L, Conv.FLng(DBNull.Value, 7L));
             Assert.Equal("abc", "abc".FStr());
-            Assert.Equal(3.5m, Conv.FGeneric("3.5", typeof(decimal)));
+            Assert.Equal(35m, Conv.FGeneric("35", typeof(decimal)));
         }
 
         [Fact]

@@ -48,8 +48,8 @@ namespace SOLRITO.Utils.Tests
         public void SplitsScriptOnGoLinesOnly()
         {
             string nl = Environment.NewLine;
-            List<string> parts = Sql.SplitScriptSQL("SELECT 1" + nl + "go" + nl + "SELECT 2" + nl + "GO   " + nl + "UPDATE T SET A = 1 WHERE" + nl + "goods = 1");
-            Assert.Equal(new List<string> { "SELECT 1", "SELECT 2", nl + "UPDATE T SET A = 1 WHERE" + nl + "goods = 1" }, parts);
+            List<string> parts = Sql.SplitScriptSQL("SELECT 1" + nl + "go" + nl + "SELECT 2" + nl + "GO   " + nl + "UPDATE T SET A = 1 WHERE" + nl + "goods = 1" + nl + "AND" + nl + "Goods = 2");
+            Assert.Equal(new List<string> { "SELECT 1", "SELECT 2", nl + "UPDATE T SET A = 1 WHERE" + nl + "goods = 1" + nl + "AND" + nl + "Goods = 2" }, parts);
             Assert.Null(Sql.SplitScriptSQL(""));
         }
 
@@ -59,11 +59,13 @@ namespace SOLRITO.Utils.Tests
             var filters = new BaseFilters();
             filters.Add("T", "Age", null, 40);
             filters.Add("T", "Qty", Filters.enuTILTER_TYPES.MinValue, null);
+            filters.Add("T", "Qty", Filters.enuTILTER_TYPES.MaxValue, null);
+            filters.Add("T", "Day", 3, null);
             filters.Add("T", "Code", Filters.enuTILTER_TYPES.ExactValue, "A1");
             filters.Add("T", "Zone", new List<object> { 1, 2 });
             filters.Add("T", "Name", Filters.enuTILTER_TYPES.LikeSQL, "O'B");
             string nl = Environment.NewLine;
-            Assert.Equal(" (T.Age <= 40) " + nl + " AND  (T.Code = 'A1') " + nl + " AND  (T.Zone IN ( 1 , 2 )) " + nl
+            Assert.Equal(" (T.Age <= 40) " + nl + " AND  (T.Day >= 3) " + nl + " AND  (T.Code = 'A1') " + nl + " AND  (T.Zone IN ( 1 , 2 )) " + nl
                 + " AND  (T.Name LIKE 'O''B%') " + nl, Filters.BuildFilterSQL(filters));
         }
 
