@@ -52,7 +52,7 @@ namespace SOLRITO.Utils.Tests
                 DbConnections.ExecuteNonQuery(conn, "CREATE TEMP TABLE " + t + " (id int, name varchar(20))");
                 DbConnections.ExecuteNonQuery(conn, "INSERT INTO " + t + " VALUES (1, 'one'), (2, 'two')");
                 Assert.Equal(2, Conv.FInt(DbConnections.ExecuteQueryReturnScalar(conn, "SELECT count(*) FROM " + t)));
-                Assert.Equal(7L, DbConnections.ExecuteQueryReturnScalar(conn, "SELECT id FROM " + t + " WHERE id = 9", typeof(int), 7));
+                Assert.Equal(7, DbConnections.ExecuteQueryReturnScalar(conn, "SELECT id FROM " + t + " WHERE id = 9", typeof(int), 7));
                 Assert.Null(DbConnections.ExecuteQueryReturnScalar(conn, "SELECT nothing FROM " + t, trn: null, blnIgnoreError: true));
 
                 DataTable dt = DbConnections.ExecuteQueryReturnDT(conn, "Rows", "SELECT id, name FROM " + t + " ORDER BY id");
