@@ -58,7 +58,7 @@ namespace Example
             {
                 conn.Open();
                 var schemas = Directory.GetFiles(stubDir, "schema*.sql");
-                Array.Sort(schemas, StringComparer.Ordinal);
+                Array.Sort(schemas, (a, b) => string.CompareOrdinal(System.IO.Path.GetFileNameWithoutExtension(a), System.IO.Path.GetFileNameWithoutExtension(b)));
                 foreach (var schema in schemas)
                     new OdbcCommand(File.ReadAllText(schema), conn).ExecuteNonQuery();
                 var cmd = new OdbcCommand("INSERT INTO Empresas (Codigo, IDNome, IDLocalidade) VALUES (?, ?, ?)", conn);

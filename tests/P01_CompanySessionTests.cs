@@ -29,7 +29,7 @@ namespace SOLRITO.Utils.Tests
         public static string[] SchemaFiles(string stubDir)
         {
             var files = Directory.GetFiles(stubDir, "schema*.sql");
-            Array.Sort(files, StringComparer.Ordinal);
+            Array.Sort(files, (a, b) => string.CompareOrdinal(System.IO.Path.GetFileNameWithoutExtension(a), System.IO.Path.GetFileNameWithoutExtension(b)));
             return files;
         }
 

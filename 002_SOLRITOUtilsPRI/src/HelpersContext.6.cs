@@ -26,7 +26,7 @@ namespace SOLRITO.Utils.PRI
         public string ICNaturezaJuridicaCod(string CompanyCode = "", string PriEmpre = "")
         {
             if (CompanyCode.Length == 0 & PriEmpre.Length == 0) return Conv.FStr(EngineERP.BSO.Contexto.ICNaturezaJuridicaCod);
-            return Conv.FStr(GetCompanyDataSingleField("ICOutrasActividades", CompanyCode, PriEmpre));
+            return Conv.FStr(GetCompanyDataSingleField("ICNaturezaJuridicaCod", CompanyCode, PriEmpre));
         }
 
 

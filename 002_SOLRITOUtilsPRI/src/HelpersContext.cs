@@ -26,7 +26,7 @@ namespace SOLRITO.Utils.PRI
         {
             if (CompanyCode.Length == 0 & PriEmpre.Length == 0)
             {
-                return Conv.FStr(this.EngineERP.BSO.Contexto.IDLocalidade);
+                return Conv.FStr(this.EngineERP.BSO.Contexto.IDLocalidadeCod);
             }
             else
             {

@@ -78,7 +78,7 @@ namespace SOLRITO.Utils.PRI
                 // reached through dynamic may not.
                 if (Reflection.IsAssignableFrom(BSO.GetType(), typeof(IDisposable))) ((IDisposable)BSO).Dispose();
 
-                if (Reflection.IsAssignableFrom(Plataforma.GetType(), typeof(IDisposable))) ((IDisposable)Plataforma).Dispose();
+                if (Plataforma != null && Reflection.IsAssignableFrom(Plataforma.GetType(), typeof(IDisposable))) ((IDisposable)Plataforma).Dispose();
 
                 // Clearing the references lets the COM objects be released and marks the session
                 // as closed.

@@ -27,9 +27,8 @@ namespace SOLRITO.Utils.PRI
                 {
                     LanguageID = (int)plt.Contexto.Utilizador.Cultura;
                 }
-                // A zero culture falls back to the user's default culture, which dereferences
-                // Utilizador even when the check above found it null.
-                if (LanguageID == 0)
+                // A zero culture falls back to the user's default culture when there is a user.
+                if (LanguageID == 0 && plt.Contexto.Utilizador != null)
                 {
                     LanguageID = (int)plt.Contexto.Utilizador.CulturaPorDefeito;
                 }

@@ -503,7 +503,34 @@ namespace SOLRITO.Utils.PRI
             ///<Summary>Valida NIF de Espanha</Summary>
             private static bool ValidaNumContribuinte_SP(string strNumContribuinte, ref bool lExecSucesso)
             {
-                return false;
+                // NIF: 8 digits + letter; NIE: X/Y/Z (read as 0/1/2) + 7 digits + letter, the letter
+                // being "TRWAGMYFPDXBNJZSQVHLCKE"[number mod 23]. CIF: entity letter + 7 digits +
+                // control digit or letter (J..I for 0..9), from the digit sums of the 7 digits.
+                string v_Num = Conv.FStr(strNumContribuinte);
+                bool v_Result = false;
+                if (v_Num.Length == 9 && Misc.IsNumeric(v_Num.Substring(1, 7)))
+                {
+                    string v_Inicio = "XYZ".IndexOf(v_Num[0]) >= 0 ? "XYZ".IndexOf(v_Num[0]).ToString() : v_Num.Substring(0, 1);
+                    if (char.IsDigit(v_Inicio[0]))
+                    {
+                        v_Result = v_Num[8] == "TRWAGMYFPDXBNJZSQVHLCKE"[(int)(Conv.FLng(v_Inicio + v_Num.Substring(1, 7)) % 23)];
+                    }
+                    else if ("ABCDEFGHJKLMNPQRSUVW".IndexOf(v_Num[0]) >= 0)
+                    {
+                        int v_Soma = 0;
+                        for (int i = 1; i <= 7; i++)
+                        {
+                            int v_Dig = Conv.FInt(v_Num.Substring(i, 1)) * (i % 2 == 1 ? 2 : 1);
+                            v_Soma += v_Dig / 10 + v_Dig % 10;
+                        }
+                        int v_Controlo = (10 - v_Soma % 10) % 10;
+                        // Letters P, Q, R, S, N and W take a control letter; A, B, E and H a digit.
+                        bool v_Letra = "PQRSNW".IndexOf(v_Num[0]) >= 0, v_Digito = "ABEH".IndexOf(v_Num[0]) >= 0;
+                        v_Result = (!v_Letra && v_Num[8] == (char)('0' + v_Controlo)) || (!v_Digito && v_Num[8] == "JABCDEFGHI"[v_Controlo]);
+                    }
+                }
+                lExecSucesso = true;
+                return v_Result;
             }
 
             private static bool Siret_IsValid(string pvValue)

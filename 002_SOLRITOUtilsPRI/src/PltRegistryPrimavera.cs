@@ -346,9 +346,8 @@ namespace SOLRITO.Utils.PRI
 
             public static bool InstanciaExiste(string Versao, string Linha, string Instancia)
             {
-                // The data path resolved from the registry or runtime configuration is itself used
-                // as a key path under LOCAL_MACHINE.
-                string strKeyPath = DaPercursoDados(Versao, Linha, Instancia);
+                // The instance exists when its key for the line and version is under LOCAL_MACHINE.
+                string strKeyPath = GetPrimaveraRegKeyPath(Versao, Linha, Instancia);
 
                 return Reg.ExistKey(Reg.RegRootKey.LOCAL_MACHINE, strKeyPath);
             }
