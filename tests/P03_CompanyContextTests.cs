@@ -1,0 +1,47 @@
+using SOLRITO.Utils.PRI;
+using Xunit;
+
+namespace SOLRITO.Utils.Tests
+{
+    public class P03CompanyContextFixture
+    {
+        public const string Co = "P9CTX";
+        public readonly PRImotor Prim = P09Session.Open("P9CTX", Co);
+    }
+
+    public class P03CompanyContextTests : IClassFixture<P03CompanyContextFixture>
+    {
+        const string Co = P03CompanyContextFixture.Co;
+        readonly PRImotor prim;
+        public P03CompanyContextTests(P03CompanyContextFixture fx) => prim = fx.Prim;
+
+        [Fact]
+        public void GettersReadTheLiveContextWhenNoCompanyIsNamed()
+        {
+            dynamic ctx = prim.BSO.Contexto;
+            ctx.IDLocalidade = "Braga";
+            ctx.IDLocalidadeCod = "0303";
+            ctx.IFMesInicio = 10;
+            Assert.Equal("Braga", prim.Context.IDLocalidade());
+            Assert.Equal("0303", prim.Context.IDLocalidadeCod());
+            Assert.Equal(10, prim.Context.IFMesInicio());
+        }
+
+        [Fact]
+        public void GettersReadTheCompanyListWhenACompanyIsNamed()
+        {
+            prim.ExecuteSQL("UPDATE Empresas SET IDLocalidadeCod = '0303', ICNaturezaJuridicaCod = 'SA', ICOutrasActividades = 'Trade'");
+            Assert.Equal("Braga", prim.Context.IDLocalidade(Co, "PRI" + Co));
+            Assert.Equal("SA", prim.Context.ICNaturezaJuridicaCod(Co, "PRI" + Co));
+            Assert.Equal("Trade", prim.Context.ICOutrasActividades("", "PRI" + Co)); // empty code: the open company
+        }
+
+        [Fact]
+        public void LicenceGettersAnswerAsAnUnlicensedInstallation()
+        {
+            Assert.True(prim.License.VersaoDemo());
+            Assert.False(prim.License.ConfiguracaoStarter());
+            Assert.Equal("", prim.License.Nome());
+        }
+    }
+}
