@@ -7,11 +7,15 @@ namespace SOLRITO.Utils.Tests
 {
     public class P05AttachFilesFixture
     {
-        // The data folder as the host names it (Windows form, upper case); under Mono the
-        // attachment lands in the current folder under that whole name.
-        public readonly string DataDir = "P9ATT" + Guid.NewGuid().ToString("N").ToUpper() + @"\";
+        // The data folder as the host's key names it, and its attachments folder, which the
+        // host's setup creates.
+        public readonly string DataDir = Utils.Path.Make(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "P9ATT" + Guid.NewGuid().ToString("N")));
         public readonly PRImotor Prim;
-        public P05AttachFilesFixture() => Prim = P09Session.Open("P9ATT", "P9ATT", "PERCURSODADOS", DataDir);
+        public P05AttachFilesFixture()
+        {
+            Prim = P09Session.Open("P9ATT", "P9ATT", "PERCURSODADOS", DataDir);
+            System.IO.Directory.CreateDirectory(Utils.Path.Make(Plat.PltRegistryPrimavera.DaPercursoAnexos(Prim.ERP_VERSION, Prim.PriLevel(), Prim.PriInstance())));
+        }
     }
 
     public class P05AttachFilesTests : IClassFixture<P05AttachFilesFixture>
@@ -27,7 +31,7 @@ namespace SOLRITO.Utils.Tests
             return file;
         }
 
-        string Stored(Guid id, string ext) => fx.DataDir + @"ANEXOS\{" + id + "}." + ext;
+        string Stored(Guid id, string ext) => Utils.Path.Make(Plat.PltRegistryPrimavera.DaPercursoAnexos(fx.Prim.ERP_VERSION, fx.Prim.PriLevel(), fx.Prim.PriInstance())) + "{" + id + "}." + ext;
 
         [Fact]
         public void NewAttachCopiesTheFileAndDeleteAttachRemovesIt()
