@@ -72,6 +72,7 @@ namespace ErpBS100
             Contexto.ObjUtilizador = new ErpBSUtilizador();
             OdbcConnectionStringBuilder csb = new OdbcConnectionStringBuilder(conn);
             csb["Database"] = "PRI" + empresa;
+            csb["BoolsAsChar"] = "0"; // boolean columns come back as booleans, as SQL Server bit columns do
             DSO.BDAPL.ConnectionString = csb.ConnectionString;
             EmpresaAberta = true;
         }
