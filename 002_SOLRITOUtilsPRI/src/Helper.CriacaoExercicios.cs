@@ -43,7 +43,7 @@ namespace SOLRITO.Utils.PRI
                     // A null or empty list leaves strOperations empty, so no operation filter is
                     // added and every CBL operation is selected.
                     if (lstOperations != null)
-                        strOperations = Strs.List2String(lstOperations, "", "", ",", 0);
+                        strOperations = Strs.List2String(lstOperations.ConvertAll(s => Sql.FormatFieldToSql(s, true)), "", "", ",", 0);
                     EngineERP.BeginTransaction();
                     blnInTransaction = true;
                     string error = "";
@@ -52,7 +52,7 @@ namespace SOLRITO.Utils.PRI
                     if (Conv.FBool(EngineERP.BSO.ContabilidadeNaoOrganizada.CriacaoExercicios.ValidaOperacoesBase(intYearOld, intYearNew, ref error)))
                     {
                         error = "";
-                        if (!(bool)Conv.FBool(EngineERP.BSO.ContabilidadeNaoOrganizada.CriacaoExercicios.ExecutaOperacoesBase(intYearOld, intYearNew, error)))
+                        if (!(bool)Conv.FBool(EngineERP.BSO.ContabilidadeNaoOrganizada.CriacaoExercicios.ExecutaOperacoesBase(intYearOld, intYearNew, ref error)))
                         {
                             blnResult = false;
                             strWarnMsgAll = strWarnMsgAll + error + System.Environment.NewLine;
@@ -60,7 +60,7 @@ namespace SOLRITO.Utils.PRI
                     }
                     string strSql = "SELECT Modulo, Operacao, Descricao FROM Operacoes WHERE (Modulo='CBL') " + System.Environment.NewLine;
                     if (strOperations.Length > 0)
-                        strSql = strSql + "  AND (Operacao IN (" + "£1£" + ")) " + System.Environment.NewLine;
+                        strSql = strSql + "  AND (Operacao IN (" + "£1£".Replace("£1£", strOperations) + ")) " + System.Environment.NewLine;
                     // OrdemExecucao sets the run order, since later operations can build on
                     // earlier ones.
                     strSql = strSql + "ORDER BY OrdemExecucao " + System.Environment.NewLine;
@@ -70,10 +70,10 @@ namespace SOLRITO.Utils.PRI
                         error = "";
                         // An operation that fails validation is skipped silently. Only a failed
                         // execution marks the result false.
-                        if (Conv.FBool(EngineERP.BSO.ContabilidadeNaoOrganizada.CriacaoExercicios.ValidaOperacao(strOperation, intYearOld, intYearNew, error)))
+                        if (Conv.FBool(EngineERP.BSO.ContabilidadeNaoOrganizada.CriacaoExercicios.ValidaOperacao(strOperation, intYearOld, intYearNew, ref error)))
                         {
                             error = "";
-                            if (!(bool)Conv.FBool(EngineERP.BSO.ContabilidadeNaoOrganizada.CriacaoExercicios.ExecutaOperacao(strOperation, intYearOld, intYearNew, error)))
+                            if (!(bool)Conv.FBool(EngineERP.BSO.ContabilidadeNaoOrganizada.CriacaoExercicios.ExecutaOperacao(strOperation, intYearOld, intYearNew, ref error)))
                             {
                                 blnResult = false;
                                 strWarnMsgAll = strWarnMsgAll + error + System.Environment.NewLine;

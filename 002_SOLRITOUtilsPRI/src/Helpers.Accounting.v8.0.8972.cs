@@ -68,7 +68,7 @@ namespace SOLRITO.Utils.PRI
                         }
                         // The reverse-charge line is posted even when the class has no tax account
                         // of its own.
-                        if (taxAmount != 0 && reflectionAccount.Length > 0)
+                        if (taxAmount != 0 && reflectionVatAccount.Length > 0)
                         {
                             // Any nature other than "C" is treated as debit, so the offsetting
                             // line goes to credit.

@@ -39,6 +39,7 @@ namespace SOLRITO.Utils.PRI
                     objBEO.Modulo = strModule;
                     objBEO.Doc = strDocType;
                     objBEO.Diario = strDiary;
+                    objBEO.Serie = strSerial;
                     objBEO.DataDoc = datDocDate;
                     // An empty ledger type becomes "000"; a null value throws here.
                     if (strLedgerType.Length == 0)

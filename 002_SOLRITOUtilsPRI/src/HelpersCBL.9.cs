@@ -47,7 +47,7 @@ public partial class HelpersCBL {
                 // A null list means every CBL operation runs. An empty list also leaves the codes
                 // empty, so no filter is applied either.
                 if (lstOperations != null) {
-                    strCodesOperations = Strs.List2String(lstOperations, "", "", ",", 0);
+                    strCodesOperations = Strs.List2String(lstOperations.ConvertAll(s => Sql.FormatFieldToSql(s, true)), "", "", ",", 0);
                 }
 
                 // ---------------------------------------------------------------
@@ -68,7 +68,7 @@ public partial class HelpersCBL {
                 if (Conv.FBool(EngineERP.BSO.CriacaoExercicios.Contabilidade.ValidaOperacoesBase(intYearOld, intYearNew, ref strWarnMsg))) {
                     // ExecutaOperacoesBase
                     strWarnMsg=""; 
-                    if (!Conv.FBool(EngineERP.BSO.CriacaoExercicios.Contabilidade.ExecutaOperacoesBase(intYearOld, intYearNew, strWarnMsg))) {
+                    if (!Conv.FBool(EngineERP.BSO.CriacaoExercicios.Contabilidade.ExecutaOperacoesBase(intYearOld, intYearNew, ref strWarnMsg))) {
                         blnRet = false;
                         strWarnMsgAll = strWarnMsgAll + strWarnMsg + Environment.NewLine;
                     }
@@ -83,7 +83,7 @@ public partial class HelpersCBL {
                 // The operation filter is added only when specific codes were requested.
                 if (strCodesOperations.Length > 0) {
                     strSQLOperations = strSQLOperations +
-@"  AND (Operacao IN (£1£)) " + Environment.NewLine; // operator in/not in string as to be separated by comma...
+@"  AND (Operacao IN (£1£)) ".Replace("£1£", strCodesOperations) + Environment.NewLine; // operator in/not in string as to be separated by comma...
                 }
                 strSQLOperations = strSQLOperations + 
 @"ORDER BY OrdemExecucao " + Environment.NewLine;
@@ -93,7 +93,7 @@ public partial class HelpersCBL {
                     String strOperacao = Conv.FStr(row["Operacao"]);
                     // ValidaOperacao
                     strWarnMsg = ""; 
-                    if (Conv.FBool(EngineERP.BSO.CriacaoExercicios.Contabilidade.ValidaOperacao(strOperacao, intYearOld, intYearNew, strWarnMsg))) {
+                    if (Conv.FBool(EngineERP.BSO.CriacaoExercicios.Contabilidade.ValidaOperacao(strOperacao, intYearOld, intYearNew, ref strWarnMsg))) {
                         // ExecutaOperacao
                         strWarnMsg=""; 
                         if (!Conv.FBool(EngineERP.BSO.CriacaoExercicios.Contabilidade.ExecutaOperacao(strOperacao, intYearOld, intYearNew, ref strWarnMsg))) {

@@ -100,7 +100,7 @@ namespace SOLRITO.Utils.PRI
             /// version that the running engine reports.
             /// </summary>
             private static string DLL_NAME(PRImotor EngineERP) { return "CblBE" + EngineERP.ERP_VERSION; }
-            private static string CLASS_BEO(PRImotor EngineERP) { return "CBLBE" + EngineERP.ERP_VERSION + ".CblBEApuramentoIVADL186"; }
+            private static string CLASS_BEO(PRImotor EngineERP) { return "CblBEApuramentoIVADL186"; }
 
 
 

@@ -229,6 +229,14 @@ namespace SOLRITO.Utils.PRI
                 }
             }
 
+            /// <summary>
+            /// Allocation codes for Convert_ENUMTipoAfectacaoLancamentos: both currencies, base only, alternative only.
+            /// </summary>
+            public static class TiposAfectacao
+            {
+                public const short AMBOS = 0, BASE = 1, ALTERNATIVA = 2;
+            }
+
 
         }
 

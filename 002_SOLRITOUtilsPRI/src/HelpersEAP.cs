@@ -41,7 +41,7 @@ namespace SOLRITO.Utils.PRI
                     // A null or empty list leaves strOpsList empty, so every EAP operation is run.
                     if (lstOperations != null)
                     {
-                        strOpsList = Strs.List2String(lstOperations, "", "", ",", 0);
+                        strOpsList = Strs.List2String(lstOperations.ConvertAll(s => Sql.FormatFieldToSql(s, true)), "", "", ",", 0);
                     }
 
                     EngineERP.BeginTransaction();
@@ -57,7 +57,7 @@ namespace SOLRITO.Utils.PRI
                     if (Conv.FBool(EngineERP.BSO.Equipamentos.CriacaoExercicios.ValidaOperacoesBase(intYearOld, intYearNew, ref strResult)))
                     {
                         strResult = "";
-                        if (!Conv.FBool(EngineERP.BSO.Equipamentos.CriacaoExercicios.ExecutaOperacoesBase(intYearOld, intYearNew, strResult)))
+                        if (!Conv.FBool(EngineERP.BSO.Equipamentos.CriacaoExercicios.ExecutaOperacoesBase(intYearOld, intYearNew, ref strResult)))
                         {
                             WExe = false;
                             strWarnMsgAll += strResult + Environment.NewLine;
@@ -73,7 +73,7 @@ namespace SOLRITO.Utils.PRI
 
                     if (strOpsList.Length > 0)
                     {
-                        strSQL += "  AND (Operacao IN (£1£)) " + Environment.NewLine;
+                        strSQL += "  AND (Operacao IN (£1£)) ".Replace("£1£", strOpsList) + Environment.NewLine;
                     }
                     // Steps run in the configured OrdemExecucao order, not the order of
                     // lstOperations.
@@ -96,7 +96,7 @@ namespace SOLRITO.Utils.PRI
                             //Execucao
                             //-----------------
                             strResult = "";
-                            if (!Conv.FBool(EngineERP.BSO.Equipamentos.CriacaoExercicios.ExecutaOperacao(strOperacao, intYearOld, intYearNew, strResult)))
+                            if (!Conv.FBool(EngineERP.BSO.Equipamentos.CriacaoExercicios.ExecutaOperacao(strOperacao, intYearOld, intYearNew, ref strResult)))
                             {
                                 WExe = false;
                                 strWarnMsgAll += strResult + Environment.NewLine;

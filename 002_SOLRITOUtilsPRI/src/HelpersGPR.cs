@@ -39,7 +39,7 @@ namespace SOLRITO.Utils.PRI
                     // Converte a lista de operacoes para texto
                     if (lstOperations != null)
                     {
-                        strOperations = Strs.List2String(lstOperations, "", "", ",", 0);
+                        strOperations = Strs.List2String(lstOperations.ConvertAll(s => Sql.FormatFieldToSql(s, true)), "", "", ",", 0);
                     }
 
                     // Inicializa a transacção
@@ -52,7 +52,7 @@ namespace SOLRITO.Utils.PRI
                     if (Conv.FBool(EngineERP.BSO.Producao.CriacaoExercicios.ValidaOperacoesBase(intYearOld, intYearNew, ref strWarnMsg)))
                     {
                         strWarnMsg = "";
-                        if (Conv.FBool(EngineERP.BSO.Producao.CriacaoExercicios.ExecutaOperacoesBase(intYearOld, intYearNew, strWarnMsg)) == false)
+                        if (Conv.FBool(EngineERP.BSO.Producao.CriacaoExercicios.ExecutaOperacoesBase(intYearOld, intYearNew, ref strWarnMsg)) == false)
                         {
                             blnRes = false;
                             strWarnMsgAll += strWarnMsg + Environment.NewLine;
@@ -63,7 +63,7 @@ namespace SOLRITO.Utils.PRI
                     strSql = "SELECT Modulo, Operacao, Descricao FROM Operacoes WHERE (Modulo='GPR') " + Environment.NewLine;
                     // The IN filter is added only when the list is non-empty, so a null or empty
                     // list selects every GPR operation.
-                    if (strOperations.Length > 0) strSql += "  AND (Operacao IN (£1£)) " + Environment.NewLine;
+                    if (strOperations.Length > 0) strSql += "  AND (Operacao IN (£1£)) ".Replace("£1£", strOperations) + Environment.NewLine;
                     // Operations run in the stored OrdemExecucao order, not in the order of
                     // lstOperations.
                     strSql += "ORDER BY OrdemExecucao " + Environment.NewLine;
@@ -80,7 +80,7 @@ namespace SOLRITO.Utils.PRI
                         if (Conv.FBool(EngineERP.BSO.Producao.CriacaoExercicios.ValidaOperacao(strOperation, intYearOld, intYearNew, ref strWarnMsg)))
                         {
                             strWarnMsg = "";
-                            if (Conv.FBool(EngineERP.BSO.Producao.CriacaoExercicios.ExecutaOperacao(strOperation, intYearOld, intYearNew, strWarnMsg)) == false)
+                            if (Conv.FBool(EngineERP.BSO.Producao.CriacaoExercicios.ExecutaOperacao(strOperation, intYearOld, intYearNew, ref strWarnMsg)) == false)
                             {
                                 blnRes = false;
                                 strWarnMsgAll += strWarnMsg + Environment.NewLine;
