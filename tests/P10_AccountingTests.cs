@@ -17,10 +17,11 @@ namespace SOLRITO.Utils.Tests
             foreach (var sql in new[] {
                 "INSERT INTO Moedas VALUES ('EUR',2),('USD',2),('GBP',2)",
                 "INSERT INTO Cambios VALUES ('EUR','2024-01-01',1),('USD','2024-01-01',1.1),('GBP','2023-12-01',0.9),('GBP','2024-03-01',0.8),('GBP','2024-06-01',0.7)",
-                "INSERT INTO DocumentosCBL (Documento, TipoDocIMO, TipoCalculoFluxo) VALUES ('411', 1, 1)",
+                "INSERT INTO DocumentosCBL (Documento, TipoDocIMO, TipoCalculoFluxo, Retencao) VALUES ('411', 1, 1, true)",
                 "INSERT INTO DocumentosCblFluxos VALUES ('411', 1, 'F1'), ('411', 2, 'F2')",
-                "INSERT INTO ExerciciosCBL (Ano, CTBFluxos, CTBAnalitica, CTBFuncoes, CTBCustos, PrefixoContasFluxo) VALUES (2024, true, true, true, true, '11')",
+                "INSERT INTO ExerciciosCBL (Ano, CTBFluxos, CTBAnalitica, CTBFuncoes, CTBCustos, TrataRetencao, PrefixoContasFluxo) VALUES (2024, true, true, true, true, true, '11')",
                 "INSERT INTO PlanoContas (Ano, Conta, ClasseIVA) VALUES (2024, '111', ''), (2024, '2432', ''), (2024, '6221', 'N23'), (2024, '6222', 'RC')",
+                "INSERT INTO PlanoContas (Ano, Conta, Natureza, Retencao) VALUES (2024, '2422', 'C', true)",
                 "INSERT INTO PlanoIVA (Ano, IVA, TaxaIVA, ContaIVA, ReflexaoClasseIva) VALUES (2024,'N23',23,'2432',NULL), (2024,'RC',23,'2432','RCX'), (2024,'RCX',0,'',NULL)",
                 "INSERT INTO Operacoes VALUES ('CBL','C1','Chart',1),('CBL','C''2','Docs',2),('CBL','C3','Other',3),('EAP','E1','Assets',1),('EAP','E2','More',2),('GPR','G1','Orders',1),('GPR','G2','More',2)",
             })
@@ -139,6 +140,19 @@ namespace SOLRITO.Utils.Tests
             Doc.RemoveID((string)rev.ID);
             Assert.False(Doc.ExistsID((string)rev.ID));
             Assert.Equal(8, ((List<object[]>)prim.BSO.Contabilidade.Documentos.ReflexoesPedidas)[0].Length);
+        }
+
+        [Fact]
+        public void WithholdingLineNeedsYearDocumentAndAccountOfTheSameNature()
+        {
+            dynamic doc = NewDoc();
+            Doc.AddLine(doc, "2422", "C", 100, 1, strEntityType: "F", strEntity: "F1");
+            Doc.AddLine(doc, "2422", "D", 100, 1);
+            Doc.AddLineWithHold(doc, doc.LinhasGeral.GetEdita(1), 25, 100, 0, 25);
+            Doc.AddLineWithHold(doc, doc.LinhasGeral.GetEdita(2), 25, 100, 0, 25);
+            Assert.Equal(25m, (decimal)doc.LinhasGeral.GetEdita(1).LinhaRetencao.ValorRetido);
+            Assert.Equal("F1", (string)doc.LinhasGeral.GetEdita(1).LinhaRetencao.Entidade);
+            Assert.Null(doc.LinhasGeral.GetEdita(2).LinhaRetencao);
         }
 
         [Fact]
