@@ -21,11 +21,11 @@ namespace ErpBS100
         public string IFConcelho { get; set; } public string IFDelegacao { get; set; } public string IFMotivoIsencao { get; set; } public string IFNIF { get; set; }
         public string IFNIFMinFinancas { get; set; } public string IFNIFRepLegal { get; set; } public string IFNIFTOC { get; set; } public string IFRegimeIva { get; set; }
         public string LocalizacaoSede { get; set; } public string MAltDescPartDecimal { get; set; } public string MAltDescPartInteira { get; set; } public string MBaseDescPartDecimal { get; set; }
-        public string MBaseDescPartInteira { get; set; } public string MoedaAlternativa { get; set; } public string MoedaBase { get; set; } public string MoedaEuro { get; set; }
+        public string MBaseDescPartInteira { get; set; } public string MoedaEuro { get; set; }
         public string OIAssociacaoPatronal { get; set; } public string OIAssociacaoPatronalCod { get; set; } public string OINumFuncionarios { get; set; } public string OINumSegSocial { get; set; }
         public string TipoExercicio { get; set; }
-        public int IFMesFim { get; set; } public int IFMesInicio { get; set; } public int MAltDecArredonda { get; set; } public int MAltDecArredondaIVA { get; set; }
-        public int MAltDecPrecUnit { get; set; } public int MBaseDecArredonda { get; set; } public int MBaseDecArredondaIVA { get; set; } public int MBaseDecPrecUnit { get; set; }
+        public int IFMesFim { get; set; } public int MAltDecArredondaIVA { get; set; }
+        public int MAltDecPrecUnit { get; set; } public int MBaseDecArredondaIVA { get; set; } public int MBaseDecPrecUnit { get; set; }
         public int SentidoCambios { get; set; }
         public double MAltCambioCompra { get; set; } public double MAltCambioVenda { get; set; } public double MBaseCambioCompra { get; set; } public double MBaseCambioVenda { get; set; }
     }
