@@ -88,7 +88,8 @@ namespace SOLRITO.Utils.Mail
                     var pwd = pAccount.CredentialPassword;
                     if (!string.IsNullOrEmpty(pwd))
                         pwd = Decrypt(pwd);
-                    pClient.Login(pAccount.CredentialUserName, pwd);
+                    if (!pClient.Login(pAccount.CredentialUserName, pwd))
+                        throw new Exception("Conta de correio inválida / Invalid mailbox account");
                     pClient.Disconnect();
                 }
                 strErrorMessage = "";
@@ -371,7 +372,7 @@ namespace SOLRITO.Utils.Mail
 
             try
             {
-                if (!Directory.Exists(Account.FileDirectory))
+                if (!string.IsNullOrEmpty(Account.FileDirectory) && !Directory.Exists(Account.FileDirectory))
                 {
                     Directory.CreateDirectory(Account.FileDirectory);
                 }
@@ -412,7 +413,8 @@ namespace SOLRITO.Utils.Mail
                         Logger?.LogMsg(eLogLevel.Trace, "Connecting to IMAP mail server and request for authentication...");
 
                         pClient.Connect(Account.Server, Account.Port, Account.UseSSL, Account.ValidateServerCertificate);
-                        pClient.Login(Account.CredentialUserName, Decrypt(Account.CredentialPassword));
+                        if (!pClient.Login(Account.CredentialUserName, Decrypt(Account.CredentialPassword)))
+                            throw new Exception("Conta de correio inválida / Invalid mailbox account");
 
                         Logger?.LogMsg(eLogLevel.Trace, "Connection established successfully.");
                     }
@@ -488,7 +490,7 @@ namespace SOLRITO.Utils.Mail
 
 
                         EmailMessage mail = new EmailMessage();
-                        mail.Number = i;
+                        mail.Number = i + 1;
                         mail.DateSent = msg.Date.Value;
                         mail.From = new EmailAddress(msg.From.Address, msg.From.DisplayName);
                         mail.To = msg.To.Select(itm => { return new EmailAddress(itm.Address, itm.DisplayName); }).ToList();
@@ -762,7 +764,7 @@ namespace SOLRITO.Utils.Mail
                     case SmtpStatusCode.LocalErrorInProcessing:
                         throw new SolritoException("MAIL_UNABLE_TO_RESOLVE_SMTP_SERVER_IP_ADDRESS", "", ex);
                     case SmtpStatusCode.MailboxBusy:
-                        throw new SolritoException("MAIL_DESTINATION_MAILBOX_IN_USE)", "", ex);
+                        throw new SolritoException("MAIL_DESTINATION_MAILBOX_IN_USE", "", ex);
                     case SmtpStatusCode.MailboxNameNotAllowed:
                         throw new SolritoException("MAIL_DESTINATION_MAILBOX_SINTAX_ERROR", "", ex);
                     case SmtpStatusCode.MailboxUnavailable:

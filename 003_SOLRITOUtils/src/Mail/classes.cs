@@ -41,6 +41,9 @@ namespace SOLRITO.Utils.Mail
 
         public EmailMessage()
         {
+            this.To = new List<EmailAddress>();
+            this.Cc = new List<EmailAddress>();
+            this.Bcc = new List<EmailAddress>();
             this.Attachments = new List<EmailAttachment>();
         }
 
