@@ -21,7 +21,7 @@ state_dir = $MAIL_ROOT/run
 log_path = $MAIL_ROOT/dovecot.log
 ssl = no
 disable_plaintext_auth = no
-auth_mechanisms = plain login
+auth_mechanisms = plain
 mail_location = maildir:$MAIL_MAILDIR
 pop3_uidl_format = %08Xu%08Xv
 passdb {
@@ -61,7 +61,7 @@ port, user, password, spool = int(sys.argv[1]), sys.argv[2], sys.argv[3], sys.ar
 
 def authenticator(server, session, envelope, mechanism, auth_data):
     ok = auth_data.login.decode() == user and auth_data.password.decode() == password
-    return AuthResult(success=ok)
+    return AuthResult(success=ok, handled=False)
 
 class Spool:
     async def handle_DATA(self, server, session, envelope):
