@@ -1029,12 +1029,11 @@ namespace SOLRITO.Utils.PRI
                     strCaptionDesc = "Nome";
                     break;
 
-                // This case adds both captions to the PK list, while the field lookup puts
-                // OrdemFabrico in the UQ list. A caller pairing captions with fields by position
-                // will see two PK captions against one PK field.
+                // Captions pair by position with the field lookup: IdOrdemFabrico is the PK,
+                // OrdemFabrico the UQ.
                 case "GPR_ORDEMFABRICO":
                     colCaptionsPK.Add("Id OF");
-                    colCaptionsPK.Add("Ordem Fabrico");
+                    colCaptionsUQ.Add("Ordem Fabrico");
                     strCaptionDesc = "Descrição";
                     break;
 
@@ -1252,9 +1251,9 @@ namespace SOLRITO.Utils.PRI
                     strCaptionDesc = "Descrição";
                     break;
 
-				// Only one PK caption is given here, while the field lookup returns two PK fields
-				// (TipoEntidade, Entidade).
+				// One caption for each of the two PK fields (TipoEntidade, Entidade).
 				case "V_ENTIDADES":
+					colCaptionsPK.Add("Tipo Entidade");
 					colCaptionsPK.Add("Entidade");
 					strCaptionDesc = "Nome";
 					break;				

@@ -33,6 +33,7 @@ namespace SOLRITO.Utils.PRI
                 // The three outputs are set to empty strings first because they are passed by ref
                 // and must be assigned before the call.
                 TiposEntidades.GetTblWhere(strTipoEntidade, ref strTabela, ref strWhere, ref strOut);
+                strOut = Sql.FormatSql(strOut, true, "@", false, strEntidade);
 
                 objEntidade = null;
                 if (strWhere.Length > 0)
@@ -291,12 +292,13 @@ namespace SOLRITO.Utils.PRI
                 string strModoPag = "";
 
                 // The false flag here differs from the true flag used for the copy count query.
-                strModoPag = Conv.FStr(EngineERP.ExecuteQueryReturnScalar(strSQL, false));
+                object objModoPag = EngineERP.ExecuteQueryReturnScalar(strSQL, false);
 
-                if (strModoPag == null)
+                if (objModoPag == null)
                 {
                     throw new Exception(string.Format("{0} não existe: [{1}].", strEntidadeDesc, strEntidade));
                 }
+                strModoPag = Conv.FStr(objModoPag);
 
                 return strModoPag;
             }

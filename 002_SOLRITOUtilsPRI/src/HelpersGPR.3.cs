@@ -56,7 +56,7 @@ namespace SOLRITO.Utils.PRI
 					objBEO.DataOrdemFabrico = dtDataSQL;
 					objBEO.QtOrdemFabrico = dblQuantidade;
 					objBEO.QtNecessaria = dblQuantidade;
-					objBEO.EstadoOF = Convert_EnumGPREstadoOF(EngineERP, EnumGPREstadoOF.Planeada);
+					objBEO.EstadoOF = Convert_EnumGPREstadoOF(EngineERP, Enumerados.EnumGPREstadoOF.Planeada);
 					objBEO.IdCbl = Guid.NewGuid().ToString();
 					objBEO.DataEntrega = dtDataSQL;
 					// Description is cut to 50 characters.

@@ -25,7 +25,7 @@ namespace SOLRITO.Utils.PRI
 						EngineERP.BeginTransaction();
 						strSQL = Sql.FormatSql("UPDATE GPR_OrdemFabrico SET Confirmada=0 WHERE OrdemFabrico=@1@", true, "@", false, strOF);
 						EngineERP.ExecuteSQL(strSQL);
-						EngineERP.BSO.OrdensFabrico.Producao.Remove(strOF);
+						EngineERP.BSO.Producao.OrdensFabrico.Remove(strOF);
 
 						EngineERP.CommitTransaction();
 					}
@@ -47,7 +47,7 @@ namespace SOLRITO.Utils.PRI
             {
                 // The warning message is cleared before each save.
                 strWarningMsg = "";
-                EngineERP.BSO.OrdensFabrico.Producao.Actualiza(objBe, strWarningMsg);
+                EngineERP.BSO.Producao.OrdensFabrico.Actualiza(objBe, strWarningMsg);
             }
 
             public void Save(dynamic objBe, ref string strWarningMsg)

@@ -159,7 +159,7 @@ namespace SOLRITO.Utils.PRI
                                 //
                                 dblPrecoUnitarioMateriasPrimas += dblPrecUnit * dblQuantidade;
                                 //
-                                GprOrdensFabrico.AddSOF_Line(EngineERP, strOF, (dynamic)objBeSOF, strArtigo
+                                GprOrdensFabrico.AddSOF_Line(EngineERP, (dynamic)objBeSOF, strOF, strArtigo
                                                                 , strComponentLoteUnico
                                                                 , strLote
                                                                 , dblQuantidade
@@ -205,7 +205,7 @@ namespace SOLRITO.Utils.PRI
                                 //
                                 dblPrecoUnitarioMateriasPrimas += dblConsumePrecUnit * dblQuantiade;
                                 //
-                                GprOrdensFabrico.AddSOF_Line(EngineERP, strOF, (dynamic)objBeSOF, strComponent
+                                GprOrdensFabrico.AddSOF_Line(EngineERP, (dynamic)objBeSOF, strOF, strComponent
                                                                 , strComponentLoteUnico
                                                                 , strComponentLote
                                                                 , dblQuantidadeConsumir

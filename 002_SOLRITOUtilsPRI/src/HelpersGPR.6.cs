@@ -234,6 +234,7 @@ namespace SOLRITO.Utils.PRI
                     // Read once so that closing is applied only to the last operation, not to
                     // every clone.
                     bool blnFecharOF = pDadosExec.FecharOF;
+                    DateTime pDtFim = pDadosExec.DataFimOFOperacao;
                     for (int i = 0; i <= dtOperacoes.Rows.Count - 1; i++)
                     {
                         DataRow dr = dtOperacoes.Rows[i];
@@ -273,6 +274,8 @@ namespace SOLRITO.Utils.PRI
                             oPar.UltimaOperacao = blnUltimaOperacao;
 
                             oPar.DataInicioOFOperacao = pDtIni;
+                            // The caller's end date, not the one accumulated from earlier operations.
+                            oPar.DataFimOFOperacao = pDtFim;
                             // Operations before the last never close the order, even when the
                             // caller asked for it.
                             oPar.FecharOF = false;

@@ -1,0 +1,48 @@
+using System;
+using SOLRITO.Utils.PRI;
+using Xunit;
+
+namespace SOLRITO.Utils.Tests
+{
+    public class P17WorkPartLogFixture
+    {
+        public const string Instance = "P12INST17", Company = "P12WP";
+        public P17WorkPartLogFixture() => P01ErpStandIn.Setup(Instance, Company);
+    }
+
+    /// <summary>
+    /// P17: the work-part log. Its statements call the ERP database's stored procedures through
+    /// T-SQL (DECLARE, EXEC), which need SQL Server: here they reach the server and are refused.
+    /// </summary>
+    public class P17WorkPartLogTests : IClassFixture<P17WorkPartLogFixture>
+    {
+        static PRImotor Open() => P15ProductionOrderTests.Open(P17WorkPartLogFixture.Company, P17WorkPartLogFixture.Instance);
+
+        [Fact]
+        public void BeginWorkPartSendsTheStartToTheDatabaseAndKeepsNoIdWhenItFails()
+        {
+            var prim = Open();
+            var part = new HelpersGPR.GprDadosDiarioTrabalho { IdOperador = 3, IdOrdemFabricoOperacao = 9, QtFabricada = 2, DataIni = new DateTime(2024, 5, 2, 8, 0, 0) };
+            var ex = Assert.Throws<Exception>(() => prim.EngineGPR.DiariosTrabalho.BeginWorkPart(part));
+            Assert.Equal("Error starting Production Work Part.", ex.Message);
+            Assert.IsType<System.Data.Odbc.OdbcException>(ex.InnerException);
+            Assert.Equal(0, part.IdDiarioTrabalhoPendente);
+            prim.CloseCompany();
+        }
+
+        [Fact]
+        public void EndWorkPartNeedsAPendingPart()
+        {
+            var prim = Open();
+            var part = new HelpersGPR.GprDadosDiarioTrabalho { OperacaoAcabada = true };
+            prim.EngineGPR.DiariosTrabalho.BeginWorkPart(null);
+            prim.EngineGPR.DiariosTrabalho.EndWorkPart(part, true, "", "");
+            Assert.Equal(0, part.IdDiarioTrabalhoTerminado);
+
+            part.IdDiarioTrabalhoPendente = 5;
+            var ex = Assert.Throws<Exception>(() => prim.EngineGPR.DiariosTrabalho.EndWorkPart(part, true, "", ""));
+            Assert.Equal("Error finishing Production Work Part.", ex.Message);
+            prim.CloseCompany();
+        }
+    }
+}

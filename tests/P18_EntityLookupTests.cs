@@ -1,0 +1,68 @@
+using System;
+using SOLRITO.Utils.PRI;
+using Xunit;
+
+namespace SOLRITO.Utils.Tests
+{
+    public class P18EntityLookupFixture
+    {
+        public const string Instance = "P12INST18", Company = "P12ENT";
+        public P18EntityLookupFixture()
+        {
+            P01ErpStandIn.Setup(Instance, Company);
+            var prim = P18EntityLookupTests.Open();
+            prim.ExecuteSQL("INSERT INTO Clientes (Cliente, Nome, NumViasDoc, ModoPag) VALUES ('C1', 'Ana', 2, 'TRF'), ('C2', 'Rui', 1, 'NUM')");
+            prim.ExecuteSQL("INSERT INTO Fornecedores (Fornecedor, Nome) VALUES ('C1', 'Supplier One')");
+            prim.ExecuteSQL("INSERT INTO OutrosTerceiros (Terceiro, TipoEntidade, Nome) VALUES ('T1', 'D', 'Debtor T1'), ('T1', 'R', 'Creditor T1')");
+            prim.CloseCompany();
+        }
+    }
+
+    /// <summary>
+    /// P18: entity lookups. Exists, GetNumDocPrints and GetPayMode read with SELECT TOP 1, which
+    /// needs SQL Server: here the statement reaches the server and is refused.
+    /// </summary>
+    public class P18EntityLookupTests : IClassFixture<P18EntityLookupFixture>
+    {
+        internal static PRImotor Open() => P15ProductionOrderTests.Open(P18EntityLookupFixture.Company, P18EntityLookupFixture.Instance);
+
+        [Fact]
+        public void GetNameAndGetFieldValueReadTheAskedEntityOfItsType()
+        {
+            var prim = Open();
+            var ent = new Entidades(prim);
+            Assert.Equal("Rui", ent.GetName("C", "C2"));
+            Assert.Equal("TRF", ent.GetFieldValue("C", "C1", "ModoPag"));
+            Assert.Equal("Supplier One", ent.GetName("F", "C1"));
+            Assert.Equal("Creditor T1", ent.GetName("R", "T1"));
+            Assert.Equal("Debtor T1", ent.GetName("D", "T1"));
+            prim.CloseCompany();
+        }
+
+        [Fact]
+        public void AMissingEntityOrAnUnknownTypeIsReported()
+        {
+            var prim = Open();
+            var ent = new Entidades(prim);
+            var ex = Assert.Throws<Exception>(() => ent.GetFieldValue("C", "C9", "Nome"));
+            Assert.Equal("Cliente não existe: [C9].", ex.InnerException.Message);
+            ex = Assert.Throws<Exception>(() => ent.GetName("S", "T1"));
+            Assert.Equal("Terceiro não existe: [T1].", ex.InnerException.InnerException.Message);
+            ex = Assert.Throws<Exception>(() => ent.Exists("Z", "C1"));
+            Assert.IsType<ArgumentException>(ex.InnerException);
+            prim.CloseCompany();
+        }
+
+        [Fact]
+        public void TypesWithoutCopiesOrPayModeAnswerWithoutTheDatabaseOthersNeedSqlServer()
+        {
+            var prim = Open();
+            var ent = new Entidades(prim);
+            Assert.Equal(1, ent.GetNumDocPrints("B", "C1"));
+            Assert.Equal("", ent.GetPayMode("N", "C1"));
+            Assert.IsType<System.Data.Odbc.OdbcException>(Assert.Throws<Exception>(() => ent.Exists("C", "C1")).InnerException);
+            Assert.IsType<System.Data.Odbc.OdbcException>(Assert.Throws<Exception>(() => ent.GetPayMode("C", "C1")).InnerException);
+            prim.CloseCompany();
+        }
+    }
+}
