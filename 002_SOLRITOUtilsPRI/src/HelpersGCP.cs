@@ -6,6 +6,14 @@ namespace SOLRITO.Utils.PRI
         public HelpersGCP(PRImotor Engine)
         {
             EngineERP = Engine;
+
+            Purchases = new GcpPurchases(Engine);
+            Sales = new GcpSales(Engine);
+            Internals = new GcpInternals(Engine);
         }
+
+        public GcpPurchases Purchases { get; }
+        public GcpSales Sales { get; }
+        public GcpInternals Internals { get; }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using SOLRITO.Utils.PRI;
 using System.Data.SqlClient;
 using static SOLRITO.Utils.PRI.PltEmulate;
+using static SOLRITO.Utils.PRI.HelpersGCP;
 
 namespace SOLRITO.Utils.PRI
 {
@@ -74,10 +75,9 @@ namespace SOLRITO.Utils.PRI
                 x = x + "Doc transformado" + Environment.NewLine;
                 prim.EngineGCP.Purchases.Save(doc3);
                 x = x + "Doc transformado gravado: " + DocPurchase.DocToString(doc3) + Environment.NewLine;
-                // doc2 is passed in as null and is then read on the following lines, so the void
-                // result has to reach doc2 through this call for those reads to work; otherwise
-                // the dereference throws and the catch logs it.
-                prim.EngineGCP.Purchases.VoidID(doc3.ID.ToString(), doc2, "001", "Obs estorno", DateTime.Today, DateTime.Today);
+                // The void result (the reversal document) reaches doc2 by reference and is read on
+                // the following lines.
+                prim.EngineGCP.Purchases.VoidID(doc3.ID.ToString(), ref doc2, "001", "Obs estorno", DateTime.Today, DateTime.Today);
 
                 x = x + "Doc estornado: " + DocPurchase.DocToString(doc2) + Environment.NewLine;
                 // The voided document is removed by its unique key of branch, type, series and
@@ -150,11 +150,12 @@ namespace SOLRITO.Utils.PRI
                 prim.EngineGCP.Sales.Save(doc3);
                 x = x + "Doc transformado gravado: " + DocSales.DocToString(doc3) + Environment.NewLine;
 
-                prim.EngineGCP.Sales.VoidID(doc3.ID.ToString(), doc2, "001", "Obs estorno", DateTime.Today, DateTime.Today);
+                prim.EngineGCP.Sales.VoidID(doc3.ID.ToString(), ref doc2, "001", "Obs estorno", DateTime.Today, DateTime.Today);
 
                 x = x + "Doc estornado: " + DocSales.DocToString(doc2) + Environment.NewLine;
-                // This checks the same unique key as the purchase test, but in this section
-                // nothing is removed between the void and the check.
+                // As in the purchase test, the reversal is removed and then checked to be gone.
+                prim.EngineGCP.Sales.RemoveUQ(doc2.Filial.ToString(), doc2.Tipodoc.ToString(), doc2.Serie.ToString(), Conv.FInt(doc2.NumDoc));
+                x = x + "Doc estorno apagado" + Environment.NewLine;
                 if (prim.EngineGCP.Sales.ExistsUQ(doc2.Filial.ToString(), doc2.Tipodoc.ToString(), doc2.Serie.ToString(), Conv.FInt(doc2.NumDoc))) x += "Não apagou estorno";
 
                 prim.CloseCompany();
