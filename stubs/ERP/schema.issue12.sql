@@ -20,3 +20,6 @@ ALTER TABLE Clientes ADD COLUMN IF NOT EXISTS Nome varchar(100), ADD COLUMN IF N
 ALTER TABLE Fornecedores ADD COLUMN IF NOT EXISTS Nome varchar(100), ADD COLUMN IF NOT EXISTS NumViasDoc smallint, ADD COLUMN IF NOT EXISTS ModoPag varchar(5);
 ALTER TABLE Artigo ADD COLUMN IF NOT EXISTS TratamentoDim smallint DEFAULT 0, ADD COLUMN IF NOT EXISTS PCPadrao float, ADD COLUMN IF NOT EXISTS PCMedio float,
   ADD COLUMN IF NOT EXISTS ArmazemSugestao varchar(5), ADD COLUMN IF NOT EXISTS UnidadeBase varchar(5);
+CREATE TABLE IF NOT EXISTS GPR_OrdemFabricoOperacoes (IdOrdemFabricoOperacao integer PRIMARY KEY, IdOrdemFabrico integer, Operacao varchar(10), IdCentroTrabalho integer,
+  TempoMaquinaPrevisto float, TempoOperadorPrevisto float);
+CREATE TABLE IF NOT EXISTS GPR_OrdemFabricoArtigos (IdOrdemFabrico integer, Artigo varchar(48), QtOF float, QtFab float);
