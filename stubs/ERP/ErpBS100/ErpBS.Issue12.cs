@@ -1,6 +1,5 @@
 // Stand-in of the host ERP's ErpBS100 assembly (stubs/ERP): the production module of the business
-// object. Saved production orders are kept in memory by order code; the year-opening steps
-// record what they were asked to run.
+// object. Saved production orders are kept in memory by order code.
 using System;
 using System.Collections.Generic;
 
@@ -32,36 +31,8 @@ namespace ErpBS100
         }
     }
 
-    public partial class ErpBSCriacaoExercicios
-    {
-        /// <summary>Steps run, as "Base" or the operation code, each with its two years.</summary>
-        public List<string> Executadas { get; } = new List<string>();
-
-        public bool ValidaOperacoesBase(int anoAnterior, int anoNovo, ref string aviso) => true;
-
-        public bool ExecutaOperacoesBase(int anoAnterior, int anoNovo, string aviso)
-        {
-            Executadas.Add("Base " + anoAnterior + ">" + anoNovo);
-            return true;
-        }
-
-        public bool ValidaOperacao(string operacao, int anoAnterior, int anoNovo, ref string aviso) => true;
-
-        public bool ExecutaOperacao(string operacao, int anoAnterior, int anoNovo, string aviso)
-        {
-            Executadas.Add(operacao + " " + anoAnterior + ">" + anoNovo);
-            return true;
-        }
-    }
-
-    public partial class ErpBSProducao
+    public partial class ErpBSModuloExercicios
     {
         public ErpBSOrdensFabrico OrdensFabrico { get; } = new ErpBSOrdensFabrico();
-        public ErpBSCriacaoExercicios CriacaoExercicios { get; } = new ErpBSCriacaoExercicios();
-    }
-
-    public partial class ErpBS
-    {
-        public ErpBSProducao Producao { get; } = new ErpBSProducao();
     }
 }
