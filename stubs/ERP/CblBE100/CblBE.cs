@@ -1,6 +1,6 @@
 // Stand-in of the host ERP's CblBE100 assembly (stubs/ERP): the accounting document, its line
 // kinds, the VAT settlement record and the enums the library loads by name. Plain property
-// classes; the line collections are StdBE100.StdBELista (1-based).
+// classes; the line collections are StdBE100.StdBEColeccao (1-based).
 using System;
 using StdBE100;
 
@@ -30,10 +30,10 @@ namespace CblBE100
         public int NumDiario { get; set; }
         public string Moeda { get; set; }
         public object TipoDocIMO { get; set; }
-        public StdBELista LinhasGeral { get; } = new StdBELista();
-        public StdBELista LinhasCentros { get; } = new StdBELista();
-        public StdBELista LinhasFuncoes { get; } = new StdBELista();
-        public StdBELista LinhasCCorrente { get; } = new StdBELista();
+        public StdBEColeccao LinhasGeral { get; } = new StdBEColeccao();
+        public StdBEColeccao LinhasCentros { get; } = new StdBEColeccao();
+        public StdBEColeccao LinhasFuncoes { get; } = new StdBEColeccao();
+        public StdBEColeccao LinhasCCorrente { get; } = new StdBEColeccao();
     }
 
     /// <summary>Amounts and rates shared by the general, cost-centre and function lines.</summary>
@@ -87,7 +87,7 @@ namespace CblBE100
         public string CondPag { get; set; }
         public DateTime DataVencCCT { get; set; }
         public CblBELinhaRetencao LinhaRetencao { get; set; }
-        public StdBELista LinhasFluxos { get; } = new StdBELista();
+        public StdBEColeccao LinhasFluxos { get; } = new StdBEColeccao();
     }
 
     public partial class CblBELinhaDocCentros : CblBELinhaValores

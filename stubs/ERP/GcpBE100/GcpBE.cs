@@ -1,7 +1,7 @@
 // Stand-in of the host ERP's GcpBE100 assembly (stubs/ERP): the purchase, sales and internal
-// document entities and their lines, as plain property classes; lines sit in a 1-based collection.
+// document entities and their lines, as plain property classes; lines sit in StdBE100's 1-based collection.
 using System;
-using System.Collections.Generic;
+using StdBE100;
 
 namespace GcpBE100
 {
@@ -22,16 +22,6 @@ namespace GcpBE100
     public partial class GcpBELinhaDocumentoVenda : GcpBELinhaDocumento { }
     public partial class GcpBELinhaDocumentoInterno : GcpBELinhaDocumento { }
 
-    /// <summary>Document lines, 1-based.</summary>
-    public partial class GcpBELinhasDocumento
-    {
-        readonly List<GcpBELinhaDocumento> items = new List<GcpBELinhaDocumento>();
-        public int NumItens => items.Count;
-        public GcpBELinhaDocumento GetEdita(int index) => items[index - 1];
-        public void Insere(GcpBELinhaDocumento linha) => items.Add(linha);
-        public void Remove(int index) => items.RemoveAt(index - 1);
-    }
-
     public abstract partial class GcpBEDocumento
     {
         public string ID { get; set; } = "";
@@ -49,7 +39,7 @@ namespace GcpBE100
         public bool Fechado { get; set; }
         public bool Anulado { get; set; }
         public string MotivoEstorno { get; set; } = "";
-        public GcpBELinhasDocumento Linhas { get; } = new GcpBELinhasDocumento();
+        public StdBEColeccao Linhas { get; } = new StdBEColeccao();
     }
 
     public partial class GcpBEDocumentoCompra : GcpBEDocumento

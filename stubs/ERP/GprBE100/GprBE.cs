@@ -3,26 +3,13 @@
 // property classes in 1-based collections, and the order and operation status enums. Enum-valued
 // members are typed object: the caller creates those values from its own copy of the assembly.
 using System;
-using System.Collections;
-using System.Collections.Generic;
+using StdBE100;
 
 namespace GprBE100
 {
     public enum EnumGPREstadoOF { Simulada = 1, PorIniciar = 2, EmCurso = 3, Suspensa = 4, Terminada = 5 }
 
     public enum EnumGPREstadoOFOperacao { PorIniciar = 7, EmCurso = 8, Terminada = 9 }
-
-    /// <summary>Lines of an entity: NumItens, GetEdita (1-based), Insere, Remove.</summary>
-    public partial class GprBEColeccao<T> : IEnumerable<T>
-    {
-        readonly List<T> _itens = new List<T>();
-        public int NumItens => _itens.Count;
-        public T GetEdita(int indice) => _itens[indice - 1];
-        public void Insere(T item) => _itens.Add(item);
-        public void Remove(int indice) => _itens.RemoveAt(indice - 1);
-        public IEnumerator<T> GetEnumerator() => _itens.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => _itens.GetEnumerator();
-    }
 
     public partial class GprBEOFArtigo
     {
@@ -74,8 +61,8 @@ namespace GprBE100
         public string IdCbl { get; set; }
         public int IDTipoHora { get; set; }
         public bool Confirmada { get; set; }
-        public GprBEColeccao<GprBEOFComponente> Componentes { get; } = new GprBEColeccao<GprBEOFComponente>();
-        public GprBEColeccao<GprBEOFCentroTrabalho> CentrosTrabalho { get; } = new GprBEColeccao<GprBEOFCentroTrabalho>();
+        public StdBEColeccao Componentes { get; } = new StdBEColeccao();
+        public StdBEColeccao CentrosTrabalho { get; } = new StdBEColeccao();
     }
 
     public partial class GprBEOFInterno
@@ -106,8 +93,8 @@ namespace GprBE100
         public string Descricao { get; set; }
         public string Cliente { get; set; }
         public bool Confirmada { get; set; }
-        public GprBEColeccao<GprBEOFArtigo> Artigos { get; } = new GprBEColeccao<GprBEOFArtigo>();
-        public GprBEColeccao<GprBEOFOperacao> Operacoes { get; } = new GprBEColeccao<GprBEOFOperacao>();
-        public GprBEColeccao<GprBEOFInterno> Internos { get; } = new GprBEColeccao<GprBEOFInterno>();
+        public StdBEColeccao Artigos { get; } = new StdBEColeccao();
+        public StdBEColeccao Operacoes { get; } = new StdBEColeccao();
+        public StdBEColeccao Internos { get; } = new StdBEColeccao();
     }
 }

@@ -1,11 +1,11 @@
-// Stand-in of the host ERP's StdBE100 assembly (stubs/ERP): the 1-based list that the business
-// entities use for their line collections (accounting documents, issue 10).
+// Stand-in of the host ERP's StdBE100 assembly (stubs/ERP): the 1-based collection that the
+// business entities of every module use for their lines.
 using System.Collections;
 using System.Collections.Generic;
 
 namespace StdBE100
 {
-    public partial class StdBELista : IEnumerable
+    public partial class StdBEColeccao : IEnumerable
     {
         readonly List<object> _itens = new List<object>();
 
