@@ -41,6 +41,7 @@ namespace SOLRITO.Utils.Tests
         [InlineData("A5881850A", false)] // A takes a digit
         [InlineData("Q2826000H", true)]  // CIF with a control letter
         [InlineData("Q28260008", false)] // Q takes a letter
+        [InlineData("0 123456T", false)] // digits only
         [InlineData("B1234", false)]
         public void SpanishNumbersAreCheckedByTheirControlCharacter(string number, bool valid)
         {

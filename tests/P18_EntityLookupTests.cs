@@ -13,7 +13,7 @@ namespace SOLRITO.Utils.Tests
             var prim = P18EntityLookupTests.Open();
             prim.ExecuteSQL("INSERT INTO Clientes (Cliente, Nome, NumViasDoc, ModoPag) VALUES ('C1', 'Ana', 2, 'TRF'), ('C2', 'Rui', 1, 'NUM')");
             prim.ExecuteSQL("INSERT INTO Fornecedores (Fornecedor, Nome) VALUES ('C1', 'Supplier One')");
-            prim.ExecuteSQL("INSERT INTO OutrosTerceiros (Terceiro, TipoEntidade, Nome) VALUES ('T1', 'D', 'Debtor T1'), ('T1', 'R', 'Creditor T1')");
+            prim.ExecuteSQL("INSERT INTO OutrosTerceiros (Terceiro, TipoEntidade, Nome) VALUES ('T1', 'D', 'Debtor T1'), ('T2', 'R', 'Creditor T2')");
             prim.CloseCompany();
         }
     }
@@ -27,14 +27,14 @@ namespace SOLRITO.Utils.Tests
         internal static PRImotor Open() => P15ProductionOrderTests.Open(P18EntityLookupFixture.Company, P18EntityLookupFixture.Instance);
 
         [Fact]
-        public void GetNameAndGetFieldValueReadTheAskedEntityOfItsType()
+        public void GetNameAndGetFieldValueReadTheAskedEntityFromItsTypesTable()
         {
             var prim = Open();
             var ent = new Entidades(prim);
             Assert.Equal("Rui", ent.GetName("C", "C2"));
             Assert.Equal("TRF", ent.GetFieldValue("C", "C1", "ModoPag"));
             Assert.Equal("Supplier One", ent.GetName("F", "C1"));
-            Assert.Equal("Creditor T1", ent.GetName("R", "T1"));
+            Assert.Equal("Creditor T2", ent.GetName("R", "T2"));
             Assert.Equal("Debtor T1", ent.GetName("D", "T1"));
             prim.CloseCompany();
         }
@@ -46,8 +46,8 @@ namespace SOLRITO.Utils.Tests
             var ent = new Entidades(prim);
             var ex = Assert.Throws<Exception>(() => ent.GetFieldValue("C", "C9", "Nome"));
             Assert.Equal("Cliente não existe: [C9].", ex.InnerException.Message);
-            ex = Assert.Throws<Exception>(() => ent.GetName("S", "T1"));
-            Assert.Equal("Terceiro não existe: [T1].", ex.InnerException.InnerException.Message);
+            ex = Assert.Throws<Exception>(() => ent.GetName("S", "T9"));
+            Assert.Equal("Terceiro não existe: [T9].", ex.InnerException.InnerException.Message);
             ex = Assert.Throws<Exception>(() => ent.Exists("Z", "C1"));
             Assert.IsType<ArgumentException>(ex.InnerException);
             prim.CloseCompany();

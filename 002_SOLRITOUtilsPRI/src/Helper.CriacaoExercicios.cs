@@ -60,7 +60,7 @@ namespace SOLRITO.Utils.PRI
                     }
                     string strSql = "SELECT Modulo, Operacao, Descricao FROM Operacoes WHERE (Modulo='CBL') " + System.Environment.NewLine;
                     if (strOperations.Length > 0)
-                        strSql = strSql + "  AND (Operacao IN (" + "£1£".Replace("£1£", strOperations) + ")) " + System.Environment.NewLine;
+                        strSql = strSql + "  AND (Operacao IN (" + strOperations + ")) " + System.Environment.NewLine;
                     // OrdemExecucao sets the run order, since later operations can build on
                     // earlier ones.
                     strSql = strSql + "ORDER BY OrdemExecucao " + System.Environment.NewLine;

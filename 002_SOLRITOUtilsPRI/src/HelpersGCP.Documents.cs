@@ -161,8 +161,8 @@ namespace SOLRITO.Utils.PRI
             protected override dynamic BSEngine() { return EngineERP.BSO.Internos.Documentos; }
 
             /// <summary>
-            /// Internal document. Empty texts and a zero exchange rate leave the engine's defaults
-            /// (the rate stays as the entity holds it).
+            /// Internal document. An empty currency and a zero exchange rate leave the engine's
+            /// defaults (the rate stays as the entity holds it).
             /// </summary>
             public dynamic CreateBEO(string strFilial, string strTipoDoc, string strSerie, DateTime dtData, string strTipoEntidade, string strEntidade, string strObservacoes = "",
                 string strMoeda = "", string strNome = "", string strMorada = "", string strLocalidade = "", string strCodPostal = "", string strNumContribuinte = "", string strPais = "",

@@ -28,23 +28,14 @@ namespace SOLRITO.Utils.PRI
             /// </summary>
             public double GetExchangeRate(string strCurrency, DateTime datDate, bool blnIgnoreError)
             {
-                OdbcConnection conn = new OdbcConnection(EngineERP.ConnStringPRI);
-                try
-                {
-                    conn.Open();
-                    OdbcCommand cmd = new OdbcCommand("SELECT Cambio FROM Cambios WHERE Moeda = ? AND Data = (SELECT MAX(Data) FROM Cambios WHERE Moeda = ? AND Data <= ?)");
-                    cmd.Parameters.AddWithValue("@1", strCurrency);
-                    cmd.Parameters.AddWithValue("@2", strCurrency);
-                    cmd.Parameters.Add("@3", OdbcType.DateTime).Value = datDate;
-                    object objRate = DbConnections.ExecuteQueryReturnScalar(conn, cmd);
-                    if (objRate == null && !blnIgnoreError)
-                        throw new ExpectedException(string.Format("No exchange rate for currency [{0}] on {1:yyyy-MM-dd}.", strCurrency, datDate));
-                    return Conv.FDbl(objRate);
-                }
-                finally
-                {
-                    DbConnections.CloseConn(conn);
-                }
+                OdbcCommand cmd = new OdbcCommand("SELECT Cambio FROM Cambios WHERE Moeda = ? AND Data = (SELECT MAX(Data) FROM Cambios WHERE Moeda = ? AND Data <= ?)");
+                cmd.Parameters.AddWithValue("@1", strCurrency);
+                cmd.Parameters.AddWithValue("@2", strCurrency);
+                cmd.Parameters.Add("@3", OdbcType.DateTime).Value = datDate;
+                object objRate = EngineERP.ExecuteQueryReturnScalar(cmd);
+                if (objRate == null && !blnIgnoreError)
+                    throw new ExpectedException(string.Format("Não há câmbio da moeda [{0}] em {1:yyyy-MM-dd}.", strCurrency, datDate));
+                return Conv.FDbl(objRate);
             }
         }
     }

@@ -47,8 +47,13 @@ namespace SOLRITO.Utils.PRI
         public bool ExecuteQueryReturnExists(string strTable, string strField, object objValue)
         {
             OdbcCommand cmd = new OdbcCommand("SELECT " + strField + " FROM " + strTable + " WHERE " + strField + " = ?");
-            cmd.Parameters.AddWithValue("@1", objValue ?? DBNull.Value);
-            return DbConnections.ExecuteQueryReturnScalar(DbConn(), cmd, _dbTrn) != null;
+            cmd.Parameters.AddWithValue("@1", objValue);
+            return ExecuteQueryReturnScalar(cmd) != null;
+        }
+
+        public object ExecuteQueryReturnScalar(IDbCommand cmd)
+        {
+            return DbConnections.ExecuteQueryReturnScalar(DbConn(), cmd, _dbTrn);
         }
 
         public void ExecuteSQL(string strSQL)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace SOLRITO.Utils.PRI
 {
@@ -508,7 +509,7 @@ namespace SOLRITO.Utils.PRI
                 // control digit or letter (J..I for 0..9), from the digit sums of the 7 digits.
                 string v_Num = Conv.FStr(strNumContribuinte);
                 bool v_Result = false;
-                if (v_Num.Length == 9 && Misc.IsNumeric(v_Num.Substring(1, 7)))
+                if (v_Num.Length == 9 && v_Num.Substring(1, 7).All(char.IsDigit))
                 {
                     string v_Inicio = "XYZ".IndexOf(v_Num[0]) >= 0 ? "XYZ".IndexOf(v_Num[0]).ToString() : v_Num.Substring(0, 1);
                     if (char.IsDigit(v_Inicio[0]))

@@ -4,8 +4,8 @@ namespace SOLRITO.Utils.PRI
 {
     /// <summary>
     /// Entity type codes (as Entidades takes them) and the table that holds each: customers (C)
-    /// in Clientes, suppliers (F) in Fornecedores, every other type in OutrosTerceiros, which keeps
-    /// them apart by TipoEntidade (as V_ENTIDADES keys them by TipoEntidade and Entidade).
+    /// in Clientes, suppliers (F) in Fornecedores, every other type in OutrosTerceiros (keyed by
+    /// Terceiro alone, as Categories has it).
     /// </summary>
     public static class TiposEntidades
     {
@@ -24,8 +24,7 @@ namespace SOLRITO.Utils.PRI
 
         /// <summary>
         /// Table, extra filter and condition of one entity type. The condition matches the entity
-        /// code through the @1@ placeholder; the filter stays empty because the type's own
-        /// condition (TipoEntidade in OutrosTerceiros) is part of the condition.
+        /// code through the @1@ placeholder; the filter stays empty.
         /// </summary>
         public static void GetTblWhere(string strTipoEntidade, ref string strTabela, ref string strWhere, ref string strCondicao)
         {
@@ -37,7 +36,7 @@ namespace SOLRITO.Utils.PRI
             }
             Type2Name(strTipoEntidade);
             strTabela = "OutrosTerceiros";
-            strCondicao = "Terceiro=@1@ AND TipoEntidade=" + Sql.FormatFieldToSql(strTipoEntidade, true);
+            strCondicao = "Terceiro=@1@";
         }
 
         static bool IsOutroTerceiro(string strTipoEntidade)
