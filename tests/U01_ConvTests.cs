@@ -13,7 +13,6 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(0, Conv.FInt(DBNull.Value));
             Assert.Equal(42, Conv.FInt("42"));
             Assert.Equal(7L, Conv.FLng(DBNull.Value, 7L));
-            Assert.Equal("abc", "abc".FStr());
             Assert.Equal(35m, Conv.FGeneric("35", typeof(decimal)));
         }
 

@@ -86,8 +86,7 @@ namespace SOLRITO.Utils.Tests
         [Fact]
         public void SavesAndLoadsCsvWithAccents()
         {
-            string dir = IO.Path.Combine(IO.Path.GetTempPath(), "u03dt_" + Guid.NewGuid().ToString("N"));
-            IO.Directory.CreateDirectory(dir);
+            string dir = U08TempDir.New("u03dt");
             try
             {
                 string file = IO.Path.Combine(dir, "p.csv");

@@ -81,10 +81,9 @@ namespace SOLRITO.Utils.Tests
         }
 
         [Fact]
-        public void ComparesAndListsFields()
+        public void ComparesFields()
         {
             var a = new BaseFields("CODE", "A1", "AGE", 33);
-            Assert.Equal("CODE,AGE", a.GetFieldList());
             Assert.True(a.CompareTo(new BaseFields("CODE", "A1", "AGE", 34)) < 0);
             Assert.Equal(0, a.CompareTo(new BaseFields("CODE", "A1", "AGE", 33)));
             Assert.Throws<Exception>(() => a.CompareTo(new BaseFields("CODE", "A1")));

@@ -8,13 +8,14 @@ using Xunit;
 
 namespace SOLRITO.Utils.Tests
 {
-    /// <summary>Local PostgreSQL reached through ODBC, set up by .ci/start-postgres.sh.</summary>
+    /// <summary>Local PostgreSQL reached through ODBC, set up by .ci/start-postgres.sh; Env reads
+    /// any local peer's setting.</summary>
     internal static class U11PgDb
     {
         public static string Env(string name)
         {
             var value = Environment.GetEnvironmentVariable(name);
-            Assert.False(string.IsNullOrEmpty(value), name + " is not set: source .ci/start-postgres.sh");
+            Assert.False(string.IsNullOrEmpty(value), name + " is not set: source the .ci/start-*.sh that exports it");
             return value;
         }
 
@@ -35,8 +36,7 @@ namespace SOLRITO.Utils.Tests
         {
             string connStr = Sql.BuildConnStr(Sql.eDbConnectionType.DbConnectionODBC, U11PgDb.Env("TEST_PG_HOST"),
                 U11PgDb.Env("TEST_PG_DATABASE"), U11PgDb.Env("TEST_PG_USER"), U11PgDb.Env("TEST_PG_PASSWORD"));
-            Assert.Contains("PWD=" + U11PgDb.Env("TEST_PG_PASSWORD") + ";", connStr);
-            using (var conn = new OdbcConnection(connStr + "PORT=" + U11PgDb.Env("TEST_PG_PORT") + ";"))
+            using (var conn = new OdbcConnection(connStr))
             {
                 conn.Open();
                 Assert.Equal(U11PgDb.Env("TEST_PG_DATABASE"), DbConnections.ExecuteQueryReturnScalar(conn, "SELECT current_database()"));

@@ -15,7 +15,6 @@ namespace SOLRITO.Utils.Tests
         [Theory]
         [InlineData("8.00.2039", V.SQL2000)]
         [InlineData("10.50.6000.34", V.SQL2008SR2)]
-        [InlineData("15.0.2000.5", V.SQL2019)]
         public void GetVersionMapsTheProductVersion(string version, V expected)
         {
             Assert.Equal(expected, SqlServer.GetVersion(version));

@@ -86,7 +86,7 @@ namespace SOLRITO.Utils.Tests
         public void GuessEncodingReadersDetectTheFileEncoding()
         {
             string f = NewDir() + "/l.txt";
-            System.IO.File.WriteAllText(f, "Informação sobre a ação\nsegunda linha", Encoding.Unicode);
+            System.IO.File.WriteAllText(f, "Informação sobre a ação\nsegunda linha", Encoding.GetEncoding(1252));
             Assert.Equal("Informação sobre a ação\nsegunda linha", TextFile.Read2String_GuessEncoding(f));
             ArrayList list = null;
             Assert.True(TextFile.Read2ArrayList_GuessEncoding(f, ref list));

@@ -16,8 +16,7 @@ namespace SOLRITO.Utils.Tests
     // System.Net.Mail.MailWriter, which Mono's System.dll lacks (see README).
     public class U18MailSendTests
     {
-        static string Env(string name) =>
-            Environment.GetEnvironmentVariable(name) ?? throw new InvalidOperationException(name + " is not set (.ci/start-mail.sh)");
+        static string Env(string name) => U11PgDb.Env(name);
 
         static EmailAccountInfo Account(string password) =>
             EmailAccountInfo.InstanceAccount2SendMail(Env("MAIL_SERVER"), int.Parse(Env("MAIL_SMTP_PORT")),
@@ -56,6 +55,12 @@ namespace SOLRITO.Utils.Tests
             var mbm = new MailBoxManager(Account("x"));
             var ex = Assert.Throws<SolritoException>(() => mbm.ThrowDispatchEmailException(new SmtpException(status)));
             Assert.Equal(code, ex.ErrorCode);
+        }
+
+        [Fact]
+        public void FailedRecipientsGetTheirCodeAndOtherErrorsPassThrough()
+        {
+            var mbm = new MailBoxManager(Account("x"));
             Assert.Equal("MAIL_DELIVERY_FAILED_RECIPIENT", Assert.Throws<SolritoException>(() =>
                 mbm.ThrowDispatchEmailException(new SmtpFailedRecipientsException("x"))).ErrorCode);
             Assert.Throws<IOException>(() => mbm.ThrowDispatchEmailException(new IOException()));

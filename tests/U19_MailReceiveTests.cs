@@ -14,8 +14,7 @@ namespace SOLRITO.Utils.Tests
     // MAIL_USER, MAIL_PASSWORD, MAIL_MAILDIR).
     public class U19MailReceiveTests
     {
-        static string Env(string name) =>
-            Environment.GetEnvironmentVariable(name) ?? throw new InvalidOperationException(name + " is not set (.ci/start-mail.sh)");
+        static string Env(string name) => U11PgDb.Env(name);
 
         static EmailAccountInfo Account(MailProtocol protocol, string dir, string password = null) =>
             EmailAccountInfo.InstanceAccount2ReceiveMail(protocol, Env("MAIL_SERVER"),

@@ -10,21 +10,16 @@ namespace SOLRITO.Utils.Tests
         // The peer serves this machine's SOLRITO_SFTP_DIR, so each test lays its remote files there.
         static string RemoteDir(params string[] files)
         {
-            string dir = System.IO.Path.Combine(NetworkSettings.Get("SOLRITO_SFTP_DIR"), "u20-" + Guid.NewGuid().ToString("N"));
+            string dir = System.IO.Path.Combine(U11PgDb.Env("SOLRITO_SFTP_DIR"), "u20-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string name in files) System.IO.File.WriteAllText(System.IO.Path.Combine(dir, name), "content of " + name);
             return dir;
         }
 
-        static string LocalDir()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u20-local-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+        static string LocalDir() => U08TempDir.New("u20-local");
 
-        static SFTPClient Client(string password, string key, string passPhrase) => new SFTPClient(NetworkSettings.Get("SOLRITO_SFTP_HOST"),
-            int.Parse(NetworkSettings.Get("SOLRITO_SFTP_PORT")), NetworkSettings.Get("SOLRITO_SFTP_USER"), password, passPhrase, key);
+        static SFTPClient Client(string password, string key, string passPhrase) => new SFTPClient(U11PgDb.Env("SOLRITO_SFTP_HOST"),
+            int.Parse(U11PgDb.Env("SOLRITO_SFTP_PORT")), U11PgDb.Env("SOLRITO_SFTP_USER"), password, passPhrase, key);
 
         [Fact]
         public void DownloadsNewFilesWithPasswordAndSkipsOneThatFails()
@@ -32,7 +27,7 @@ namespace SOLRITO.Utils.Tests
             string remote = RemoteDir("ok.txt", "locked.txt");
             System.Diagnostics.Process.Start("chmod", "000 " + System.IO.Path.Combine(remote, "locked.txt")).WaitForExit();
             string local = LocalDir();
-            using (var client = Client(NetworkSettings.Get("SOLRITO_SFTP_PASSWORD"), null, null))
+            using (var client = Client(U11PgDb.Env("SOLRITO_SFTP_PASSWORD"), null, null))
             {
                 string expected = System.IO.Path.Combine(local, "ok.txt");
                 Assert.Equal(new[] { expected }, client.DownloadAllFilesToFolder(local, remote));
@@ -51,7 +46,7 @@ namespace SOLRITO.Utils.Tests
             string local = LocalDir();
             string expected = System.IO.Path.Combine(local, "new.txt");
             System.IO.File.WriteAllText(expected, "stub");
-            using (var client = Client(null, NetworkSettings.Get(keyVar), passPhraseVar == null ? null : NetworkSettings.Get(passPhraseVar)))
+            using (var client = Client(null, U11PgDb.Env(keyVar), passPhraseVar == null ? null : U11PgDb.Env(passPhraseVar)))
             {
                 Assert.Equal(expected, client.DownloadMostRecentFileToFolder(local, remote));
             }
@@ -63,7 +58,7 @@ namespace SOLRITO.Utils.Tests
         {
             string remote = RemoteDir("a.txt");
             string missing = System.IO.Path.Combine(LocalDir(), "missing");
-            using (var client = Client(NetworkSettings.Get("SOLRITO_SFTP_PASSWORD"), null, null))
+            using (var client = Client(U11PgDb.Env("SOLRITO_SFTP_PASSWORD"), null, null))
             {
                 Assert.Throws<DirectoryNotFoundException>(() => client.DownloadMostRecentFileToFolder(missing, remote));
             }

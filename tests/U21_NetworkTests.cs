@@ -95,7 +95,7 @@ namespace SOLRITO.Utils.Tests
         {
             using (var client = new SlimWebClient(5000))
             {
-                Assert.Equal("hello from http.server\n", client.DownloadString(NetworkSettings.Get("SOLRITO_HTTP_URL") + "hello.txt"));
+                Assert.Equal("hello from http.server\n", client.DownloadString(U11PgDb.Env("SOLRITO_HTTP_URL") + "hello.txt"));
             }
         }
 

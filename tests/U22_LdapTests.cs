@@ -9,9 +9,9 @@ namespace SOLRITO.Utils.Tests
         [Fact]
         public void AuthenticatesAgainstTheDirectoryAndRejectsABadPassword()
         {
-            string domain = NetworkSettings.Get("SOLRITO_LDAP_HOST") + ":" + NetworkSettings.Get("SOLRITO_LDAP_PORT") + "/" + NetworkSettings.Get("SOLRITO_LDAP_BASE");
-            Assert.True(LDAP.AuthenticateUser(domain, NetworkSettings.Get("SOLRITO_LDAP_USER"), NetworkSettings.Get("SOLRITO_LDAP_PASSWORD")));
-            Assert.False(LDAP.AuthenticateUser(domain, NetworkSettings.Get("SOLRITO_LDAP_USER"), "wrong-password"));
+            string domain = U11PgDb.Env("SOLRITO_LDAP_HOST") + ":" + U11PgDb.Env("SOLRITO_LDAP_PORT") + "/" + U11PgDb.Env("SOLRITO_LDAP_BASE");
+            Assert.True(LDAP.AuthenticateUser(domain, U11PgDb.Env("SOLRITO_LDAP_USER"), U11PgDb.Env("SOLRITO_LDAP_PASSWORD")));
+            Assert.False(LDAP.AuthenticateUser(domain, U11PgDb.Env("SOLRITO_LDAP_USER"), "wrong-password"));
         }
     }
 }

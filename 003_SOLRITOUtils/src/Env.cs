@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Win32;
 
 namespace SOLRITO.Utils
 {
@@ -35,12 +34,9 @@ namespace SOLRITO.Utils
         /// </summary>
         public static void GetPrinterDriverPort(string strPrinter, ref string strDriver, ref string strPort)
         {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Devices"))
-            {
-                string[] parts = Conv.FStr(key?.GetValue(strPrinter)).Split(',');
-                strDriver = parts[0];
-                strPort = parts.Length > 1 ? parts[1] : "";
-            }
+            string[] parts = Conv.FStr(Reg.GetKeyValue(Reg.RegRootKey.CURRENT_USER, @"Software\Microsoft\Windows NT\CurrentVersion\Devices", strPrinter, "")).Split(',');
+            strDriver = parts[0];
+            strPort = parts.Length > 1 ? parts[1] : "";
         }
     }
 }

@@ -24,7 +24,7 @@ namespace SOLRITO.Utils
                 EvtLog.MaximumKilobytes = MaxSize;
                 EvtLog.ModifyOverflowPolicy(OverflowPolicy, 7);
             }
-            catch (System.Exception e) when (e is System.NotImplementedException || e is System.NotSupportedException)
+            catch (System.NotSupportedException)
             {
                 // Stores without size or retention settings keep their own.
             }

@@ -14,7 +14,6 @@ namespace SOLRITO.Utils
         public enum SharePermissions
         {
             Read = 0x1200A9,
-            Change = 0x1301BF,
             FullControl = 0x1F01FF
         }
 
