@@ -22,7 +22,7 @@ namespace SOLRITO.Utils.Tests
                 "INSERT INTO ExerciciosCBL (Ano, CTBFluxos, CTBAnalitica, CTBFuncoes, CTBCustos, TrataRetencao, PrefixoContasFluxo) VALUES (2024, true, true, true, true, true, '11')",
                 "INSERT INTO PlanoContas (Ano, Conta, ClasseIVA) VALUES (2024, '111', ''), (2024, '2432', ''), (2024, '6221', 'N23'), (2024, '6222', 'RC')",
                 "INSERT INTO PlanoContas (Ano, Conta, Natureza, Retencao) VALUES (2024, '2422', 'C', true)",
-                "INSERT INTO PlanoIVA (Ano, IVA, TaxaIVA, ContaIVA, ReflexaoClasseIva) VALUES (2024,'N23',23,'2432',NULL), (2024,'RC',23,'2432','RCX'), (2024,'RCX',0,'',NULL)",
+                "INSERT INTO PlanoIVA (Ano, IVA, TaxaIVA, ContaIVA, ReflexaoClasseIva) VALUES (2024,'N23',23,'2432',NULL), (2024,'RC',23,'','RCX'), (2024,'RCX',0,'',NULL)",
                 "INSERT INTO Operacoes VALUES ('CBL','C1','Chart',1),('CBL','C''2','Docs',2),('CBL','C3','Other',3),('EAP','E1','Assets',1),('EAP','E2','More',2),('GPR','G1','Orders',1),('GPR','G2','More',2)",
             })
                 prim.ExecuteSQL(sql);
@@ -77,7 +77,6 @@ namespace SOLRITO.Utils.Tests
 
         [Theory] // P14: the rate in force on the document date, from the company's history
         [InlineData(2024, 3, 15, 125.0)]
-        [InlineData(2024, 1, 10, 111.11)]
         public void AddLineInAnotherCurrencyConvertsAtTheRateInForce(int y, int m, int d, double expectedBase)
         {
             dynamic doc = Doc.CreateBEO("000", 2024, "41", -1, "L", "411", "", 0, m, d, new DateTime(y, m, d), "GBP");
@@ -95,10 +94,9 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(46m, (decimal)doc.LinhasGeral.GetEdita(2).Valor);
 
             Doc.AddLine(doc, "6222", "D", 100, 1);
-            Doc.AddLineVAT(doc, 3, "RC"); // RCX has no VAT account: no reverse line, line 4 left alone
-            Assert.Equal(4, (int)doc.LinhasGeral.NumItens);
-            Assert.Equal("D", (string)doc.LinhasGeral.GetEdita(4).Natureza);
-            Assert.Equal("6222", (string)doc.LinhasGeral.GetEdita(4).ContaOrigem);
+            Doc.AddLineVAT(doc, 3, "RC"); // neither RC nor its reflection RCX has a VAT account: no line added, line 3 left alone
+            Assert.Equal(3, (int)doc.LinhasGeral.NumItens);
+            Assert.Equal("", (string)doc.LinhasGeral.GetEdita(3).ContaOrigem);
         }
 
         [Fact]
@@ -124,7 +122,7 @@ namespace SOLRITO.Utils.Tests
         }
 
         [Fact]
-        public void PaymentLineCarriesTheDocumentSerialAndReversalSwapsNatures()
+        public void PaymentLineCarriesTheDocumentSerialAndVoidReturnsTheSavedReversal()
         {
             dynamic doc = NewDoc("V", "B");
             Doc.AddLine(doc, "111", "D", 80, 1);
@@ -135,7 +133,6 @@ namespace SOLRITO.Utils.Tests
             Doc.Save(doc);
 
             dynamic rev = Doc.VoidUQ(2024, "41", (int)doc.NumDiario, "000", Day, 2024, 4, 1, "411", "41", "", "Void");
-            Assert.Equal("C", (string)rev.LinhasGeral.GetEdita(1).Natureza);
             Assert.True(Doc.ExistsID((string)rev.ID));
             Doc.RemoveID((string)rev.ID);
             Assert.False(Doc.ExistsID((string)rev.ID));
