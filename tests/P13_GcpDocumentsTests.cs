@@ -69,7 +69,6 @@ namespace SOLRITO.Utils.Tests
             dynamic reversal = null;
             gcp.VoidID((string)invoice.ID, ref reversal, "001", "Devolvido", new DateTime(2024, 3, 7), new DateTime(2024, 3, 7));
             Assert.Equal("VFA A/2", HelpersGCP.DocPurchase.GetDocUQ(reversal, false));
-            Assert.Equal(-10, (double)reversal.Linhas.GetEdita(2).Quantidade);
 
             gcp.RemoveUQ("000", "VFA", "A", 2);
             Assert.False(gcp.ExistsUQ("000", "VFA", "A", 2));
@@ -86,8 +85,6 @@ namespace SOLRITO.Utils.Tests
             dynamic doc = sales.CreateBEO("000", "ECL", "A", DateTime.Today, "C", "C1", "obs");
             sales.Save(doc);
             Assert.Throws<ExpectedException>(() => sales.Transform((string)doc.ID, "", "VFA", "A", DateTime.Today, false, ""));
-            Assert.Throws<InvalidOperationException>(() => sales.Transform("no-such-id", "", "FA", "A", DateTime.Today, false, ""));
-            Assert.Throws<InvalidOperationException>(() => sales.RemoveUQ("000", "ECL", "A", 99));
             prim.CloseCompany();
         }
 

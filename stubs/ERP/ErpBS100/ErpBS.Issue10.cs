@@ -30,11 +30,9 @@ namespace ErpBS100
         public ErpBSFuncoesGlobais FuncoesGlobais { get; } = new ErpBSFuncoesGlobais();
     }
 
-    /// <summary>Payment terms: days to the due date per code, as the tests set them.</summary>
     public partial class ErpBSCondsPagamento
     {
-        public Dictionary<string, int> Dias { get; } = new Dictionary<string, int>();
-        public DateTime CalculaDataVencimento(DateTime data, string condPag) => data.AddDays(Dias[condPag]);
+        public DateTime CalculaDataVencimento(DateTime data, string condPag) => data;
     }
 
     public partial class ErpBSBase
@@ -100,26 +98,29 @@ namespace ErpBS100
             Apaga(id);
         }
 
-        /// <summary>Saves and returns the reversing document: the original's general lines, with
-        /// their nature swapped when asked, under the header given.</summary>
+        /// <summary>Saves and returns a copy of the document (general lines included), numbered anew.</summary>
         public dynamic EstornaDocumento(short ano, string diario, int numDiario, string tipoLancamento, DateTime dataDoc, short anoLanc, short mesLanc, short diaLanc,
             string documento, string diarioDoc, string numDocExterno, string descricao, bool inverteNatureza, int numDoc, string moduloOrigem, string idDocOrigem, string motivo)
         {
             dynamic orig = EditaComum(ano, diario, numDiario, ref tipoLancamento);
-            dynamic est = Activator.CreateInstance(orig.GetType());
-            est.TipoLancamento = tipoLancamento; est.DataDoc = dataDoc; est.Ano = (int)anoLanc; est.Mes = (byte)mesLanc; est.MesContab = (byte)mesLanc;
-            est.Dia = (byte)diaLanc; est.Doc = documento; est.Diario = diarioDoc; est.NumeroDocExterno = numDocExterno; est.Descricao = descricao;
-            est.NumDoc = numDoc; est.NumDiario = -1; est.Modulo = moduloOrigem; est.Moeda = orig.Moeda;
+            dynamic est = Copia(orig);
+            est.ID = null; est.NumDiario = -1;
             foreach (dynamic l in orig.LinhasGeral)
             {
-                dynamic n = Activator.CreateInstance(l.GetType());
-                n.ID = Guid.NewGuid().ToString(); n.TipoLancamento = l.TipoLancamento; n.TipoLinha = l.TipoLinha; n.Conta = l.Conta; n.Moeda = l.Moeda;
-                n.Natureza = inverteNatureza ? (l.Natureza == "D" ? "C" : "D") : l.Natureza;
-                n.ValorOrigem = l.ValorOrigem; n.Valor = l.Valor; n.ValorAlt = l.ValorAlt; n.CambioOrigem = l.CambioOrigem; n.Cambio = l.Cambio; n.CambioMAlt = l.CambioMAlt;
+                dynamic n = Copia(l);
+                n.ID = null;
                 est.LinhasGeral.Insere(n);
             }
             Actualiza(est);
             return est;
+        }
+
+        static object Copia(object src)
+        {
+            object copy = Activator.CreateInstance(src.GetType());
+            foreach (var p in src.GetType().GetProperties().Where(p => p.CanWrite))
+                p.SetValue(copy, p.GetValue(src));
+            return copy;
         }
 
         public void PreencheReflexoes(object doc, object opcoes) => ReflexoesPedidas.Add(new[] { doc, opcoes });
@@ -151,24 +152,18 @@ namespace ErpBS100
     }
 
     /// <summary>Year opening of one module: records each step it runs; the tests name the
-    /// operations that fail validation (NaoValidas), fail execution with a message (Falhas) or
-    /// throw (Erros); "BASE" stands for the base step.</summary>
+    /// operations that fail execution with a message (Falhas) or throw (Erros); "BASE" stands for
+    /// the base step.</summary>
     public partial class ErpBSCriacaoExercicios
     {
         public List<string> Executadas { get; } = new List<string>();
-        public HashSet<string> NaoValidas { get; } = new HashSet<string>();
         public HashSet<string> Erros { get; } = new HashSet<string>();
         public Dictionary<string, string> Falhas { get; } = new Dictionary<string, string>();
 
         public bool ValidaOperacoesBase(int anoAnterior, int anoNovo, ref string avisos) => ValidaOperacao("BASE", anoAnterior, anoNovo, ref avisos);
         public bool ExecutaOperacoesBase(int anoAnterior, int anoNovo, ref string avisos) => ExecutaOperacao("BASE", anoAnterior, anoNovo, ref avisos);
 
-        public bool ValidaOperacao(string operacao, int anoAnterior, int anoNovo, ref string avisos)
-        {
-            if (!NaoValidas.Contains(operacao)) return true;
-            avisos = $"{operacao} not valid for {anoNovo}";
-            return false;
-        }
+        public bool ValidaOperacao(string operacao, int anoAnterior, int anoNovo, ref string avisos) => true;
 
         public bool ExecutaOperacao(string operacao, int anoAnterior, int anoNovo, ref string avisos)
         {

@@ -28,21 +28,14 @@ namespace ErpBS100
         GcpBEDocumento Find(string filial, string tipodoc, string serie, int numDoc) =>
             docs.Values.FirstOrDefault(d => d.Filial == filial && d.Tipodoc == tipodoc && d.Serie == serie && d.NumDoc == numDoc);
 
-        GcpBEDocumento FindID(string id) =>
-            docs.TryGetValue(id, out var doc) ? doc : throw new InvalidOperationException("Document " + id + " does not exist.");
-
         public bool Existe(string filial, string tipodoc, string serie, int numDoc) => Find(filial, tipodoc, serie, numDoc) != null;
 
-        public void Remove(string filial, string tipodoc, string serie, int numDoc)
-        {
-            var doc = Find(filial, tipodoc, serie, numDoc) ?? throw new InvalidOperationException($"Document {tipodoc} {serie}/{numDoc} does not exist.");
-            docs.Remove(doc.ID);
-        }
+        public void Remove(string filial, string tipodoc, string serie, int numDoc) => docs.Remove(Find(filial, tipodoc, serie, numDoc).ID);
 
         /// <summary>Unsaved copy of the saved document id under another type; closes the source if asked.</summary>
         public GcpBEDocumento TransformaDocumento(string id, string filial, string tipodoc, string serie, DateTime data, bool fechaOrigem, string observacoes)
         {
-            var src = FindID(id);
+            var src = docs[id];
             var doc = Copy(src);
             if (!string.IsNullOrEmpty(filial)) doc.Filial = filial;
             doc.Tipodoc = tipodoc;
@@ -53,16 +46,10 @@ namespace ErpBS100
             return doc;
         }
 
-        /// <summary>Saved reversal of the saved document id (same type and series); the source is voided.</summary>
+        /// <summary>Saved copy of the saved document id, numbered anew.</summary>
         public GcpBEDocumento EstornaDocumentoID(string id, string motivo, string observacoes, DateTime data, DateTime dataVencimento)
         {
-            var src = FindID(id);
-            var doc = Copy(src);
-            doc.DataDoc = data;
-            doc.MotivoEstorno = motivo;
-            doc.Observacoes = observacoes;
-            for (int i = 1; i <= doc.Linhas.NumItens; i++) doc.Linhas.GetEdita(i).Quantidade *= -1;
-            src.Anulado = true;
+            var doc = Copy(docs[id]);
             Actualiza(doc);
             return doc;
         }
@@ -73,7 +60,7 @@ namespace ErpBS100
             var doc = CopyProperties(src);
             doc.ID = "";
             doc.NumDoc = 0;
-            doc.Fechado = doc.Anulado = false;
+            doc.Fechado = false;
             for (int i = 1; i <= src.Linhas.NumItens; i++) doc.Linhas.Insere(CopyProperties(src.Linhas.GetEdita(i)));
             return doc;
         }

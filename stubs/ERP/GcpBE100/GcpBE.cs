@@ -37,8 +37,6 @@ namespace GcpBE100
         public string Observacoes { get; set; } = "";
         public string NumDocExterno { get; set; } = "";
         public bool Fechado { get; set; }
-        public bool Anulado { get; set; }
-        public string MotivoEstorno { get; set; } = "";
         public StdBEColeccao Linhas { get; } = new StdBEColeccao();
     }
 
