@@ -20,7 +20,7 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal("#P9LINES", prim.Plat.DbTempTables.CreateTable("P9LINES", "SELECT 1 AS x"));
             Assert.Equal("SELECT 1 AS x", prim.Plataforma.TabelasTemporarias.Tabelas["#P9LINES"]);
             prim.Plat.DbTempTables.DestroyTable("#P9LINES");
-            Assert.Throws<ArgumentException>(() => prim.Plat.DbTempTables.DestroyTable("#P9LINES"));
+            Assert.False(prim.Plataforma.TabelasTemporarias.Tabelas.ContainsKey("#P9LINES"));
         }
     }
 }

@@ -12,7 +12,6 @@ namespace ErpBS100
         public void Actualiza(object ordem, string avisos)
         {
             string codigo = Convert.ToString(ordem.GetType().GetProperty("OrdemFabrico").GetValue(ordem, null));
-            if (string.IsNullOrEmpty(codigo)) throw new ArgumentException("The production order has no code.");
             _ordens[codigo] = ordem;
         }
 

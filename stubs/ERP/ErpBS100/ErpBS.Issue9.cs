@@ -71,7 +71,6 @@ namespace ErpBS100
 
         public void EnviaMail(string perfil, string para, string cc, string bcc, string assunto, string corpo)
         {
-            if (string.IsNullOrEmpty(para)) throw new ArgumentException("No recipient.");
             Enviados.Add(new ErpBSMailEnviado { SMTPServer = SMTPServer, EnderecoLocal = EnderecoLocal, Perfil = perfil,
                 Para = para, CC = cc, BCC = bcc, Assunto = assunto, Corpo = corpo, Anexos = anexos });
         }

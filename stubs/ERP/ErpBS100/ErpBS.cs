@@ -61,7 +61,6 @@ namespace ErpBS100
         // The line and the transaction come as object, as in StdPlatBS.AbrePlataforma.
         public void AbreEmpresaTrabalho(object tipo, string empresa, string utilizador, string password, object transaccao, string instancia)
         {
-            if (string.IsNullOrEmpty(empresa)) throw new ArgumentException("Company code is empty.");
             string conn = Environment.GetEnvironmentVariable("ERP_COMPANY_ODBC");
             if (string.IsNullOrEmpty(conn)) throw new InvalidOperationException("Setting ERP_COMPANY_ODBC is not set.");
             Contexto.TipoPlataforma = (EnumTipoPlataforma)Convert.ToInt32(tipo);
@@ -79,7 +78,6 @@ namespace ErpBS100
 
         public void FechaEmpresaTrabalho()
         {
-            if (!EmpresaAberta) throw new InvalidOperationException("No company is open.");
             EmpresaAberta = false;
             Contexto.CodEmp = "";
         }

@@ -11,8 +11,5 @@ namespace StdBE100
     }
 
     /// <summary>Transaction handle passed from the platform to the company session.</summary>
-    public partial class StdBETransaccao
-    {
-        public bool EmTransaccao { get; set; }
-    }
+    public partial class StdBETransaccao { }
 }

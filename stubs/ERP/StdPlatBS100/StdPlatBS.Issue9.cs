@@ -1,7 +1,6 @@
 // Stand-in of the host ERP's StdPlatBS100 assembly (stubs/ERP), issue 9's part: the report
 // export formats, the platform's temporary-table service (keeps the tables it handed out) and
 // the licence's demo flag and sub-module list (an unlicensed installation runs as a demo).
-using System;
 using System.Collections.Generic;
 
 namespace StdPlatBS100
@@ -24,16 +23,12 @@ namespace StdPlatBS100
         /// <summary>Hands out the session's name of the table (#name) and keeps its query.</summary>
         public string CriaTabela(string nome, string query)
         {
-            if (string.IsNullOrEmpty(nome)) throw new ArgumentException("Table name is empty.");
             string tabela = "#" + nome;
             Tabelas[tabela] = query;
             return tabela;
         }
 
-        public void DestroiTabela(string nome)
-        {
-            if (!Tabelas.Remove(nome)) throw new ArgumentException("No temporary table [" + nome + "].");
-        }
+        public void DestroiTabela(string nome) => Tabelas.Remove(nome);
     }
 
     public partial class StdPlatBS

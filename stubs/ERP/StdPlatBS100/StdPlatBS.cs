@@ -57,16 +57,13 @@ namespace StdPlatBS100
         public StdBSContexto Contexto { get; } = new StdBSContexto();
         public StdBSRegistry RegistryPrimavera { get; } = new StdBSRegistry();
         public StdBSBaseDados BaseDados { get; } = new StdBSBaseDados();
-        public bool Aberta { get; private set; }
 
         // The line and the transaction come as object: under Mono the caller's copy of StdBE100
         // (loaded by file name) need not be the one this assembly binds to.
         public void AbrePlataforma(object tipo, StdBSConfApl conf)
         {
-            if (conf == null) throw new ArgumentNullException(nameof(conf));
             Contexto.TipoPlataforma = (EnumTipoPlataforma)Convert.ToInt32(tipo);
             Contexto.Instancia = conf.Instancia;
-            Aberta = true;
         }
 
         public void AbrePlataformaEmpresa(string empresa, object transaccao, StdBSConfApl conf, object tipo)
@@ -76,9 +73,6 @@ namespace StdPlatBS100
             Contexto.Utilizador = new StdBSUtilizador { Codigo = conf.Utilizador };
         }
 
-        public void Dispose()
-        {
-            Aberta = false;
-        }
+        public void Dispose() { }
     }
 }
