@@ -1,7 +1,7 @@
 -- Stand-in of the host ERP (stubs/ERP): the production (GPR) and entity tables that the
 -- production order, work-part and entity lookups read, only the columns they read; and the SQL
--- Server built-ins their statements call that PostgreSQL can define.
-CREATE OR REPLACE FUNCTION getdate() RETURNS timestamp AS 'SELECT localtimestamp' LANGUAGE sql;
+-- Server built-ins their statements call that PostgreSQL can define (getdate() is in the
+-- attachments' schema).
 CREATE OR REPLACE FUNCTION Year(d timestamp) RETURNS integer AS 'SELECT CAST(EXTRACT(YEAR FROM d) AS integer)' LANGUAGE sql;
 CREATE OR REPLACE FUNCTION IsNull(v double precision, d double precision) RETURNS double precision AS 'SELECT COALESCE(v, d)' LANGUAGE sql;
 CREATE OR REPLACE FUNCTION IsNull(v text, d integer) RETURNS text AS 'SELECT COALESCE(v, CAST(d AS text))' LANGUAGE sql;
@@ -15,11 +15,6 @@ CREATE TABLE IF NOT EXISTS GPR_ArtigoOperacoes (IDOperacao integer PRIMARY KEY, 
   IdCentroTrabalho integer, FatorOcupacao float, CoeficienteSobreposicao float, TempoOperacao float, TempoOperacaoPor float, TempoMaquina float, TempoOperador float, UnidadeTempo varchar(5));
 CREATE TABLE IF NOT EXISTS GPR_ArtigoCentrosTrabalho (IDOperacao integer, IdCentroTrabalho integer);
 CREATE TABLE IF NOT EXISTS GPR_ArtigoComponentes (IDOperacao integer, Artigo varchar(48), Componente varchar(48), Consumo float, ConsumoPor float, Desperdicio float);
--- Tables other areas may create first: make sure the columns read here are there.
-ALTER TABLE Clientes ADD COLUMN IF NOT EXISTS Nome varchar(100), ADD COLUMN IF NOT EXISTS NumViasDoc smallint, ADD COLUMN IF NOT EXISTS ModoPag varchar(5);
-ALTER TABLE Fornecedores ADD COLUMN IF NOT EXISTS Nome varchar(100), ADD COLUMN IF NOT EXISTS NumViasDoc smallint, ADD COLUMN IF NOT EXISTS ModoPag varchar(5);
-ALTER TABLE Artigo ADD COLUMN IF NOT EXISTS TratamentoDim smallint DEFAULT 0, ADD COLUMN IF NOT EXISTS PCPadrao float, ADD COLUMN IF NOT EXISTS PCMedio float,
-  ADD COLUMN IF NOT EXISTS ArmazemSugestao varchar(5), ADD COLUMN IF NOT EXISTS UnidadeBase varchar(5);
 CREATE TABLE IF NOT EXISTS GPR_OrdemFabricoOperacoes (IdOrdemFabricoOperacao integer PRIMARY KEY, IdOrdemFabrico integer, Operacao varchar(10), IdCentroTrabalho integer,
   TempoMaquinaPrevisto float, TempoOperadorPrevisto float);
 CREATE TABLE IF NOT EXISTS GPR_OrdemFabricoArtigos (IdOrdemFabrico integer, Artigo varchar(48), QtOF float, QtFab float);
