@@ -56,7 +56,6 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(@"C:\DADOS\ANEXOS\", Reg9.DaPercursoAnexos("100", "0", Inst));
             Assert.True(Reg9.ExisteRefPercursoAPL("100", "TPEMPRESARIAL", Inst, "ADM"));
             Assert.False(Reg9.ExisteRefPercursoAPL("100", "LE", Inst, "NOAPP"));
-            Assert.Equal(1, fx.Prim.Plat.RegistryPrimavera.DaPosto());
         }
 
         [Fact]

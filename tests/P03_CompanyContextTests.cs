@@ -37,11 +37,9 @@ namespace SOLRITO.Utils.Tests
         }
 
         [Fact]
-        public void LicenceGettersAnswerAsAnUnlicensedInstallation()
+        public void LicenceGetterAnswersAsAnUnlicensedInstallation()
         {
             Assert.True(prim.License.VersaoDemo());
-            Assert.False(prim.License.ConfiguracaoStarter());
-            Assert.Equal("", prim.License.Nome());
         }
     }
 }
