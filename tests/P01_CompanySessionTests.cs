@@ -33,12 +33,38 @@ namespace SOLRITO.Utils.Tests
             return files;
         }
 
+        /// <summary>The ADM key of instance for a line (version 100), where PltRegistryPrimavera reads it.</summary>
+        public static string AdmKey(string instance, string line = "LE") =>
+            (Utils.Env.Is64BitOperatingSystem() ? @"Software\Wow6432Node\PRIMAVERA\" : @"Software\PRIMAVERA\")
+            + Plat.PltRuntimeConfig.ComputeRegKey("100", line) + @"\" + instance + @"\ADM";
+
+        /// <summary>Sets one value of instance's ADM key (line LE), as the host's setup keeps it.</summary>
+        public static void SetAdm(string instance, string name, string value)
+        {
+            using (var key = Registry.LocalMachine.CreateSubKey(AdmKey(instance)))
+                key.SetValue(name, value);
+        }
+
+        /// <summary>A session on company (line LE) as user ana.</summary>
+        public static PRImotor Open(string company, string instance, string module = "GCP")
+        {
+            var prim = new PRImotor();
+            prim.OpenCompany(company, "ana", "pw", Line.tpEmpresarial, module, instance);
+            return prim;
+        }
+
+        /// <summary>Setup, then Open: a fixture's own instance and company.</summary>
+        public static PRImotor SetupAndOpen(string instance, string company)
+        {
+            Setup(instance, company);
+            return Open(company, instance);
+        }
+
         /// <summary>Seeds instance's key for every line and creates the company's database.</summary>
         public static void Setup(string instance, string company)
         {
-            string root = Environment.Is64BitOperatingSystem ? @"Software\Wow6432Node\PRIMAVERA\" : @"Software\PRIMAVERA\";
-            foreach (var line in new[] { "SGE", "SGP", "SGS", "SGV" })
-                using (var key = Registry.LocalMachine.CreateSubKey(root + line + @"100\" + instance + @"\ADM"))
+            foreach (var line in new[] { "LE", "LP", "LS", "LV" })
+                using (var key = Registry.LocalMachine.CreateSubKey(AdmKey(instance, line)))
                 {
                     key.SetValue("PERCURSOAPL", System.IO.Path.Combine(StubDir(), "bin") + System.IO.Path.DirectorySeparatorChar);
                     key.SetValue("SERVIDOR", Env("TEST_PG_HOST") + ";PORT=" + Env("TEST_PG_PORT"));
@@ -60,7 +86,11 @@ namespace SOLRITO.Utils.Tests
                 conn.Open();
                 foreach (var schema in SchemaFiles(StubDir()))
                     new OdbcCommand(System.IO.File.ReadAllText(schema), conn).ExecuteNonQuery();
-                new OdbcCommand($"INSERT INTO Empresas (Codigo, IDNome, IDLocalidade) VALUES ('{company}', 'Company {company}', 'Braga')", conn).ExecuteNonQuery();
+                var cmd = new OdbcCommand("INSERT INTO Empresas (Codigo, IDNome, IDLocalidade) VALUES (?, ?, ?)", conn);
+                cmd.Parameters.AddWithValue("@1", company);
+                cmd.Parameters.AddWithValue("@2", "Company " + company);
+                cmd.Parameters.AddWithValue("@3", "Braga");
+                cmd.ExecuteNonQuery();
                 new OdbcCommand("INSERT INTO Diarios (Diario, Descricao) VALUES ('41', 'Sales')", conn).ExecuteNonQuery();
             }
         }

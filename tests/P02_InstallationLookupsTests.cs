@@ -1,36 +1,13 @@
 using System;
 using System.IO;
-using Microsoft.Win32;
 using SOLRITO.Utils.PRI;
 using Xunit;
-using Line = SOLRITO.Utils.PRI.PltEmulate.EnumTipoPlataforma;
 using Reg9 = SOLRITO.Utils.PRI.Plat.PltRegistryPrimavera;
 using Rt9 = SOLRITO.Utils.PRI.Plat.PltRuntimeConfig;
 using Pref9 = SOLRITO.Utils.PRI.Plat.PltPrefUtilStd;
 
 namespace SOLRITO.Utils.Tests
 {
-    /// <summary>Issue 9's sessions on the ERP stand-in: own instance and company per test class.</summary>
-    internal static class P09Session
-    {
-        public static PRImotor Open(string instance, string company, string adminValue = null, string value = null)
-        {
-            P01ErpStandIn.Setup(instance, company);
-            if (adminValue != null) SetAdm(instance, adminValue, value);
-            var prim = new PRImotor();
-            prim.OpenCompany(company, "ana", "pw", Line.tpEmpresarial, "GCP", instance);
-            return prim;
-        }
-
-        /// <summary>Sets one value of the instance's ADM key (line LE), as the host's setup keeps it.</summary>
-        public static void SetAdm(string instance, string name, string value)
-        {
-            string root = Environment.Is64BitOperatingSystem ? @"Software\Wow6432Node\PRIMAVERA\" : @"Software\PRIMAVERA\";
-            using (var key = Registry.LocalMachine.CreateSubKey(root + @"SGE100\" + instance + @"\ADM"))
-                key.SetValue(name, value);
-        }
-    }
-
     public class P02InstallationLookupsFixture
     {
         public const string Inst = "P9REG";
@@ -38,8 +15,10 @@ namespace SOLRITO.Utils.Tests
         public readonly PRImotor Prim;
         public P02InstallationLookupsFixture()
         {
-            Prim = P09Session.Open(Inst, "P9REG", "PERCURSODADOS", @"C:\DADOS\");
-            P09Session.SetAdm(Inst, "PERCURSOCONFIG", ConfigDir + "/");
+            P01ErpStandIn.Setup(Inst, "P9REG");
+            P01ErpStandIn.SetAdm(Inst, "PERCURSODADOS", @"C:\DADOS\");
+            P01ErpStandIn.SetAdm(Inst, "PERCURSOCONFIG", ConfigDir + "/");
+            Prim = P01ErpStandIn.Open("P9REG", Inst);
         }
     }
 

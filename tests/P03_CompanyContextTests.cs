@@ -6,7 +6,7 @@ namespace SOLRITO.Utils.Tests
     public class P03CompanyContextFixture
     {
         public const string Co = "P9CTX";
-        public readonly PRImotor Prim = P09Session.Open("P9CTX", Co);
+        public readonly PRImotor Prim = P01ErpStandIn.SetupAndOpen("P9CTX", Co);
     }
 
     public class P03CompanyContextTests : IClassFixture<P03CompanyContextFixture>

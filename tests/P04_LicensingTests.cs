@@ -9,7 +9,7 @@ namespace SOLRITO.Utils.Tests
 {
     public class P04LicensingFixture
     {
-        public readonly PRImotor Prim = P09Session.Open("P9LIC", "P9LIC");
+        public readonly PRImotor Prim = P01ErpStandIn.SetupAndOpen("P9LIC", "P9LIC");
     }
 
     public class P04LicensingTests : IClassFixture<P04LicensingFixture>

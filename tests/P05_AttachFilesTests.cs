@@ -13,7 +13,9 @@ namespace SOLRITO.Utils.Tests
         public readonly PRImotor Prim;
         public P05AttachFilesFixture()
         {
-            Prim = P09Session.Open("P9ATT", "P9ATT", "PERCURSODADOS", DataDir);
+            P01ErpStandIn.Setup("P9ATT", "P9ATT");
+            P01ErpStandIn.SetAdm("P9ATT", "PERCURSODADOS", DataDir);
+            Prim = P01ErpStandIn.Open("P9ATT", "P9ATT");
             System.IO.Directory.CreateDirectory(Utils.Path.Make(Plat.PltRegistryPrimavera.DaPercursoAnexos(Prim.ERP_VERSION, Prim.PriLevel(), Prim.PriInstance())));
         }
     }

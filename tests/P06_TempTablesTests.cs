@@ -6,7 +6,7 @@ namespace SOLRITO.Utils.Tests
 {
     public class P06TempTablesFixture
     {
-        public readonly PRImotor Prim = P09Session.Open("P9TMP", "P9TMP");
+        public readonly PRImotor Prim = P01ErpStandIn.SetupAndOpen("P9TMP", "P9TMP");
     }
 
     public class P06TempTablesTests : IClassFixture<P06TempTablesFixture>

@@ -7,7 +7,7 @@ namespace SOLRITO.Utils.Tests
 {
     public class P07ReportsEmailFixture
     {
-        public readonly PRImotor Prim = P09Session.Open("P9REP", "P9REP");
+        public readonly PRImotor Prim = P01ErpStandIn.SetupAndOpen("P9REP", "P9REP");
     }
 
     public class P07ReportsEmailTests : IClassFixture<P07ReportsEmailFixture>

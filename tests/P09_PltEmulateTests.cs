@@ -6,7 +6,7 @@ namespace SOLRITO.Utils.Tests
 {
     public class P09PltEmulateFixture
     {
-        public readonly PRImotor Prim = P09Session.Open("P9EMU", "P9EMU");
+        public readonly PRImotor Prim = P01ErpStandIn.SetupAndOpen("P9EMU", "P9EMU");
     }
 
     public class P09PltEmulateTests : IClassFixture<P09PltEmulateFixture>

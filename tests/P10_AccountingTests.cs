@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SOLRITO.Utils.PRI;
 using Xunit;
-using Line = SOLRITO.Utils.PRI.PltEmulate.EnumTipoPlataforma;
 
 namespace SOLRITO.Utils.Tests
 {
@@ -29,12 +28,7 @@ namespace SOLRITO.Utils.Tests
             prim.CloseCompany();
         }
 
-        public static PRImotor Open()
-        {
-            var prim = new PRImotor();
-            prim.OpenCompany(Company, "ana", "pw", Line.tpEmpresarial, "CBL", Instance);
-            return prim;
-        }
+        public static PRImotor Open() => P01ErpStandIn.Open(Company, Instance, "CBL");
     }
 
     public class P10AccountingTests : IClassFixture<P10AccountingFixture>

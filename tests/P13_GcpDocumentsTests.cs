@@ -1,8 +1,6 @@
 using System;
-using System.Data.Odbc;
 using SOLRITO.Utils.PRI;
 using Xunit;
-using Line = SOLRITO.Utils.PRI.PltEmulate.EnumTipoPlataforma;
 
 namespace SOLRITO.Utils.Tests
 {
@@ -22,27 +20,17 @@ namespace SOLRITO.Utils.Tests
 
         static void Seed(string instance, string company)
         {
-            P01ErpStandIn.Setup(instance, company);
-            var csb = new OdbcConnectionStringBuilder(U11PgDb.Env("TEST_ODBC_CONNSTR"));
-            csb["Database"] = "PRI" + company;
-            using (var conn = new OdbcConnection(csb.ConnectionString))
-            {
-                conn.Open();
-                new OdbcCommand("INSERT INTO DocumentosCompra (Documento) VALUES ('ECF'), ('VFA'); " +
-                    "INSERT INTO DocumentosVenda (Documento) VALUES ('ECL'), ('FA'); " +
-                    "INSERT INTO DocumentosInternos (Documento) VALUES ('PIK')", conn).ExecuteNonQuery();
-            }
+            var prim = P01ErpStandIn.SetupAndOpen(instance, company);
+            prim.ExecuteSQL("INSERT INTO DocumentosCompra (Documento) VALUES ('ECF'), ('VFA')");
+            prim.ExecuteSQL("INSERT INTO DocumentosVenda (Documento) VALUES ('ECL'), ('FA')");
+            prim.ExecuteSQL("INSERT INTO DocumentosInternos (Documento) VALUES ('PIK')");
+            prim.CloseCompany();
         }
     }
 
     public class P13GcpDocumentsTests : IClassFixture<P13GcpDocumentsFixture>
     {
-        static PRImotor Open()
-        {
-            var prim = new PRImotor();
-            prim.OpenCompany(P13GcpDocumentsFixture.Company, "ana", "pw1", Line.tpEmpresarial, "GCP", P13GcpDocumentsFixture.Instance);
-            return prim;
-        }
+        static PRImotor Open() => P01ErpStandIn.Open(P13GcpDocumentsFixture.Company, P13GcpDocumentsFixture.Instance);
 
         [Fact]
         public void PurchaseIsCreatedSavedTransformedVoidedAndRemoved()

@@ -1,7 +1,6 @@
 using System;
 using SOLRITO.Utils.PRI;
 using Xunit;
-using Line = SOLRITO.Utils.PRI.PltEmulate.EnumTipoPlataforma;
 using OF = SOLRITO.Utils.PRI.HelpersGPR.GprOrdensFabrico;
 
 namespace SOLRITO.Utils.Tests
@@ -15,15 +14,7 @@ namespace SOLRITO.Utils.Tests
     /// <summary>P15: production orders through PRImotor.EngineGPR on the ERP stand-in.</summary>
     public class P15ProductionOrderTests : IClassFixture<P15ProductionOrderFixture>
     {
-        static PRImotor Open() => Open(P15ProductionOrderFixture.Company, P15ProductionOrderFixture.Instance);
-
-        /// <summary>A session on one of issue 12's companies (production, work parts, entities).</summary>
-        internal static PRImotor Open(string company, string instance)
-        {
-            var prim = new PRImotor();
-            prim.OpenCompany(company, "ana", "pw1", Line.tpEmpresarial, "GPR", instance);
-            return prim;
-        }
+        static PRImotor Open() => P01ErpStandIn.Open(P15ProductionOrderFixture.Company, P15ProductionOrderFixture.Instance, "GPR");
 
         [Fact]
         public void AStoredOrderIsFoundByCodeAndIdAndReadThroughTheProductionModule()

@@ -26,7 +26,7 @@ namespace SOLRITO.Utils.Tests
     /// </summary>
     public class P16ShopFloorBookingTests : IClassFixture<P16ShopFloorBookingFixture>
     {
-        internal static PRImotor Open() => P15ProductionOrderTests.Open(P16ShopFloorBookingFixture.Company, P16ShopFloorBookingFixture.Instance);
+        internal static PRImotor Open() => P01ErpStandIn.Open(P16ShopFloorBookingFixture.Company, P16ShopFloorBookingFixture.Instance, "GPR");
 
         [Fact]
         public void ExecuteOF_OperacoesLogsTheStartAndReadsTheOrderFromTheDatabase()

@@ -16,7 +16,7 @@ namespace SOLRITO.Utils.Tests
     /// </summary>
     public class P17WorkPartLogTests : IClassFixture<P17WorkPartLogFixture>
     {
-        static PRImotor Open() => P15ProductionOrderTests.Open(P17WorkPartLogFixture.Company, P17WorkPartLogFixture.Instance);
+        static PRImotor Open() => P01ErpStandIn.Open(P17WorkPartLogFixture.Company, P17WorkPartLogFixture.Instance, "GPR");
 
         [Fact]
         public void BeginWorkPartSendsTheStartToTheDatabaseAndKeepsNoIdWhenItFails()

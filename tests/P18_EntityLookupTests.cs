@@ -24,7 +24,7 @@ namespace SOLRITO.Utils.Tests
     /// </summary>
     public class P18EntityLookupTests : IClassFixture<P18EntityLookupFixture>
     {
-        internal static PRImotor Open() => P15ProductionOrderTests.Open(P18EntityLookupFixture.Company, P18EntityLookupFixture.Instance);
+        internal static PRImotor Open() => P01ErpStandIn.Open(P18EntityLookupFixture.Company, P18EntityLookupFixture.Instance, "GPR");
 
         [Fact]
         public void GetNameAndGetFieldValueReadTheAskedEntityFromItsTypesTable()
