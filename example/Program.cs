@@ -27,8 +27,8 @@ namespace Example
             Console.WriteLine("Line:     " + prim.PriLine() + " (level " + prim.PriLevel() + ")");
             Console.WriteLine("Instance: " + prim.PriInstance());
             Console.WriteLine("User:     " + prim.PriUsername());
-            Console.WriteLine("Name:     " + prim.ExecuteQueryReturnScalar("Empresas", "IDNome", "", false));
-            Console.WriteLine("Town:     " + prim.Context.GetCompanyDataSingleField("IDLocalidade", Company, "PRI" + Company));
+            Console.WriteLine("Town:     " + prim.Context.IDLocalidade(Company, "PRI" + Company));
+            Console.WriteLine("Currency: " + prim.Context.MoedaBase());
             prim.CloseCompany();
             Console.WriteLine("Closed:   " + (prim.BSO == null));
             return 0;
