@@ -1,4 +1,4 @@
--- Stand-in of the host ERP (stubs/ERP), accounting tables (issue 10): only the columns the
+-- Stand-in of the host ERP (stubs/ERP), accounting tables: only the columns the
 -- accounting, VAT settlement and year-opening jobs read. Flags are boolean (SQL Server bit).
 CREATE TABLE IF NOT EXISTS DocumentosCBL (Documento varchar(5) PRIMARY KEY, Recapitulativos boolean DEFAULT false, RecolhaTerc int DEFAULT 0,
   TipoDocIMO int DEFAULT 0, TipoCalculoFluxo int DEFAULT 0, Retencao boolean DEFAULT false);

@@ -1,4 +1,4 @@
-// Stand-in of the host ERP's ErpBS100 assembly (stubs/ERP), issue 9's part: the company's
+// Stand-in of the host ERP's ErpBS100 assembly (stubs/ERP), platform part: the company's
 // context fields (held as set), the licence holder's fields (an unlicensed installation: empty,
 // running as a demo), the user's work post and mail preferences, and the platform's mail and
 // report objects, which record what they were asked to send or print, as a renderer would.

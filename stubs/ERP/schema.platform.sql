@@ -1,4 +1,4 @@
--- Stand-in of the host ERP (stubs/ERP), issue 9's part: the attachments table, the company
+-- Stand-in of the host ERP (stubs/ERP), platform part: the attachments table, the company
 -- fields the context getters read, and getdate(), the SQL Server built-in the attachment SQL calls.
 CREATE TABLE IF NOT EXISTS Anexos (ID varchar(40) PRIMARY KEY, Tabela varchar(10), Chave varchar(50), FicheiroOrig varchar(255),
   Descricao varchar(255), Data timestamp, Utilizador varchar(20), Idioma int, Web int, Tipo varchar(10));

@@ -1,7 +1,7 @@
 -- Stand-in of the host ERP (stubs/ERP): the production (GPR) and entity tables that the
 -- production order, work-part and entity lookups read, only the columns they read; and the SQL
--- Server built-ins their statements call that PostgreSQL can define (getdate() is in the
--- attachments' schema).
+-- Server built-ins their statements call that PostgreSQL can define (getdate() is in
+-- schema.platform.sql).
 CREATE OR REPLACE FUNCTION Year(d timestamp) RETURNS integer AS 'SELECT CAST(EXTRACT(YEAR FROM d) AS integer)' LANGUAGE sql;
 CREATE OR REPLACE FUNCTION IsNull(v double precision, d double precision) RETURNS double precision AS 'SELECT COALESCE(v, d)' LANGUAGE sql;
 CREATE OR REPLACE FUNCTION IsNull(v text, d integer) RETURNS text AS 'SELECT COALESCE(v, CAST(d AS text))' LANGUAGE sql;

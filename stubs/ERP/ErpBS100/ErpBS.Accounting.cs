@@ -1,4 +1,4 @@
-// Stand-in of the host ERP's ErpBS100 assembly (stubs/ERP), accounting part (issue 10): the
+// Stand-in of the host ERP's ErpBS100 assembly (stubs/ERP), accounting part: the
 // currency fields of the context, DSO.Plat.FuncoesGlobais, Base.CondsPagamento, the accounting
 // documents (kept in memory; their headers and line ids also written to CabecMovCBL/Movimentos of
 // the company database, where the library's queries read them), the VAT settlement records, and

@@ -1,4 +1,4 @@
-// Stand-in of the host ERP's StdBE100 assembly (stubs/ERP), issue 9's part: the record-state
+// Stand-in of the host ERP's StdBE100 assembly (stubs/ERP), platform part: the record-state
 // enum and the forward-only list object that query results come back in.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in of the host ERP's StdPlatBS100 assembly (stubs/ERP), issue 9's part: the report
+// Stand-in of the host ERP's StdPlatBS100 assembly (stubs/ERP), platform services: the report
 // export formats, the platform's temporary-table service (keeps the tables it handed out) and
 // the licence's demo flag and sub-module list (an unlicensed installation runs as a demo).
 using System.Collections.Generic;
