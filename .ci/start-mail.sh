@@ -3,9 +3,9 @@
 # (aiosmtpd) that asks for AUTH and writes each message it takes into a spool folder.
 apt-get install -y -qq dovecot-imapd dovecot-pop3d python3-aiosmtpd >/dev/null
 MAIL_ROOT="$(mktemp -d /tmp/ci-mail.XXXXXX)"
-mail_free_port() { python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])'; }
+source "$(dirname "${BASH_SOURCE[0]}")/lib.sh"
 export MAIL_SERVER=127.0.0.1
-export MAIL_IMAP_PORT="$(mail_free_port)" MAIL_POP3_PORT="$(mail_free_port)" MAIL_SMTP_PORT="$(mail_free_port)"
+export MAIL_IMAP_PORT="$(free_port)" MAIL_POP3_PORT="$(free_port)" MAIL_SMTP_PORT="$(free_port)"
 export MAIL_USER=tester MAIL_PASSWORD="pw-$RANDOM$RANDOM"
 export MAIL_MAILDIR="$MAIL_ROOT/maildir" MAIL_SMTP_SPOOL="$MAIL_ROOT/spool"
 chmod 755 "$MAIL_ROOT"
@@ -75,9 +75,6 @@ while True:
     time.sleep(3600)
 PY
 /usr/bin/python3 "$MAIL_ROOT/smtp.py" "$MAIL_SMTP_PORT" "$MAIL_USER" "$MAIL_PASSWORD" "$MAIL_SMTP_SPOOL" >"$MAIL_ROOT/smtp.log" 2>&1 &
-for mail_port in "$MAIL_IMAP_PORT" "$MAIL_POP3_PORT" "$MAIL_SMTP_PORT"; do
-  for _ in $(seq 50); do
-    python3 -c "import socket,sys; socket.create_connection(('127.0.0.1', int(sys.argv[1])), 1).recv(10)" "$mail_port" 2>/dev/null && break
-    sleep 0.2
-  done
-done
+wait_port "$MAIL_IMAP_PORT"
+wait_port "$MAIL_POP3_PORT"
+wait_port "$MAIL_SMTP_PORT"

@@ -4,8 +4,7 @@
 apt-get install -y -qq openssh-server slapd ldap-utils python3 >/dev/null
 NET_TMP="$(mktemp -d /tmp/solrito-net.XXXXXX)"
 chmod 755 "$NET_TMP"
-free_port() { python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])'; }
-wait_port() { for _ in $(seq 1 100); do (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null && return 0; sleep 0.1; done; echo "port $1 not answering" >&2; return 1; }
+source "$(dirname "${BASH_SOURCE[0]}")/lib.sh"
 
 # --- SFTP: a password user plus two ed25519 client keys (one with a pass phrase) ---
 SFTP_USER=solritosftp
