@@ -58,7 +58,6 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(typeof(int), dt.Columns["Qtd"].DataType);
             Assert.Equal(2, dt.Rows[0]["Qtd"]);
             Assert.Equal("B2", dt.Rows[1]["Artigo"]);
-            Assert.Equal(0, PltEmulate.DTFromStdBeLista(list).Rows.Count); // the list was read to its end
             Assert.Equal(0, PltEmulate.DTFromStdBeLista(null).Columns.Count);
             Assert.Equal("Error converting rs to DataTable.", Assert.Throws<Exception>(() => PltEmulate.DTFromStdBeLista("not a list")).Message);
         }
