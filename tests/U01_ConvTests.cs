@@ -17,6 +17,15 @@ namespace SOLRITO.Utils.Tests
         }
 
         [Fact]
+        public void NumericTextWithDecimalsRoundsLikeTheNumber()
+        {
+            Assert.Equal(13, Conv.FInt("12.7"));
+            Assert.Equal(-10L, Conv.FLng("-9.6"));
+            Assert.Equal((short)3, Conv.FSho("2.6"));
+            Assert.Equal((byte)8, Conv.FByt("7.5"));
+        }
+
+        [Fact]
         public void Int32NamesAndDefaultsStayInt()
         {
             Assert.IsType<int>(Conv.FGeneric(DBNull.Value, typeof(int), 5));
@@ -30,6 +39,8 @@ namespace SOLRITO.Utils.Tests
         [InlineData("-1234", 2, false, -12.34)]
         [InlineData("150,12322", 2, false, 150123.22)]
         [InlineData("1.234,5", 1, true, 1234.5)]
+        [InlineData("-34", 2, false, -0.34)]
+        [InlineData("5", 2, false, 0.05)]
         public void ParseDoubleSplitsImpliedDecimals(string text, int nDec, bool hasSep, double expected)
         {
             string thousands = hasSep ? "." : ",";

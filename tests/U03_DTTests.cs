@@ -57,6 +57,7 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(3, DT.Clone(dt).Rows.Count);
             Assert.Null(dt.DataSet);
             Assert.Equal(3, DT.Clone(dt).Rows.Count);
+            Assert.Equal(3, DT.Clone(DT.Clone(dt)).Rows.Count);
             Assert.Equal(3, DT.CopyDT(dt).Rows.Count);
         }
 

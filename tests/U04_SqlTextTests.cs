@@ -50,6 +50,7 @@ namespace SOLRITO.Utils.Tests
             string nl = Environment.NewLine;
             List<string> parts = Sql.SplitScriptSQL("SELECT 1" + nl + "go" + nl + "SELECT 2" + nl + "GO   " + nl + "UPDATE T SET A = 1 WHERE" + nl + "goods = 1" + nl + "AND" + nl + "Goods = 2");
             Assert.Equal(new List<string> { "SELECT 1", "SELECT 2", nl + "UPDATE T SET A = 1 WHERE" + nl + "goods = 1" + nl + "AND" + nl + "Goods = 2" }, parts);
+            Assert.Equal(new List<string> { "SELECT 1", "SELECT 2" }, Sql.SplitScriptSQL("SELECT 1\r\nGO\r\nSELECT 2\r\ngo"));
             Assert.Null(Sql.SplitScriptSQL(""));
         }
 
@@ -74,6 +75,8 @@ namespace SOLRITO.Utils.Tests
         {
             Assert.True(Filters.FilterValueIncluded(30, new BaseFilter("T", "Age", 25, 35)));
             Assert.False(Filters.FilterValueIncluded(40, new BaseFilter("T", "Age", 25, 35)));
+            Assert.True(Filters.FilterValueIncluded(40, new BaseFilter("T", "Age", 30, null)));
+            Assert.True(Filters.FilterValueIncluded(40, new BaseFilter("T", "Age", Filters.enuTILTER_TYPES.MaxValue, null)));
             Assert.True(Filters.FilterValueIncluded("ABC", new BaseFilter("T", "N", Filters.enuTILTER_TYPES.LikeSQL, "ab")));
             Assert.True(Filters.FilterValueIncluded(2, new BaseFilter("T", "Z", new List<object> { 1, 2 })));
             Assert.Throws<ArgumentException>(() => Filters.FilterValueIncluded(1, new BaseFilter("T", "1=1")));
@@ -88,6 +91,9 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(0, a.CompareTo(new BaseFields("CODE", "A1", "AGE", 33)));
             Assert.Throws<Exception>(() => a.CompareTo(new BaseFields("CODE", "A1")));
             Assert.Throws<ArgumentException>(() => new BaseFields("CODE"));
+
+            a.Sort();
+            Assert.Equal("AGE,CODE", a.GetFieldList());
         }
     }
 }

@@ -31,6 +31,10 @@ namespace SOLRITO.Utils.Tests
             var pred = LINQ.PredicateBuilder.GetExpression<Item>(filters).Compile();
             Assert.Equal(new[] { "BX2" }, Items.Where(pred).Select(i => i.Code));
 
+            var open = new BaseFilters();
+            open.Add("I", "Qty", 20, null);
+            Assert.Equal(new[] { "AY3" }, Items.Where(LINQ.PredicateBuilder.GetExpression<Item>(open).Compile()).Select(i => i.Code));
+
             var byFields = LINQ.PredicateBuilder.GetExpression<Item>(new BaseFields("Code", "AX1")).Compile();
             Assert.Equal(5, Items.Single(byFields).Qty);
         }

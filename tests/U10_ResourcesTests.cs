@@ -23,6 +23,13 @@ namespace SOLRITO.Utils.Tests
         }
 
         [Fact]
+        public void GetStringReadsTheCallersResource()
+        {
+            Assert.Equal("Olá", Resources.GetString("U10_GREETING"));
+            Assert.Equal("Olá", Resources.GetString("en", "U10_GREETING"));
+        }
+
+        [Fact]
         public void GetStringFallsBackToTheName()
         {
             Assert.Equal("", Resources.GetString("pt-PT", "", "p1"));

@@ -53,6 +53,9 @@ namespace SOLRITO.Utils.Tests
                 DbConnections.ExecuteNonQuery(conn, "INSERT INTO " + t + " VALUES (1, 'one'), (2, 'two')");
                 Assert.Equal(2, Conv.FInt(DbConnections.ExecuteQueryReturnScalar(conn, "SELECT count(*) FROM " + t)));
                 Assert.Equal(7, DbConnections.ExecuteQueryReturnScalar(conn, "SELECT id FROM " + t + " WHERE id = 9", typeof(int), 7));
+                object count = 0;
+                DbConnections.ExecuteQueryReturnScalar(conn, "SELECT count(*) FROM " + t, ref count);
+                Assert.Equal(2, count);
                 Assert.Null(DbConnections.ExecuteQueryReturnScalar(conn, "SELECT nothing FROM " + t, trn: null, blnIgnoreError: true));
 
                 DataTable dt = DbConnections.ExecuteQueryReturnDT(conn, "Rows", "SELECT id, name FROM " + t + " ORDER BY id");

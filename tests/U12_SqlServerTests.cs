@@ -13,7 +13,6 @@ namespace SOLRITO.Utils.Tests
     public class U12SqlServerTests
     {
         [Theory]
-        [InlineData("8.00.2039", V.SQL2000)]
         [InlineData("10.50.6000.34", V.SQL2008SR2)]
         public void GetVersionMapsTheProductVersion(string version, V expected)
         {

@@ -32,6 +32,8 @@ namespace SOLRITO.Utils.Tests
             Assert.ThrowsAny<Exception>(() => ZIP.unZipFolder(dir + "/bad", dir + "/one.zip", "wrong"));
             ZIP.unZipFolder(dir + "/out", dir + "/one.zip", "pw");
             Assert.Equal("secret", System.IO.File.ReadAllText(dir + "/out/in/a.txt"));
+            ZIP.CompressFolder(dir + "/src", dir + "/enc.zip", "pw");
+            Assert.ThrowsAny<Exception>(() => ZIP.unZipFolder(dir + "/bad2", dir + "/enc.zip", "wrong"));
             ZIP.CompressFolder(dir + "/src", dir + "/all.zip", "");
             ZIP.unZipFolder(dir + "/all", dir + "/all.zip", "");
             Assert.Equal("secret", System.IO.File.ReadAllText(dir + "/all/sub/a.txt"));

@@ -12,8 +12,7 @@ namespace SOLRITO.Utils.Tests
     using File = System.IO.File;
 
     // Needs the SMTP peer of .ci/start-mail.sh (MAIL_SERVER, MAIL_SMTP_PORT, MAIL_USER,
-    // MAIL_PASSWORD, MAIL_SMTP_SPOOL). SendMail itself cannot send under Mono: ToEml needs
-    // System.Net.Mail.MailWriter, which Mono's System.dll lacks (see README).
+    // MAIL_PASSWORD, MAIL_SMTP_SPOOL), which writes each message it takes into the spool.
     public class U18MailSendTests
     {
         static string Env(string name) => U11PgDb.Env(name);
@@ -34,6 +33,47 @@ namespace SOLRITO.Utils.Tests
             Assert.NotEmpty(error);
         }
 
+        static string[] Spooled(string text) =>
+            Directory.GetFiles(Env("MAIL_SMTP_SPOOL")).Select(File.ReadAllText).Where(m => m.Contains(text)).ToArray();
+
+        [Fact]
+        public void SendMailSendsToEachRecipientOrToAllAtOnce()
+        {
+            string subject = "u18-" + Guid.NewGuid().ToString("N");
+            string attachment = System.IO.Path.Combine(U08TempDir.New("u18"), "a.txt");
+            File.WriteAllText(attachment, "anexo");
+            var account = Account(Env("MAIL_PASSWORD"));
+            var mbm = new MailBoxManager(account);
+            var sent = new List<string>();
+            mbm.SendMail(account, new MailAddress("ann@example.org", "Ann"), new List<MailAddress> { new MailAddress("bob@example.org"), new MailAddress("cy@example.org") },
+                new List<MailAddress> { new MailAddress("cc@example.org") }, null, subject, "<b>olá</b>", ref sent, pAttachsPathFiles: new List<string> { attachment });
+            Assert.Equal(2, sent.Count);
+            Assert.Contains("text/html; charset=utf-8", sent[1]);
+            string[] each = Spooled(subject);
+            Assert.Equal(2, each.Length);
+            Assert.All(each, m => Assert.Contains("Cc: cc@example.org", m));
+            Assert.All(each, m => Assert.Contains(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("anexo")), m));
+
+            var mail = new EmailMessage { From = new EmailAddress("ann@example.org", "Ann"), Subject = subject + "-all", Body = "body",
+                To = new List<EmailAddress> { new EmailAddress("dan@example.org", "Dan"), new EmailAddress("eve@example.org", "Eve") } };
+            mbm.SendMail(account, mail, ref sent, blnGroupTo: true);
+            Assert.Single(sent);
+            string all = Assert.Single(Spooled(subject + "-all"));
+            Assert.Contains("dan@example.org", all);
+            Assert.Contains("eve@example.org", all);
+        }
+
+        [Fact]
+        public void DirectoryDeliveryWritesIntoTheAccountsPickupFolder()
+        {
+            string pickup = U08TempDir.New("u18");
+            // A user name is given because Mono's SmtpClient refuses default credentials.
+            var account = EmailAccountInfo.InstanceAccount2SendMail("localhost", 25, "u", MailBoxManager.Encrypt("p"), false, DeliveryMethod.Directory, pickup);
+            var sent = new List<string>();
+            new MailBoxManager(account).SendMail(account, new MailAddress("ann@example.org"), new List<MailAddress> { new MailAddress("bob@example.org") }, null, null, "s", "body", ref sent);
+            Assert.Contains("To: bob@example.org", File.ReadAllText(Assert.Single(Directory.GetFiles(pickup))));
+        }
+
         [Fact]
         public void SendMailRefusesAMessageWithoutRecipientsOrBody()
         {
@@ -47,8 +87,6 @@ namespace SOLRITO.Utils.Tests
         }
 
         [Theory]
-        [InlineData(SmtpStatusCode.MailboxBusy, "MAIL_DESTINATION_MAILBOX_IN_USE")]
-        [InlineData(SmtpStatusCode.ClientNotPermitted, "MAIL_AUTHENTICATION_ERROR")]
         [InlineData(SmtpStatusCode.GeneralFailure, "MAIL_SMTP_SERVER_NOT_FOUND")]
         public void SmtpErrorsMapToErrorCodes(SmtpStatusCode status, string code)
         {

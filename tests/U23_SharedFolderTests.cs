@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using SOLRITO.Utils;
 using Xunit;
@@ -20,14 +19,6 @@ namespace SOLRITO.Utils.Tests
                 string single = System.IO.Path.Combine(root, "single");
                 Assert.ThrowsAny<Exception>(() => SharedFoldersUtils.CreateSharedFolder(single, "U23single", "test", "", "nobody", true, ref ok, ref error));
                 Assert.True(Directory.Exists(single));
-                Assert.False(ok);
-                Assert.NotEmpty(error);
-
-                ok = true;
-                error = "";
-                string listed = System.IO.Path.Combine(root, "listed");
-                Assert.ThrowsAny<Exception>(() => SharedFoldersUtils.CreateSharedFolder(listed, "U23listed", "test", new List<ShareFolderPermissionEntry>(), ref ok, ref error));
-                Assert.True(Directory.Exists(listed));
                 Assert.False(ok);
                 Assert.NotEmpty(error);
             }

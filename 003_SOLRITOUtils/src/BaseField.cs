@@ -3,10 +3,10 @@ using System;
 namespace SOLRITO.Utils
 {
     /// <summary>
-    /// One name/value pair of a BaseFields collection.
+    /// One name/value pair of a BaseFields collection; BaseFields.Sort orders them by name.
     /// </summary>
     [Serializable()]
-    public class BaseField
+    public class BaseField : IComparable
     {
         public BaseField(string strName, object objValue)
         {
@@ -24,6 +24,11 @@ namespace SOLRITO.Utils
         public override string ToString()
         {
             return Name;
+        }
+
+        public int CompareTo(object obj)
+        {
+            return string.Compare(Name, ((BaseField)obj).Name);
         }
     }
 }

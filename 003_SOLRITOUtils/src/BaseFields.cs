@@ -404,8 +404,7 @@ namespace SOLRITO.Utils
         {
             if (comparer == null)
             {
-                // The default sort requires BaseField to implement IComparable, or ArrayList.Sort
-                // throws.
+                // The default sort orders the fields by name (BaseField.CompareTo).
                 mCollection.Sort();
             }
             else

@@ -602,7 +602,7 @@ namespace SOLRITO.Utils
             if (obj != null && obj.GetType() != typeof(DBNull))
             {
                 if (Misc.IsNumeric(obj))
-                    return Convert.ToByte(obj);
+                    return Convert.ToByte(obj is string ? Convert.ToDouble(obj) : obj);
                 else return val;
             }
             else
@@ -638,7 +638,7 @@ namespace SOLRITO.Utils
             if (obj != null && obj.GetType() != typeof(DBNull))
             {
                 if (Misc.IsNumeric(obj))
-                    return Convert.ToInt16(obj);
+                    return Convert.ToInt16(obj is string ? Convert.ToDouble(obj) : obj);
                 else return val;
             }
             else
@@ -674,7 +674,7 @@ namespace SOLRITO.Utils
             if (obj != null && obj.GetType() != typeof(DBNull))
             {
                 if (Misc.IsNumeric(obj))
-                    return Convert.ToInt32(obj);
+                    return Convert.ToInt32(obj is string ? Convert.ToDouble(obj) : obj);
                 else if (obj.GetType().IsEnum == true)
                     return Convert.ToInt32(obj);
                 else return val;
@@ -712,7 +712,7 @@ namespace SOLRITO.Utils
             if (obj != null && obj.GetType() != typeof(DBNull))
             {
                 if (Misc.IsNumeric(obj))
-                    return Convert.ToInt64(obj);
+                    return Convert.ToInt64(obj is string ? Convert.ToDouble(obj) : obj);
                 else return val;
             }
             else
@@ -1065,6 +1065,10 @@ namespace SOLRITO.Utils
 
             //remove thousand separator
             if (strThousandSep.Length > 0) strNumber = Strs.Replace(strNumber, strThousandSep, "", 0);
+
+            //pad with zeros after the sign so that the whole part has a digit ("-5" becomes "-005")
+            string strSign = strNumber.StartsWith("-") ? "-" : "";
+            strNumber = strSign + Strs.LPad(strNumber.Substring(strSign.Length), '0', intNDec + (blnHasDecSep ? 2 : 1));
 
             //get fractional part
             string strDec = "0"; //default zero

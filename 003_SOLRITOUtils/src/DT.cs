@@ -406,9 +406,11 @@ public class DT
         { 
             // A table can belong to only one DataSet. If dt already belongs to one, Add throws and
             // the error is rethrown with the message text only. Copy duplicates both schema and
-            // data.
+            // data; the copy is taken out of the copied DataSet and returned on its own.
             ds.Tables.Add(dt);
-            return ds.Copy().Tables[0];
+            DataTable dtCopy                                    = ds.Copy().Tables[0];
+            dtCopy.DataSet.Tables.Remove(dtCopy);
+            return dtCopy;
         }
         catch (Exception ex)
         {

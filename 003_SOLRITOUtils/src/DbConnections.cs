@@ -139,16 +139,14 @@ namespace SOLRITO.Utils
             return ExecuteQueryReturnScalar((IDbConnection)conn, strSQL, (IDbTransaction)trn, blnIgnoreError, CommandTimeout);
         }
         /// <summary>
-        /// Runs the query and converts the result to the runtime type of objParam. objParam must be
-        /// non-null, because its type is read first.
+        /// Runs the query and converts the result to the runtime type of objParam, which the caller
+        /// gets back. objParam must be non-null, because its type is read first.
         /// </summary>
-        public static void ExecuteQueryReturnScalar(IDbConnection conn, string strSQL, object objParam, IDbTransaction trn = null, bool blnIgnoreError = false, int CommandTimeout = 0)
+        public static void ExecuteQueryReturnScalar(IDbConnection conn, string strSQL, ref object objParam, IDbTransaction trn = null, bool blnIgnoreError = false, int CommandTimeout = 0)
         {
             try
             {
                 var origType = objParam.GetType();
-                // The converted value is assigned to the parameter, which is passed by value, so
-                // the caller's variable is unchanged.
                 objParam = Conv.FGeneric(ExecuteQueryReturnScalar(conn, strSQL, trn, blnIgnoreError, CommandTimeout), origType);
             }
             catch (Exception ex)
@@ -158,9 +156,9 @@ namespace SOLRITO.Utils
             }
         }
         [Obsolete("SOLRITO.Utils.DbConnections.XXX with SqlConnection are obsolete, and will be removed on next major PLT version. Please use similar functions woith IDbConnection")]
-        public static void ExecuteQueryReturnScalar(SqlConnection conn, string strSQL, object objParam, SqlTransaction trn = null, bool blnIgnoreError = false, int CommandTimeout = 0)
+        public static void ExecuteQueryReturnScalar(SqlConnection conn, string strSQL, ref object objParam, SqlTransaction trn = null, bool blnIgnoreError = false, int CommandTimeout = 0)
         {
-            ExecuteQueryReturnScalar((IDbConnection)conn, strSQL, objParam, (IDbTransaction)trn, blnIgnoreError, CommandTimeout);
+            ExecuteQueryReturnScalar((IDbConnection)conn, strSQL, ref objParam, (IDbTransaction)trn, blnIgnoreError, CommandTimeout);
         }
 
         /// <summary>

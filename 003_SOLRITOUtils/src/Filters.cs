@@ -194,10 +194,11 @@ namespace SOLRITO.Utils
                     // the bound. Otherwise a cast or argument error is thrown.
                     return ((System.IComparable)Value).CompareTo(Filter.MinValue) >= 0;
                 case enuTILTER_TYPES.MaxValue :
-                    return ((System.IComparable)Filter.MaxValue).CompareTo(Value) >= 0;
+                    // A null bound is open, as in BaseFilter; any value compares above a null minimum.
+                    return Filter.MaxValue == null || ((System.IComparable)Filter.MaxValue).CompareTo(Value) >= 0;
                 case enuTILTER_TYPES.Interval :
                     if (((System.IComparable)Value).CompareTo(Filter.MinValue) < 0) return false;
-                    if (((System.IComparable)Filter.MaxValue).CompareTo(Value) < 0) return false;
+                    if (Filter.MaxValue != null && ((System.IComparable)Filter.MaxValue).CompareTo(Value) < 0) return false;
                     return true;
                 case enuTILTER_TYPES.NValues :
                     foreach (object o in Filter.NValuesList)

@@ -148,12 +148,13 @@ namespace SOLRITO.Utils
                             fiItem = BuildFilterItem(sFilter.ColName, FilterItem.Op.Equals, sFilter.ExactValue);
                             pFilter.FilterItems.Add(fiItem);
                         }
-                        if (sFilter.FilterType == SOLRITO.Utils.Filters.enuTILTER_TYPES.MinValue)
+                        // A null bound is open and adds no comparison.
+                        if (sFilter.FilterType == SOLRITO.Utils.Filters.enuTILTER_TYPES.MinValue && sFilter.MinValue != null)
                         {
                             fiItem = BuildFilterItem(sFilter.ColName, FilterItem.Op.GreaterThanOrEqual, sFilter.MinValue);
                             pFilter.FilterItems.Add(fiItem);
                         }
-                        if (sFilter.FilterType == SOLRITO.Utils.Filters.enuTILTER_TYPES.MaxValue)
+                        if (sFilter.FilterType == SOLRITO.Utils.Filters.enuTILTER_TYPES.MaxValue && sFilter.MaxValue != null)
                         {
                             fiItem = BuildFilterItem(sFilter.ColName, FilterItem.Op.LessThanOrEqual, sFilter.MaxValue);
                             pFilter.FilterItems.Add(fiItem);
@@ -162,10 +163,16 @@ namespace SOLRITO.Utils
                         {
                             // Both bounds are inclusive: min 10 and max 20 yield Col >= 10 AndAlso
                             // Col <= 20.
-                            fiItem = BuildFilterItem(sFilter.ColName, FilterItem.Op.GreaterThanOrEqual, sFilter.MinValue);
-                            pFilter.FilterItems.Add(fiItem);
-                            fiItem = BuildFilterItem(sFilter.ColName, FilterItem.Op.LessThanOrEqual, sFilter.MaxValue);
-                            pFilter.FilterItems.Add(fiItem);
+                            if (sFilter.MinValue != null)
+                            {
+                                fiItem = BuildFilterItem(sFilter.ColName, FilterItem.Op.GreaterThanOrEqual, sFilter.MinValue);
+                                pFilter.FilterItems.Add(fiItem);
+                            }
+                            if (sFilter.MaxValue != null)
+                            {
+                                fiItem = BuildFilterItem(sFilter.ColName, FilterItem.Op.LessThanOrEqual, sFilter.MaxValue);
+                                pFilter.FilterItems.Add(fiItem);
+                            }
                         }
                         if (sFilter.FilterType == SOLRITO.Utils.Filters.enuTILTER_TYPES.NValues)
                         {

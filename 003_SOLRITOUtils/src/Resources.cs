@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using SOLRITO.Utils.CommonResources;
 using SOLRITO.Utils.Globalization;
@@ -131,15 +132,18 @@ namespace SOLRITO.Utils
             }
         }
 
+        // Not inlined, so that the calling assembly is the caller's, whose resource is read.
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetString(string Name)
         {
-            ResourceManager ResManager = GetDefaultResManager();
+            ResourceManager ResManager = GetDefaultResManager(Assembly.GetCallingAssembly());
             return ResManager.GetString(Name);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetString(string CultureCode, string Name)
         {
-            ResourceManager ResManager = GetDefaultResManager(CultureCode);
+            ResourceManager ResManager = GetDefaultResManager(Assembly.GetCallingAssembly(), CultureCode);
             return ResManager.GetString(Name);
         }
 

@@ -309,6 +309,10 @@ namespace SOLRITO.Utils
                 return null;
             }
 
+            // Line ends become Environment.NewLine, and one more is added so that a separator on
+            // the last line is matched too; it is taken off again below.
+            RetValue = RetValue.Replace("\r\n", "\n").Replace("\n", Environment.NewLine) + Environment.NewLine;
+
             // Doravante é usado o GO com CRLF antes e depois do Go como flag de split
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "go      ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "go     ", Environment.NewLine + "GO" + Environment.NewLine);
@@ -334,8 +338,12 @@ namespace SOLRITO.Utils
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "GO ", Environment.NewLine + "GO" + Environment.NewLine);
             RetValue = Strs.Replace(RetValue, Environment.NewLine + "GO\t", Environment.NewLine + "GO" + Environment.NewLine);
 
+            // A separator on the last line ends the last batch; otherwise only the added line end goes.
+            string strSeparator = Environment.NewLine + "GO" + Environment.NewLine;
+            RetValue = RetValue.Substring(0, RetValue.Length - (RetValue.EndsWith(strSeparator) ? strSeparator.Length : Environment.NewLine.Length));
+
             // Efetua o split no Object
-            return Strs.Split2List(RetValue, Environment.NewLine + "GO" + Environment.NewLine);
+            return Strs.Split2List(RetValue, strSeparator);
         }
 
         /// <summary>

@@ -88,18 +88,18 @@ namespace SOLRITO.Utils
 			}
 
 		/// <summary>
-		/// The password is set after AddDirectory. It still applies because the entries are
-		/// encrypted when Save runs.
+		/// The password is set before AddDirectory, because it applies only to the entries added
+		/// after it is set.
 		/// </summary>
 		public static void CompressFolder(string Folder, string FileZIP, string Password)
 			{
 			using (ZipFile zip = new ZipFile())
 				{
-				zip.AddDirectory(Folder);
 				zip.Password = Password;
 				if (Password.Length>0)
 					zip.Encryption = Ionic.Zip.EncryptionAlgorithm.PkzipWeak;
 
+				zip.AddDirectory(Folder);
 				zip.Save(FileZIP);
 				}
 			}

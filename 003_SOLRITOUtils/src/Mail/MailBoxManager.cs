@@ -258,6 +258,7 @@ namespace SOLRITO.Utils.Mail
                         break;
                     case DeliveryMethod.Directory:
                         pClient.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                        pClient.PickupDirectoryLocation = pAccount.PickUpDirectory;
                         break;
                     default:
                         pClient.DeliveryMethod = SmtpDeliveryMethod.Network;
@@ -333,14 +334,12 @@ namespace SOLRITO.Utils.Mail
             }
 
             pEmailMsg.Priority = ePriority;
-
-            string eml = ToEml(pEmailMsg);
-            pMailSent.Add(eml);
-
-
             pEmailMsg.IsBodyHtml = blnFormatHTML;
             pEmailMsg.SubjectEncoding = UTF8Encoding.UTF8;
             pEmailMsg.BodyEncoding = UTF8Encoding.UTF8;
+
+            string eml = ToEml(pEmailMsg);
+            pMailSent.Add(eml);
         }
 
         public void SendMail(EmailAccountInfo pAccount, EmailMessage pMail, ref List<String> pMailSent, MailPriority pPriority = MailPriority.Normal, List<string> pAttachsPathFiles = null, bool blnGroupTo = false)
@@ -724,15 +723,30 @@ namespace SOLRITO.Utils.Mail
             return System.IO.Path.Combine(Account.FileDirectory, System.IO.Path.GetFileName(fileName));
         }
 
+        /// <summary>
+        /// The message as SmtpClient writes it into a scratch pickup folder, read back as text.
+        /// </summary>
         public static String ToEml(MailMessage pMail)
         {
-            MemoryStream memStream = new MemoryStream();
-            Type t = pMail.GetType().Assembly.GetType("System.Net.Mail.MailWriter");
-
-            dynamic pMailWriter = Activator.CreateInstance(t, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { memStream }, null, null);
-            pMail.GetType().InvokeMember("Send", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, pMail, new object[] { pMailWriter, true, true });
-
-            return Encoding.UTF8.GetString(memStream.ToArray());
+            string strFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            try
+            {
+                using (SmtpClient pClient = new SmtpClient())
+                {
+                    pClient.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                    pClient.PickupDirectoryLocation = strFolder;
+                    pClient.Send(pMail);
+                }
+                // The attachments are read again when the message itself is sent.
+                foreach (Attachment pAttachment in pMail.Attachments)
+                    pAttachment.ContentStream.Position = 0;
+                return System.IO.File.ReadAllText(Directory.GetFiles(strFolder).Single());
+            }
+            finally
+            {
+                Directory.Delete(strFolder, true);
+            }
         }
 
         /// <summary>
