@@ -1,6 +1,7 @@
 using System;
 using System.Data.Odbc;
 using System.IO;
+using System.Threading;
 using Microsoft.Win32;
 using SOLRITO.Utils.PRI;
 using Xunit;
@@ -122,11 +123,21 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal("Company " + Co, prim.ExecuteQueryReturnScalar("SELECT IDNome FROM Empresas"));
             Assert.NotNull(prim.Context);
             dynamic bso = prim.BSO;
+            object pid = prim.ExecuteQueryReturnScalar("SELECT pg_backend_pid()");
+            prim.BeginTransaction();
 
             prim.CloseCompany();
             Assert.Null(prim.BSO);
             Assert.Null(prim.Plataforma);
             Assert.False((bool)bso.EmpresaAberta);
+            // PRImotor's own connection closed with the company: no more answers, the server ends
+            // that session, and a new session does not find the old transaction.
+            Assert.ThrowsAny<Exception>(() => prim.ExecuteQueryReturnScalar("SELECT 1"));
+            using (var conn = U11PgDb.Open())
+                Assert.True(SpinWait.SpinUntil(() => Conv.FInt(DbConnections.ExecuteQueryReturnScalar(conn, "SELECT count(*) FROM pg_stat_activity WHERE pid = " + pid)) == 0, 5000));
+            prim.OpenCompany(Co, "ana", "pw1", Line.tpEmpresarial, "GCP", Inst);
+            Assert.Equal("Company " + Co, prim.ExecuteQueryReturnScalar("SELECT IDNome FROM Empresas"));
+            prim.CloseCompany();
         }
 
         [Theory]

@@ -25,14 +25,17 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal("Braga", prim.Context.IDLocalidade());
             Assert.Equal("0303", prim.Context.IDLocalidadeCod());
             Assert.Equal(10, prim.Context.IFMesInicio());
+            Assert.Equal("PRIEMPRE", prim.Context.DaNomeBDdoPRIEMPRE());
         }
 
         [Fact]
         public void GettersReadTheCompanyListWhenACompanyIsNamed()
         {
-            prim.ExecuteSQL("UPDATE Empresas SET IDLocalidadeCod = '0303', ICNaturezaJuridicaCod = 'SA', ICOutrasActividades = 'Trade'");
+            prim.ExecuteSQL("UPDATE Empresas SET IDLocalidadeCod = '0303', ICNaturezaJuridicaCod = 'SA', ICOutrasActividades = 'Trade', OIAssociacaoPatronal = 'AIMinho', OIAssociacaoPatronalCod = 'AIM'");
             Assert.Equal("Braga", prim.Context.IDLocalidade(Co, "PRI" + Co));
             Assert.Equal("SA", prim.Context.ICNaturezaJuridicaCod(Co, "PRI" + Co));
+            Assert.Equal("AIMinho", prim.Context.OIAssociacaoPatronal(Co, "PRI" + Co));
+            Assert.Equal("AIM", prim.Context.OIAssociacaoPatronalCod(Co, "PRI" + Co));
             Assert.Equal("Trade", prim.Context.ICOutrasActividades("", "PRI" + Co)); // empty code: the open company
         }
 

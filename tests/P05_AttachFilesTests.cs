@@ -33,7 +33,8 @@ namespace SOLRITO.Utils.Tests
             return file;
         }
 
-        string Stored(Guid id, string ext) => Utils.Path.Make(Plat.PltRegistryPrimavera.DaPercursoAnexos(fx.Prim.ERP_VERSION, fx.Prim.PriLevel(), fx.Prim.PriInstance())) + "{" + id + "}." + ext;
+        string Folder() => Utils.Path.Make(Plat.PltRegistryPrimavera.DaPercursoAnexos(fx.Prim.ERP_VERSION, fx.Prim.PriLevel(), fx.Prim.PriInstance()));
+        string Stored(Guid id, string ext) => Folder() + "{" + id + "}." + ext;
 
         [Fact]
         public void NewAttachCopiesTheFileAndDeleteAttachRemovesIt()
@@ -64,6 +65,23 @@ namespace SOLRITO.Utils.Tests
             Assert.False(System.IO.File.Exists(Stored(a, "pdf")) || System.IO.File.Exists(Stored(b, "doc")));
             Assert.Equal("DOC8", fx.Prim.ExecuteQueryReturnScalar("SELECT Chave FROM Anexos WHERE Tabela = '40'"));
             Att9.DeleteAttach(fx.Prim, other);
+        }
+
+        [Fact]
+        public void AFailedCopyRollsTheRowBack()
+        {
+            var id = Guid.NewGuid();
+            string away = Folder().TrimEnd(System.IO.Path.DirectorySeparatorChar) + ".away";
+            System.IO.Directory.Move(Folder(), away); // no attachments folder: the copy fails
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => Att9.NewAttach(fx.Prim, Source("note.txt"), "1", id, "C001", "Note", "Normal"));
+                Assert.False(fx.Prim.ExecuteQueryReturnExists("Anexos", "ID", id.ToString()));
+            }
+            finally
+            {
+                System.IO.Directory.Move(away, Folder());
+            }
         }
 
         [Fact]

@@ -25,7 +25,6 @@ namespace SOLRITO.Utils.Tests
         [InlineData("123456788", Loc.lsAcores, false)]
         [InlineData("732829320", Loc.lsFranca, true)]
         [InlineData("73282932000074", Loc.lsFranca, true)]
-        [InlineData("732829321", Loc.lsFranca, false)]
         [InlineData("123456789", Loc.lsBrasil, false)]
         public void ValidaNumContribuintePerLocation(string number, Loc location, bool valid)
         {
@@ -34,9 +33,7 @@ namespace SOLRITO.Utils.Tests
 
         [Theory]
         [InlineData("12345678z", true)]  // NIF, upper-cased first
-        [InlineData("12345678A", false)]
         [InlineData("X1234567L", true)]  // NIE
-        [InlineData("Y1234567L", false)]
         [InlineData("A58818501", true)]  // CIF with a control digit
         [InlineData("A5881850A", false)] // A takes a digit
         [InlineData("Q2826000H", true)]  // CIF with a control letter

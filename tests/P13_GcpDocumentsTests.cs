@@ -48,15 +48,15 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal("000 ECF A/1 2024-03-05 F F0001" + Environment.NewLine + "  Encomenda urgente" + Environment.NewLine +
                 "  A0001 10 x 100 A1 Parafusos" + Environment.NewLine, HelpersGCP.DocPurchase.DocToString(doc));
 
-            dynamic invoice = gcp.Transform(HelpersGCP.DocPurchase.GetDocID(doc), "", "VFA", "A", new DateTime(2024, 3, 6), true, "");
+            dynamic invoice = gcp.Transform((string)doc.ID, "", "VFA", "A", new DateTime(2024, 3, 6), true, "");
             gcp.Save(invoice);
-            Assert.Equal("VFA A/1", HelpersGCP.DocPurchase.GetDocUQ(invoice, false));
+            Assert.Equal(1, (int)invoice.NumDoc);
             Assert.Equal(2, (int)invoice.Linhas.NumItens);
             Assert.True((bool)doc.Fechado);
 
             dynamic reversal = null;
             gcp.VoidID((string)invoice.ID, ref reversal, "001", "Devolvido", new DateTime(2024, 3, 7), new DateTime(2024, 3, 7));
-            Assert.Equal("VFA A/2", HelpersGCP.DocPurchase.GetDocUQ(reversal, false));
+            Assert.True(gcp.ExistsUQ("000", "VFA", "A", 2));
 
             gcp.RemoveUQ("000", "VFA", "A", 2);
             Assert.False(gcp.ExistsUQ("000", "VFA", "A", 2));
@@ -84,6 +84,7 @@ namespace SOLRITO.Utils.Tests
             dynamic doc = internals.CreateBEO("000", "PIK", "", DateTime.Today, "", "", "", "USD", "", "", "", "", "", "", "", 0, "", "");
             Assert.Equal("USD", (string)doc.Moeda);
             Assert.Equal(1.0, (double)doc.Cambio);
+            doc.IdOrdemFabrico = 7; // as the shop-floor booking sets it (HelpersGPR.5.cs)
             doc.Tipodoc = "ZZZ";
             Assert.Throws<ExpectedException>(() => internals.Save((object)doc));
 

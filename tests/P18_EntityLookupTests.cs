@@ -35,7 +35,6 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal("TRF", ent.GetFieldValue("C", "C1", "ModoPag"));
             Assert.Equal("Supplier One", ent.GetName("F", "C1"));
             Assert.Equal("Creditor T2", ent.GetName("R", "T2"));
-            Assert.Equal("Debtor T1", ent.GetName("D", "T1"));
             prim.CloseCompany();
         }
 

@@ -77,7 +77,7 @@ namespace SOLRITO.Utils.PRI
             if (CompanyCode.Length == 0 && PriEmpre.Length == 0)
                 return Conv.FStr(EngineERP.BSO.Contexto.OIAssociacaoPatronal);
             else
-                return Conv.FStr(GetCompanyDataSingleField("OIAssociacapPatronal", CompanyCode, PriEmpre));
+                return Conv.FStr(GetCompanyDataSingleField("OIAssociacaoPatronal", CompanyCode, PriEmpre));
         }
 
 

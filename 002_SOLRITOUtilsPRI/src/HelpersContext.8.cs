@@ -12,7 +12,7 @@ namespace SOLRITO.Utils.PRI
             // argument throws before any lookup.
             return (CompanyCode.Length == 0 & PriEmpre.Length == 0)
                         ? Conv.FStr(EngineERP.BSO.Contexto.OIAssociacaoPatronalCod)
-                        : Conv.FStr(GetCompanyDataSingleField("OIAssociacapPatronalCod", CompanyCode, PriEmpre));
+                        : Conv.FStr(GetCompanyDataSingleField("OIAssociacaoPatronalCod", CompanyCode, PriEmpre));
         }
 
         public string OINumFuncionarios(string CompanyCode = "", string PriEmpre = "")

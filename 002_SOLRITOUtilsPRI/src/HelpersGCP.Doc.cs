@@ -40,15 +40,11 @@ namespace SOLRITO.Utils.PRI
         public static class DocPurchase
         {
             public static string DocToString(dynamic objBe) { return HelpersGCP.DocToString(objBe); }
-            public static string GetDocID(dynamic objBe) { return HelpersGCP.GetDocID(objBe); }
-            public static string GetDocUQ(dynamic objBe, bool blnWithFilial) { return HelpersGCP.GetDocUQ(objBe, blnWithFilial); }
         }
 
         public static class DocSales
         {
             public static string DocToString(dynamic objBe) { return HelpersGCP.DocToString(objBe); }
-            public static string GetDocID(dynamic objBe) { return HelpersGCP.GetDocID(objBe); }
-            public static string GetDocUQ(dynamic objBe, bool blnWithFilial) { return HelpersGCP.GetDocUQ(objBe, blnWithFilial); }
         }
 
         public static class DocInternal

@@ -171,16 +171,7 @@ namespace SOLRITO.Utils.PRI
                 dynamic objBEO = NewBEO(strFilial, strTipoDoc, strSerie, dtData, strTipoEntidade, strEntidade);
                 objBEO.Observacoes = Conv.FStr(strObservacoes);
                 if (Conv.FStr(strMoeda).Length > 0) objBEO.Moeda = strMoeda;
-                objBEO.Nome = Conv.FStr(strNome);
-                objBEO.Morada = Conv.FStr(strMorada);
-                objBEO.Localidade = Conv.FStr(strLocalidade);
-                objBEO.CodPostal = Conv.FStr(strCodPostal);
-                objBEO.NumContribuinte = Conv.FStr(strNumContribuinte);
-                objBEO.Pais = Conv.FStr(strPais);
-                objBEO.Referencia = Conv.FStr(strReferencia);
                 if (dblCambio != 0) objBEO.Cambio = dblCambio;
-                objBEO.NumDocExterno = Conv.FStr(strNumDocExterno);
-                objBEO.CentroCusto = Conv.FStr(strCentroCusto);
                 return objBEO;
             }
         }

@@ -70,6 +70,13 @@ namespace SOLRITO.Utils.PRI
 
             try
             {
+                // PRImotor's own connection to the company database closes with the company; a
+                // transaction left open on it is dropped, and later commands find no company.
+                DbConnections.CloseConn(_dbConn);
+                _dbConn = null;
+                _dbTrn = null;
+                ConnStringPRI = null;
+
                 // The working company is closed before BSO is disposed, because the close call
                 // needs a live BSO.
                 BSO.FechaEmpresaTrabalho();

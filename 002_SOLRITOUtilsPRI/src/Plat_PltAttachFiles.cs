@@ -162,7 +162,7 @@ namespace SOLRITO.Utils.PRI
                     File.Delete(sFullPathFileAttach, true);
 
                     // Copiar ficheiro para pasta de anexos
-                    File.Copy(PathFile, sFullPathFileAttach, true, true);
+                    File.Copy(PathFile, sFullPathFileAttach, true, false);
 
                     Motor.CommitTransaction();
                     Transaction = false;

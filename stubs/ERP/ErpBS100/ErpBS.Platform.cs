@@ -28,6 +28,7 @@ namespace ErpBS100
         public int MAltDecPrecUnit { get; set; } public int MBaseDecArredondaIVA { get; set; } public int MBaseDecPrecUnit { get; set; }
         public int SentidoCambios { get; set; }
         public double MAltCambioCompra { get; set; } public double MAltCambioVenda { get; set; } public double MBaseCambioCompra { get; set; } public double MBaseCambioVenda { get; set; }
+        public ErpBSBaseDados BaseDados { get; } = new ErpBSBaseDados();
     }
 
     public partial class ErpBSLicenca
@@ -104,5 +105,22 @@ namespace ErpBS100
         public ErpBSPrefUtilStd PrefUtilStd { get; } = new ErpBSPrefUtilStd();
         public ErpBSMail Mail { get; } = new ErpBSMail();
         public ErpBSMapas Mapas { get; } = new ErpBSMapas();
+    }
+
+    /// <summary>The context's database objects: the name of the company list database, as the
+    /// platform's BaseDados.DaNomeBDdoPRIEMPRE() gives it.</summary>
+    public partial class ErpBSBaseDadosDSO
+    {
+        public string DaNomeBDdoPRIEMPRE => "PRIEMPRE";
+    }
+
+    public partial class ErpBSBaseDadosPlat
+    {
+        public ErpBSBaseDadosDSO DSO { get; } = new ErpBSBaseDadosDSO();
+    }
+
+    public partial class ErpBSBaseDados
+    {
+        public ErpBSBaseDadosPlat Plat { get; } = new ErpBSBaseDadosPlat();
     }
 }

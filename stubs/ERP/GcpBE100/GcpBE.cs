@@ -49,13 +49,6 @@ namespace GcpBE100
 
     public partial class GcpBEDocumentoInterno : GcpBEDocumento
     {
-        public string Nome { get; set; } = "";
-        public string Morada { get; set; } = "";
-        public string Localidade { get; set; } = "";
-        public string CodPostal { get; set; } = "";
-        public string NumContribuinte { get; set; } = "";
-        public string Pais { get; set; } = "";
-        public string Referencia { get; set; } = "";
-        public string CentroCusto { get; set; } = "";
+        public int IdOrdemFabrico { get; set; }
     }
 }
