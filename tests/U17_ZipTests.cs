@@ -34,12 +34,26 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal("secret", System.IO.File.ReadAllText(dir + "/out/in/a.txt"));
             ZIP.CompressFolder(dir + "/src", dir + "/enc.zip", "pw");
             Assert.ThrowsAny<Exception>(() => ZIP.unZipFolder(dir + "/bad2", dir + "/enc.zip", "wrong"));
-            ZIP.CompressFolder(dir + "/src", dir + "/all.zip", "");
-            ZIP.unZipFolder(dir + "/all", dir + "/all.zip", "");
-            Assert.Equal("secret", System.IO.File.ReadAllText(dir + "/all/sub/a.txt"));
             ZIP.CompressFiles(new List<string> { dir + "/src/sub/a.txt" }, dir + "/files.zip", "pw");
             using (var zip = Ionic.Zip.ZipFile.Read(dir + "/files.zip"))
                 Assert.True(zip[0].UsesEncryption);
+        }
+
+        [Fact]
+        public void EmptyPasswordWritesPlainArchives()
+        {
+            string dir = NewDir();
+            Directory.CreateDirectory(dir + "/src/sub");
+            System.IO.File.WriteAllText(dir + "/src/sub/a.txt", "plain");
+            ZIP.CompressFile(dir + "/src/sub/a.txt", dir + "/one.zip");
+            ZIP.CompressFiles(new List<string> { dir + "/src/sub/a.txt" }, dir + "/files.zip", "");
+            ZIP.CompressFolder(dir + "/src", dir + "/all.zip", "");
+            foreach (string name in new[] { "one", "files", "all" })
+                using (var zip = Ionic.Zip.ZipFile.Read(dir + "/" + name + ".zip"))
+                    foreach (var entry in zip)
+                        Assert.False(entry.UsesEncryption, name + ": " + entry.FileName);
+            ZIP.unZipFolder(dir + "/all", dir + "/all.zip", "");
+            Assert.Equal("plain", System.IO.File.ReadAllText(dir + "/all/sub/a.txt"));
         }
 
         [Fact]

@@ -65,9 +65,11 @@ namespace SOLRITO.Utils
 			{
 			using (ZipFile zip = new ZipFile())
 				{
-				zip.Password = Password;
 				if (Password.Length>0)
+					{
+					zip.Password = Password;
 					zip.Encryption = Ionic.Zip.EncryptionAlgorithm.PkzipWeak;
+					}
 
 				zip.AddFile(File, FolderPathWithinFile);
 				zip.Save(FileZIP);
@@ -78,9 +80,11 @@ namespace SOLRITO.Utils
 			{
 			using (ZipFile zip = new ZipFile())
 				{
-				zip.Password = Password;
 				if (Password.Length > 0)
+					{
+					zip.Password = Password;
 					zip.Encryption = Ionic.Zip.EncryptionAlgorithm.PkzipWeak;
+					}
 
 				zip.AddFiles(Files);
 				zip.Save(FileZIP);
@@ -95,9 +99,11 @@ namespace SOLRITO.Utils
 			{
 			using (ZipFile zip = new ZipFile())
 				{
-				zip.Password = Password;
 				if (Password.Length>0)
+					{
+					zip.Password = Password;
 					zip.Encryption = Ionic.Zip.EncryptionAlgorithm.PkzipWeak;
+					}
 
 				zip.AddDirectory(Folder);
 				zip.Save(FileZIP);
