@@ -49,21 +49,24 @@ namespace SOLRITO.Utils.Tests
             prim.CloseCompany();
         }
 
-        static void Seed(PRImotor prim, string product, int tratamentoDim)
+        static int Seed(PRImotor prim, string product, int tratamentoDim)
         {
             prim.ExecuteSQL($"INSERT INTO Artigo (Artigo, TratamentoDim, PCMedio) VALUES ('{product}', {tratamentoDim}, 0), ('{product}M', 0, 1.5)");
             int id = Math.Abs(product.GetHashCode() % 100000) * 10;
             prim.ExecuteSQL($"INSERT INTO GPR_CentrosTrabalho (IdCentroTrabalho, CentroTrabalho, CustoHoraMaquinaCalculado, CustoHoraOperadorCalculado) VALUES ({id}, 'CT', 20, 12)");
             prim.ExecuteSQL("INSERT INTO GPR_ArtigoOperacoes (IDOperacao, Artigo, Alternativa, Operacao, Descricao, IdCentroTrabalho, TempoOperacao, TempoOperacaoPor, TempoMaquina, TempoOperador) VALUES " +
-                $"({id + 1}, '{product}', 'A1', 10, 'Cut', {id}, 30, 10, 20, 10), ({id + 2}, '{product}', 'A1', 20, 'Pack', {id}, 15, 10, 0, 10)");
+                $"({id + 1}, '{product}', 'A1', 10, 'Cut', {id}, 30, 10, 20, 10), ({id + 2}, '{product}', 'A1', 20, 'Pack', {id}, 15, 0, 0, 10)");
+            // Cut is configured on another work centre; Pack has none configured.
+            prim.ExecuteSQL($"INSERT INTO GPR_ArtigoCentrosTrabalho (IDOperacao, IdCentroTrabalho) VALUES ({id + 1}, {id + 5})");
             prim.ExecuteSQL($"INSERT INTO GPR_ArtigoComponentes (IDOperacao, Artigo, Componente, Consumo, ConsumoPor, Desperdicio) VALUES ({id + 1}, '{product}', '{product}M', 2, 4, 10)");
+            return id;
         }
 
         [Fact]
         public void CreateBEOBuildsAPlannedOrderThatIsSavedReadAndRemoved()
         {
             var prim = Open();
-            Seed(prim, "PB1", 0);
+            int id = Seed(prim, "PB1", 0);
             var gpr = prim.EngineGPR.OrdensFabrico;
             var start = new DateTime(2024, 5, 2, 8, 30, 0);
             dynamic order = gpr.CreateBEO("A1", "PB1", 4, start, "Order of PB1");
@@ -77,6 +80,11 @@ namespace SOLRITO.Utils.Tests
             Assert.Equal(12.0, (double)cut.TempoPrevisto, 6);
             Assert.Equal("EmCurso", cut.EstadoOperacao.ToString());
             Assert.Equal(2.2, (double)cut.Componentes.GetEdita(1).QtPrevista, 6);
+            Assert.Equal(id + 5, (int)cut.CentrosTrabalho.GetEdita(1).IDCentroTrabalho);
+            // Pack's TempoOperacaoPor 0 counts as 1; it keeps its own work centre.
+            dynamic pack = order.Operacoes.GetEdita(2);
+            Assert.Equal(60.0, (double)pack.TempoPrevisto, 6);
+            Assert.Equal(id, (int)pack.CentrosTrabalho.GetEdita(1).IDCentroTrabalho);
             Assert.Equal(start.AddMinutes(15), (DateTime)order.DataFimPrevista);
 
             string warn = "old";

@@ -152,11 +152,14 @@ namespace SOLRITO.Utils.PRI
 							objOperacao.CustoOperador = Conv.FDec(dtOperacao.Rows[i]["CustoHoraOperadorCalculado"]);
 							// Per-unit times are scaled by the ordered quantity: TempoOperacao 30
 							// per TempoOperacaoPor 10, quantity 4, gives 4 * 30 / 10 = 12.
-							// TempoOperacaoPor is not guarded here, unlike ConsumoPor in the
+							// TempoOperacaoPor 0 or null is treated as 1, as ConsumoPor is in the
 							// component query.
-							objOperacao.TempoPrevisto = dblQuantidade * (Conv.FDbl(dtOperacao.Rows[i]["TempoOperacao"]) / Conv.FDbl(dtOperacao.Rows[i]["TempoOperacaoPor"]));
-							objOperacao.TempoMaquinaPrevisto = dblQuantidade * (Conv.FDbl(dtOperacao.Rows[i]["TempoMaquina"]) / Conv.FDbl(dtOperacao.Rows[i]["TempoOperacaoPor"]));
-							objOperacao.TempoOperadorPrevisto = dblQuantidade * (Conv.FDbl(dtOperacao.Rows[i]["TempoOperador"]) / Conv.FDbl(dtOperacao.Rows[i]["TempoOperacaoPor"]));
+							double dblTempoOperacaoPor = Conv.FDbl(dtOperacao.Rows[i]["TempoOperacaoPor"]);
+							if (dblTempoOperacaoPor == 0.0)
+								dblTempoOperacaoPor = 1.0;
+							objOperacao.TempoPrevisto = dblQuantidade * (Conv.FDbl(dtOperacao.Rows[i]["TempoOperacao"]) / dblTempoOperacaoPor);
+							objOperacao.TempoMaquinaPrevisto = dblQuantidade * (Conv.FDbl(dtOperacao.Rows[i]["TempoMaquina"]) / dblTempoOperacaoPor);
+							objOperacao.TempoOperadorPrevisto = dblQuantidade * (Conv.FDbl(dtOperacao.Rows[i]["TempoOperador"]) / dblTempoOperacaoPor);
 							objOperacao.UnidadeTempo = Conv.FStr(dtOperacao.Rows[i]["UnidadeTempo"]);
 							objOperacao.EstadoOperacao = Convert_EnumGPREstadoOFOper(EngineERP, Enumerados.EnumGPREstadoOF.EmExecucao);
 
@@ -196,25 +199,27 @@ namespace SOLRITO.Utils.PRI
 								}
 							}
 
+							bool blnCentroInserido = false;
 							if (dtCentrosTrabalho.Rows.Count > 0)
 							{
 								foreach (DataRow objRow in dtCentrosTrabalho.Rows)
 								{
 									// Work centre rows are matched to the operation by its number;
-									// each match adds the operation's own work centre at 100%
+									// each match adds the configured work centre at 100%
 									// occupation.
 									if (Conv.FInt(objRow["Operacao"]) == Conv.FInt(objOperacao.Operacao))
 									{
 										objCentroTrabalho = EngineERP.CreateObjInstance(DLL_NAME(EngineERP), "GprBEOFCentroTrabalho");
 										objCentroTrabalho.EstadoRegisto = PltEmulate.Convert_EnumEstadoRegisto(EngineERP, Enumerados.EnumEstadoRegisto.Confirmado);
-										objCentroTrabalho.IDCentroTrabalho = Conv.FInt(dtOperacao.Rows[i]["IDCentroTrabalho"]);
+										objCentroTrabalho.IDCentroTrabalho = Conv.FInt(objRow["IDCentroTrabalho"]);
 										objCentroTrabalho.FatorOcupacao = 100.0;
 										objOperacao.CentrosTrabalho.Insere(objCentroTrabalho);
 										objCentroTrabalho = null;
+										blnCentroInserido = true;
 									}
 								}
 							}
-							else
+							if (!blnCentroInserido)
 							{
 								// Inserir o primeiro centro de trabalho
 								objCentroTrabalho = EngineERP.CreateObjInstance(DLL_NAME(EngineERP), "GprBEOFCentroTrabalho");
