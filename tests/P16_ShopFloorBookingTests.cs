@@ -14,7 +14,7 @@ namespace SOLRITO.Utils.Tests
             P01ErpStandIn.Setup(Instance, Company);
             var prim = P16ShopFloorBookingTests.Open();
             prim.ExecuteSQL("INSERT INTO GPR_OrdemFabrico (IdOrdemFabrico, OrdemFabrico, QtOrdemFabrico) VALUES (1, 'OF1', 40)");
-            prim.ExecuteSQL("INSERT INTO GPR_OrdemFabricoOperacoes (IdOrdemFabricoOperacao, IdOrdemFabrico, Operacao, TempoMaquinaPrevisto, TempoOperadorPrevisto) VALUES (11, 1, '10', 120, 80)");
+            prim.ExecuteSQL("INSERT INTO GPR_OrdemFabricoOperacoes (IdOrdemFabricoOperacao, IdOrdemFabrico, Operacao, TempoMaquinaPrevisto, TempoOperadorPrevisto) VALUES (12, 1, '20', 400, 80), (11, 1, '10', 120, 80)");
             prim.CloseCompany();
         }
     }

@@ -73,12 +73,11 @@ namespace SOLRITO.Utils.PRI
                             (oo.TempoOperadorPrevisto/o.QtOrdemFabrico) AS TempoOperadorUnitario
                         FROM GPR_OrdemFabrico o
                         INNER JOIN GPR_OrdemFabricoOperacoes oo ON (o.IDOrdemFabrico=oo.IDOrdemFabrico)
-                        WHERE (o.OrdemFabrico = @1@) 
+                        WHERE (o.OrdemFabrico = @1@) AND (oo.Operacao = @2@) 
 ";
                         // The query assumes at least one row comes back, because Rows[0] throws on
-                        // an empty result. When the order has several operations, only the first
-                        // joined row is used.
-                        strSQL = Sql.FormatSql( strSQL, true, "@", false, strOF );
+                        // an empty result. Only the row of the current operation is used.
+                        strSQL = Sql.FormatSql( strSQL, true, "@", false, strOF, strOperacao );
                         DataTable dTblTemposUnitarios = EngineERP.ExecuteQueryReturnDT( strSQL );
                         //
                         double dblTempoMaquinaUnitario = Conv.FDbl( dTblTemposUnitarios.Rows[0]["TempoMaquinaUnitario"] );
@@ -147,7 +146,7 @@ namespace SOLRITO.Utils.PRI
                             #region Materiais Consumidos indicados
                             // Explicit consumptions replace the structure entirely. Each quantity
                             // is used as given, and the raw-material value adds price times that
-                            // quantity.
+                            // quantity, divided by the total output.
                             foreach (GprDadosMovArtigo pConsumo in pConsumos)
                             {
                                 String strArtigo = Conv.FStr(pConsumo.Artigo);
@@ -157,7 +156,7 @@ namespace SOLRITO.Utils.PRI
                                 String strUnidade = Conv.FStr(pConsumo.Unidade);
                                 String strLote = Conv.FStr(pConsumo.Lote);
                                 //
-                                dblPrecoUnitarioMateriasPrimas += dblPrecUnit * dblQuantidade;
+                                dblPrecoUnitarioMateriasPrimas += dblPrecUnit * dblQuantidade / (dblProdutoQty + dblProdutoQty_Recycled + dblProdutoQty_Rejected);
                                 //
                                 GprOrdensFabrico.AddSOF_Line(EngineERP, (dynamic)objBeSOF, strOF, strArtigo
                                                                 , strComponentLoteUnico
