@@ -225,6 +225,7 @@ namespace SOLRITO.Utils.PRI
                         INNER JOIN GPR_OrdemFabricoOperacoes oo (NOLOCK) ON (o.IDOrdemFabrico=oo.IDOrdemFabrico) 
                         INNER JOIN GPR_CentrosTrabalho       ct (NOLOCK) ON (oo.IdCentroTrabalho=ct.IdCentroTrabalho) 
                         WHERE (o.OrdemFabrico=@1@) 
+                        ORDER BY oo.IdOrdemFabricoOperacao 
                         ";
                     strSql = Sql.FormatSql(strSql, true, "@", false, strOF);
                     DataTable dtOperacoes = EngineERP.ExecuteQueryReturnDT(strSql);
