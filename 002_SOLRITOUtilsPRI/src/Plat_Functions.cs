@@ -251,9 +251,9 @@ namespace SOLRITO.Utils.PRI
                     }
 
                     // A 21-digit value exceeds double precision, so the remainder is computed on a
-                    // rounded value.
-                    decimal d = (decimal)(Conv.FDbl(strNIB) / 97d);
-                    if ((decimal)(Conv.FDbl(strNIB) - (Conv.FInt(d) * 97)) == 1)
+                    // decimal value, which holds it exactly.
+                    decimal d = decimal.Parse(strNIB);
+                    if (d % 97 == 1)
                     {
                         return true;
                     }
