@@ -121,10 +121,11 @@ namespace SOLRITO.Utils.PRI
                     XmlNode nodePlatformType = null;
 
                     // The loop has no break, so when several PlatformType nodes share the RegKey
-                    // the last one wins. Every child must carry a RegKey, and one without it
+                    // the last one wins. Every element child must carry a RegKey, and one without it
                     // aborts the search even after a match.
                     foreach (XmlNode nodeChild in nodePlatformTypes.ChildNodes)
                     {
+                        if (nodeChild.NodeType != XmlNodeType.Element) continue;
                         //obter Attribute RegKey deste Child Node para comparação ao strLinha.
                         string strRegKey = "";
                         foreach (XmlAttribute nodeAtrib in nodeChild.Attributes)
@@ -164,6 +165,7 @@ namespace SOLRITO.Utils.PRI
                     XmlNode nodeInstance = null;
                     foreach (XmlNode nodeChild in nodeInstances.ChildNodes)
                     {
+                        if (nodeChild.NodeType != XmlNodeType.Element) continue;
                         //Find atributte Name in Child Node
                         string strNameAtrib = "";
                         foreach (XmlAttribute nodeAtrib in nodeChild.Attributes)
