@@ -10,8 +10,8 @@ namespace SOLRITO.Utils.Tests
         public void AppSettingsReadsAndWritesTheProgramConfig()
         {
             string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            Assert.Equal("localhost", AppSettings.get("SLIM/U09Db", "Server"));
-            Assert.Null(AppSettings.get("SLIM/U09Db", "Missing"));
+            Assert.Equal("localhost", AppSettings.get("U09Db", "Server"));
+            Assert.Null(AppSettings.get("U09Db", "Missing"));
             Assert.Null(AppSettings.get("NoSection", "Server"));
             Assert.Throws<Exception>(() => AppSettings.set("U09Db", "Missing", "x"));
             try

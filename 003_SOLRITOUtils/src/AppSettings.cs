@@ -23,7 +23,7 @@ namespace SOLRITO.Utils
             {
                 // A missing section, or one that is not a NameValueCollection, yields null instead
                 // of an exception.
-                if (ConfigurationManager.GetSection(strSectionName) is NameValueCollection values)
+                if (ConfigurationManager.GetSection("SLIM/" + strSectionName) is NameValueCollection values)
                 {
                     // A key that is absent makes Get return null, so ToString throws and the catch
                     // below turns that into null as well.
