@@ -66,7 +66,8 @@ namespace SOLRITO.Utils.Tests
 
                 Assert.True(DbConnections.ExecuteQueryReturnExists(conn, "SELECT id FROM " + t + " WHERE id = 1"));
                 Assert.False(DbConnections.ExecuteQueryReturnExists(conn, "SELECT id FROM " + t + " WHERE id = 3"));
-                Assert.False(DbConnections.ExecuteQueryReturnExists(conn, "SELECT nothing FROM " + t));
+                Assert.False(DbConnections.ExecuteQueryReturnExists(conn, "SELECT nothing FROM " + t, blnIgnoreError: true));
+                Assert.ThrowsAny<Exception>(() => DbConnections.ExecuteQueryReturnExists(conn, "SELECT nothing FROM " + t));
             }
         }
 

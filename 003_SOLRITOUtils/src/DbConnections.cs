@@ -372,9 +372,9 @@ namespace SOLRITO.Utils
         {
             try
             {
-                // Errors are always ignored in the inner call, so a failing query returns false
-                // even when blnIgnoreError is false here.
-                if (ExecuteQueryReturnScalar(conn, strSQL, trn: null, blnIgnoreError: true, CommandTimeout: CommandTimeout) != null) return true;
+                // The inner call follows blnIgnoreError, so a failing query returns false only
+                // when errors are ignored.
+                if (ExecuteQueryReturnScalar(conn, strSQL, trn: null, blnIgnoreError: blnIgnoreError, CommandTimeout: CommandTimeout) != null) return true;
                 return false;
             }
             catch (Exception ex)
