@@ -39,6 +39,7 @@ namespace SOLRITO.Utils.Tests
             var logger = new Logger { LogFile = file };
             logger.LogError("boom");
             LoggerStatic.Inst().LogFile = file;
+            LoggerStatic.Inst().Active = true;
             LoggerStatic.Inst().SetDetailKey("SQL", true);
             LoggerStatic.Inst().LogDebug(eLogLevel.Warn, "SQL", "select 1");
             LoggerStatic.Inst().LogDebug(eLogLevel.Warn, "OFF", "hidden");
@@ -49,6 +50,8 @@ namespace SOLRITO.Utils.Tests
             Logger.Log(NewDir() + "/missing/x.log", "lost");
             logger.Active = false;
             logger.LogError("inactive");
+            LoggerStatic.Inst().Active = false;
+            LoggerStatic.Inst().LogDebug(eLogLevel.Warn, "SQL", "inactive");
             Assert.DoesNotContain("inactive", System.IO.File.ReadAllText(file));
         }
 

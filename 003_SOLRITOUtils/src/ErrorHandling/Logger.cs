@@ -229,6 +229,10 @@ namespace SOLRITO.Utils.ErrorHandling
 
 		public void LogMsg(eLogLevel eLevel, string strMsg)
 		{
+			if (Inst().Active == false)
+			{
+				return;
+			}
 			Log(Inst().LogFile, eLevel, strMsg);
 		}
 
