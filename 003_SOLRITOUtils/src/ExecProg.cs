@@ -36,9 +36,18 @@ namespace SOLRITO.Utils
                                                     CreateNoWindow = blnInteractive
                                                 });
 
-                // WaitForInputIdle throws when the started program has no message loop, and that
-                // error is then thrown or turned into a null return by the handler below.
-                proc.WaitForInputIdle();
+                if (proc == null)
+                    return null;
+
+                // WaitForInputIdle throws when the started program has no message loop; the
+                // program was still started, so that case is not treated as an error.
+                try
+                {
+                    proc.WaitForInputIdle();
+                }
+                catch (InvalidOperationException)
+                {
+                }
 
                 if (blnWaitCompletion)
                 {
