@@ -73,6 +73,8 @@ namespace SOLRITO.Utils.Tests
             Assert.True(SOLRITO.Utils.File.Exists(dir, "*.txt"));
             SOLRITO.Utils.File.Copy(f, dir + "/c.txt");
             SOLRITO.Utils.File.Move(dir + "/c.txt", dir + "/m.txt");
+            // A missing source leaves the destination in place.
+            SOLRITO.Utils.File.Move(dir + "/gone.txt", dir + "/m.txt");
             SOLRITO.Utils.File.Delete(dir, "t.*");
             Assert.False(System.IO.File.Exists(f));
             Assert.Throws<Exception>(() => SOLRITO.Utils.File.Copy(f, dir + "/x.txt", true, false));

@@ -140,10 +140,10 @@ namespace SOLRITO.Utils
         {
             try
             {
-                // The destination is deleted only when its path differs from the source, so moving
-                // a file onto itself is not a delete. The comparison is exact and case-sensitive,
-                // so two spellings of one path still count as different.
-                if (Exists(strDestFile) && strSourceFile != strDestFile)
+                // The destination is deleted only when the source exists and its path differs from
+                // the source, so moving a file onto itself is not a delete. The comparison uses full
+                // paths and, on Windows, ignores case, so two spellings of one path count as the same.
+                if (Exists(strDestFile) && Exists(strSourceFile) && !SamePath(strSourceFile, strDestFile))
                 {
                     if (blnOverwrite)
                         Delete(strDestFile);
@@ -166,11 +166,10 @@ namespace SOLRITO.Utils
         {
             try
             {
-                // An identical path returns at once, so the same check in the next condition is
-                // always true there.
+                // An identical path returns at once.
                 if (strSourceFile == strDestFile) return;
 
-                if (Exists(strDestFile) && strSourceFile != strDestFile)
+                if (Exists(strDestFile) && Exists(strSourceFile) && !SamePath(strSourceFile, strDestFile))
                 {
                     if (blnOverwrite)
                         Delete(strDestFile);
@@ -184,6 +183,13 @@ namespace SOLRITO.Utils
             {
                 if (!blnIgnoreError) throw;
             }
+        }
+
+        private static bool SamePath(string a, string b)
+        {
+            // Only Windows file systems ignore case, as in Path.Make.
+            return string.Equals(System.IO.Path.GetFullPath(a), System.IO.Path.GetFullPath(b),
+                System.IO.Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
         }
 
     };
