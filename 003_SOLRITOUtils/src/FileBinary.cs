@@ -137,9 +137,9 @@ namespace SOLRITO.Utils
 
         public static byte[] Read(string FileName)
         {
-            // FileMode.Open with no access given opens for read and write, so a read-only file or
-            // one locked by another program fails here.
-            FileStream fileStream = new FileStream(FileName, FileMode.Open);
+            // Opened for read only, sharing read and write, so read-only files and files held
+            // open by another program can be read.
+            FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
             BinaryReader reader = new BinaryReader(fileStream);
 
