@@ -12,6 +12,7 @@ namespace SOLRITO.Utils.Tests
             string domain = U11PgDb.Env("SOLRITO_LDAP_HOST") + ":" + U11PgDb.Env("SOLRITO_LDAP_PORT") + "/" + U11PgDb.Env("SOLRITO_LDAP_BASE");
             Assert.True(LDAP.AuthenticateUser(domain, U11PgDb.Env("SOLRITO_LDAP_USER"), U11PgDb.Env("SOLRITO_LDAP_PASSWORD")));
             Assert.False(LDAP.AuthenticateUser(domain, U11PgDb.Env("SOLRITO_LDAP_USER"), "wrong-password"));
+            Assert.False(LDAP.AuthenticateUser(domain, U11PgDb.Env("SOLRITO_LDAP_USER"), ""));
         }
     }
 }

@@ -58,7 +58,9 @@ namespace SOLRITO.Utils
             SearchResultCollection results;
 
             // find all matches
-            results = searcher.FindAll();
+            using (de)
+            using (searcher)
+            using (results = searcher.FindAll())
             if (results.Count == 0)
             {
                 return false;
@@ -77,6 +79,7 @@ namespace SOLRITO.Utils
         {
             try
             {
+                if (string.IsNullOrEmpty(Password)) return false;
                 string strLDAP = "LDAP://" + DomainName;
                 DirectoryEntry de = new DirectoryEntry(strLDAP, Username, Password);
 
