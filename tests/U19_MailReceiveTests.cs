@@ -73,6 +73,20 @@ namespace SOLRITO.Utils.Tests
         }
 
         [Fact]
+        public void ReceiveMailByPop3KeepsAnAttachmentWithoutContentDisposition()
+        {
+            FillMailbox();
+            File.WriteAllText(Path.Combine(Env("MAIL_MAILDIR"), "new", "nodisposition.u19"),
+                "From: ann@example.org\r\nTo: bob@example.org\r\nSubject: report\r\nDate: Tue, 10 Dec 2024 14:30:00 +0100\r\nMIME-Version: 1.0\r\n" +
+                "Content-Type: multipart/mixed; boundary=\"b1\"\r\n\r\n--b1\r\nContent-Type: text/plain\r\n\r\nsee report\r\n--b1\r\n" +
+                "Content-Type: application/pdf; name=\"report.pdf\"\r\nContent-Transfer-Encoding: base64\r\n\r\n" +
+                Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF report")) + "\r\n--b1--\r\n");
+            var mail = new MailBoxManager(Account(MailProtocol.POP3, "")).ReceiveMail(true).Single();
+
+            Assert.Equal("%PDF report", Encoding.ASCII.GetString(mail.Attachments.Single().Content));
+        }
+
+        [Fact]
         public void ReceiveMailByImapSavesAttachmentsAndDeletesOnServer()
         {
             FillMailbox("imap one");

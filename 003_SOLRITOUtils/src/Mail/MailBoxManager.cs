@@ -490,7 +490,7 @@ namespace SOLRITO.Utils.Mail
 
                         EmailMessage mail = new EmailMessage();
                         mail.Number = i + 1;
-                        mail.DateSent = msg.Date.Value;
+                        mail.DateSent = msg.Date ?? msg.InternalDate ?? DateTime.Now;
                         mail.From = new EmailAddress(msg.From.Address, msg.From.DisplayName);
                         mail.To = msg.To.Select(itm => { return new EmailAddress(itm.Address, itm.DisplayName); }).ToList();
                         mail.Cc = msg.Cc.Select(itm => { return new EmailAddress(itm.Address, itm.DisplayName); }).ToList(); ;
@@ -648,12 +648,12 @@ namespace SOLRITO.Utils.Mail
                         }
                         foreach (var file in attached)
                         {
-                            if (file.ContentDisposition?.Inline == false || (file.ContentDisposition?.Inline == true && file.ContentTransferEncoding != AA.ContentTransferEncoding.Base64))
+                            if (file.ContentDisposition?.Inline != true || file.ContentTransferEncoding != AA.ContentTransferEncoding.Base64)
                             {
                                 var fileName = string.Empty;
                                 if (!string.IsNullOrEmpty(Account.FileDirectory) && Directory.Exists(Account.FileDirectory))
                                 {
-                                    if (file.ContentDisposition.FileName == null)
+                                    if (file.ContentDisposition?.FileName == null)
                                     {
                                         fileName = file.ContentId;
                                         fileName += file.ContentType.MediaType.IndexOf("/") > 0 ? "." + file.ContentType.MediaType.Substring(file.ContentType.MediaType.IndexOf("/") + 1) : "";
@@ -672,7 +672,7 @@ namespace SOLRITO.Utils.Mail
                             {
                                 Logger?.LogMsg(eLogLevel.Trace, $" Load image with content id {file.ContentId} and content type {file.ContentType.MediaType} encoded as Base64 and replace on HTML body...");
                                 string imgBase64 = Convert.ToBase64String(file.Body);
-                                mail.Body = mail.Body.Replace("\"cid:" + file.ContentId + "\"", "\"data:" + file.ContentType.MediaType + ";base64," + imgBase64 + "\"");
+                                mail.Body = mail.Body?.Replace("\"cid:" + file.ContentId + "\"", "\"data:" + file.ContentType.MediaType + ";base64," + imgBase64 + "\"");
                             }
                         }
                         mails.Add(mail);
