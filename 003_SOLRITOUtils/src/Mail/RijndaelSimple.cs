@@ -176,7 +176,9 @@ namespace SOLRITO.Utils.Mail
 
 			// Start decrypting.
 			int decryptedByteCount = 0;
-			decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+			int bytesRead = 0;
+			while ((bytesRead = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+				decryptedByteCount += bytesRead;
 
 			// Close both streams.
 			memoryStream.Close();
