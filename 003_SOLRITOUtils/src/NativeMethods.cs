@@ -15,6 +15,6 @@ namespace SOLRITO.Utils
         /// <param name="ID">The GUID to be generated.</param>
         /// <returns>Returns S_OK if the call succeeded, returns a failure code otherwise.</returns>
         [System.Runtime.InteropServices.DllImport("rpcrt4.dll", EntryPoint = "UuidCreateSequential")]
-        internal static extern long UuidCreateSequential(ref Guid ID);
+        internal static extern int UuidCreateSequential(ref Guid ID);
     }
 }
