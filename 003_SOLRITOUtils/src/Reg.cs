@@ -148,8 +148,10 @@ namespace SOLRITO.Utils
         public static object GetKeyValue(RegRootKey root, string PathKey, string ValueName, object ValueDefault = null)
         {
             RegistryKey pKey = Reg.OpenKey(root, PathKey, false);
-            // The default is returned when the value name is missing, but the key itself must
-            // exist. The runtime type follows the stored kind: DWORD gives int, SZ gives string,
+            if (pKey == null)
+                return ValueDefault;
+            // The default is returned when the value name or the key itself is missing.
+            // The runtime type follows the stored kind: DWORD gives int, SZ gives string,
             // and EXPAND_SZ comes back with environment variables expanded.
             object objValue = pKey.GetValue(ValueName, ValueDefault);
 
@@ -224,8 +226,8 @@ namespace SOLRITO.Utils
 
         public static string[] EnumerateSubKeys(RegRootKey root, string PathKey)
         {
-            // The key is opened for writing, so listing needs write permission on it.
-            RegistryKey pKey = Reg.OpenKey(root, PathKey, true);
+            // The key is opened read-only, so listing needs only read permission on it.
+            RegistryKey pKey = Reg.OpenKey(root, PathKey, false);
             string[] strSubKeys = pKey.GetSubKeyNames();
             Reg.CloseKey(pKey);
             return strSubKeys;
