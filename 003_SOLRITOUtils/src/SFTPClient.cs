@@ -139,7 +139,16 @@ namespace SOLRITO.Utils
                 // check and this point.
                 using (var fs = new FileStream(strPathFile, FileMode.CreateNew))
                 {
-                    this.client.DownloadFile(pFile.FullName, fs);
+                    try
+                    {
+                        this.client.DownloadFile(pFile.FullName, fs);
+                    }
+                    catch
+                    {
+                        fs.Dispose();
+                        File.Delete(strPathFile, true);
+                        throw;
+                    }
                 }
                 blnNewFile = true;
             }
