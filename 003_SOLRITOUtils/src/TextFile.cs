@@ -181,11 +181,12 @@ namespace SOLRITO.Utils
 
 
                 // Each line reopens the file through AppendLine. A failure partway through leaves
-                // a partial file, and with blnIgnoreError the loop just continues.
+                // a partial file, and with blnIgnoreError the method stops and returns false.
                 foreach (var line in coll)
                 {
                     string strLine = line.ToString();
-                    TextFile.AppendLine(strPathFile, strLine, blnIncludeCrLf, blnIgnoreError, encoding);
+                    if (!TextFile.AppendLine(strPathFile, strLine, blnIncludeCrLf, blnIgnoreError, encoding))
+                        return false;
                 }
                 return true;
             }
