@@ -51,7 +51,14 @@ namespace SOLRITO.Utils
 			oReader = XmlReader.Create(DataFile, oSettings);
 			// Parse the file.   
 			mstrValidationErrors = string.Empty;
-			while (oReader.Read()) ;
+			try
+				{
+				while (oReader.Read()) ;
+				}
+			finally
+				{
+				oReader.Close();
+				}
 
 			// Malformed XML is not reported through the handler; the reader throws instead.
 			return mstrValidationErrors;
