@@ -25,7 +25,7 @@ namespace SOLRITO.Utils
 			if (PathFileUnCompressed.Length == 0)
 				return;
 
-        using (FileStream fs = new FileStream(PathFileCompressed, FileMode.Open))
+        using (FileStream fs = new FileStream(PathFileCompressed, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
 			File.Delete(PathFileUnCompressed, true);
             using (FileStream ds = System.IO.File.Create(PathFileUnCompressed))
@@ -48,7 +48,7 @@ namespace SOLRITO.Utils
 			if (PathFileUncompressed.Length == 0)
 				return;
 
-        using (FileStream fs = new FileStream(PathFileUncompressed, FileMode.Open))
+        using (FileStream fs = new FileStream(PathFileUncompressed, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
 			File.Delete(PathFileCompressed, true);
             using (FileStream cs = System.IO.File.Create(PathFileCompressed))
