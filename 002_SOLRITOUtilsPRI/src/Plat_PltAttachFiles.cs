@@ -136,13 +136,13 @@ namespace SOLRITO.Utils.PRI
                     PathAttachmFile = SOLRITO.Utils.Path.Make(PathAttachmFile);
 
                     //Full path and file name of the ATTACH
-                    string sDrive = ""; string sDirectory = ""; string sFileName = "";
-                    SOLRITO.Utils.Path.Split(PathFile, ref sDrive, ref sDirectory, ref sFileName);
+                    string sFolder = ""; string sName = ""; string sExt = "";
+                    SOLRITO.Utils.Path.Split(PathFile, ref sFolder, ref sName, ref sExt);
 
                     string sPathNovoAnexo = ID.ToString();
-                    // The stored file is named {ID}.<name>, so the deletions below rebuild the
+                    // The stored file is named {ID}.<extension>, so the deletions below rebuild the
                     // path from the ID and the extension of FicheiroOrig.
-                    string sFullPathFileAttach = PathAttachmFile + "{" + sPathNovoAnexo + "}." + sFileName;
+                    string sFullPathFileAttach = PathAttachmFile + "{" + sPathNovoAnexo + "}." + sExt;
 
 
                     // The row is inserted before the file is copied, so a copy failure rolls back
@@ -155,7 +155,7 @@ namespace SOLRITO.Utils.PRI
                     "  @1@, @2@, @3@, @4@, @5@, getdate(), @6@, 2070, 0, @7@ " + Environment.NewLine;
                     // Placeholder @n@ values are formatted into the SQL in the order given.
                     // Language 2070 and Web 0 are fixed.
-                    strSql = Sql.FormatSql(strSql, true, "@", false, sPathNovoAnexo, Table, Code, sDirectory + "." + sFileName, Description, Motor.PriUsername(), AttachType);
+                    strSql = Sql.FormatSql(strSql, true, "@", false, sPathNovoAnexo, Table, Code, sName + "." + sExt, Description, Motor.PriUsername(), AttachType);
                     Motor.ExecuteSQL(strSql);
 
                     // Apagar ficheiro de destino
@@ -209,8 +209,8 @@ namespace SOLRITO.Utils.PRI
                         string sAttachmPath = SOLRITO.Utils.PRI.Plat.PltRegistryPrimavera.DaPercursoAnexos(Motor.ERP_VERSION, Motor.PriLevel(), Motor.PriInstance());
                         sAttachmPath = SOLRITO.Utils.Path.Make(sAttachmPath);
 
-                        // Built with the extension only, which matches the {ID}.name form only
-                        // when the original name was just that extension.
+                        // Built with the extension only, which matches the {ID}.<extension> form
+                        // the file is stored under.
                         string sFullPathFileAttach = sAttachmPath + "{" + ID.ToString() + "}." + sExt;
                         strSql = "DELETE FROM Anexos WHERE ID=@1@" + Environment.NewLine;
                         strSql = Sql.FormatSql(strSql, true, "@", false, ID);
