@@ -84,7 +84,7 @@ namespace SOLRITO.Utils.Tests
             dynamic doc = internals.CreateBEO("000", "PIK", "", DateTime.Today, "", "", "", "USD", "", "", "", "", "", "", "", 0, "", "");
             Assert.Equal("USD", (string)doc.Moeda);
             Assert.Equal(1.0, (double)doc.Cambio);
-            doc.IdOrdemFabrico = 7; // as the shop-floor booking sets it (HelpersGPR.5.cs)
+            doc.IdOrdemFabrico = 7; // as the shop-floor booking sets it (HelpersGPR.OrdensFabrico.Picagem.cs)
             doc.Tipodoc = "ZZZ";
             Assert.Throws<ExpectedException>(() => internals.Save((object)doc));
 
