@@ -1,4 +1,4 @@
-# Mail peers for the U18/U19 tests (sourced by .ci/run): dovecot with IMAP and POP3 on loopback
+# Mail peers for the mail tests (sourced by .ci/run): dovecot with IMAP and POP3 on loopback
 # from a scratch config (one passwd-file user, maildir the tests fill) and an SMTP peer
 # (aiosmtpd) that asks for AUTH and writes each message it takes into a spool folder.
 apt-get install -y -qq dovecot-imapd dovecot-pop3d python3-aiosmtpd >/dev/null

@@ -1,4 +1,4 @@
-# Sourced by .ci/run: installs and starts the network peers of tests U20-U22 on 127.0.0.1
+# Sourced by .ci/run: installs and starts the SFTP, network and LDAP peers on 127.0.0.1
 # (sshd with internal-sftp, slapd, python3 -m http.server), each from a scratch config under a
 # temp folder, and exports the settings the tests read.
 apt-get install -y -qq openssh-server slapd ldap-utils python3 >/dev/null
