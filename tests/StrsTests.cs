@@ -33,6 +33,7 @@ namespace SOLRITO.Utils.Tests
         {
             Assert.Equal("[script]x[/script]<b>", Strs.HtmlEncode("<SCRIPT>x</script><b>"));
             Assert.Equal("[script]&lt;b&gt;", Strs.HtmlEncode("<script><b>", true));
+            Assert.Equal("[iframe\nsrc=x][/iframe]", Strs.HtmlEncode("<IFRAME\nsrc=x></iframe >"));
             Assert.Equal("Acao Joao", Strs.ReplaceNonASCII("Ação João"));
         }
 

@@ -346,17 +346,17 @@ namespace SOLRITO.Utils
 
         public static string HtmlEncode(string strHTML, bool blnEncodeEscapes = false)
         {
-            // Only bare tags with no attributes are rewritten to brackets. "<script>" becomes
-            // "[script]", but "<script src=x>" is left as it is. The tag names are plain letters,
-            // so they are matched literally by Regex.Replace.
+            // The tags are rewritten to brackets with what they hold. "<script>" becomes
+            // "[script]", and "<script src=x>" becomes "[script src=x]". The tag names are plain
+            // letters, so they are matched literally by Regex.Replace.
             string[] listTagsToEncode = { "applet", "body", "embed", "script", "frameset", "html", "iframe", "object" };
             string strHTMLIN = strHTML;
             foreach(var strTag in listTagsToEncode)
             {
-                string strTTEA= String.Format("<{0}>", strTag);
-                string strTTER= String.Format("[{0}]", strTag);
+                string strTTEA= String.Format(@"<{0}\b([^>]*)>", strTag);
+                string strTTER= String.Format("[{0}$1]", strTag);
                 strHTMLIN = Regex.Replace(strHTMLIN, strTTEA, strTTER, RegexOptions.IgnoreCase);
-                strTTEA= String.Format("</{0}>", strTag);
+                strTTEA= String.Format(@"</{0}\s*>", strTag);
                 strTTER= String.Format("[/{0}]", strTag);
                 strHTMLIN = Regex.Replace(strHTMLIN, strTTEA, strTTER, RegexOptions.IgnoreCase);
             }
