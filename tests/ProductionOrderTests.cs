@@ -23,7 +23,10 @@ namespace SOLRITO.Utils.Tests
             prim.ExecuteSQL("INSERT INTO GPR_OrdemFabrico (IdOrdemFabrico, OrdemFabrico, Artigo) VALUES (7, '2400007.00', 'PA1')");
             dynamic order = prim.CreateObjInstance("GprBE100", "GprBEOrdemFabrico");
             order.OrdemFabrico = "2400007.00";
-            prim.BSO.Producao.OrdensFabrico.Actualiza(order, "");
+            prim.BSO.Producao.OrdensFabrico.Avisos["2400007.00"] = "No operations";
+            string warning = "old";
+            OF.Save(prim, order, ref warning);
+            Assert.Equal("No operations", warning);
 
             var gpr = prim.EngineGPR.OrdensFabrico;
             Assert.True(gpr.ExistsUQ("2400007.00"));

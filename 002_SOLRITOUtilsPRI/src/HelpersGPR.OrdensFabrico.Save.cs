@@ -47,7 +47,7 @@ namespace SOLRITO.Utils.PRI
             {
                 // The warning message is cleared before each save.
                 strWarningMsg = "";
-                EngineERP.BSO.Producao.OrdensFabrico.Actualiza(objBe, strWarningMsg);
+                EngineERP.BSO.Producao.OrdensFabrico.Actualiza(objBe, ref strWarningMsg);
             }
 
             public void Save(dynamic objBe, ref string strWarningMsg)

@@ -1,5 +1,6 @@
 // Stand-in of the host ERP's ErpBS100 assembly (stubs/ERP): the production module of the business
-// object. Saved production orders are kept in memory by order code.
+// object. Saved production orders are kept in memory by order code;
+// a save hands back the warning set for its order.
 using System;
 using System.Collections.Generic;
 
@@ -9,10 +10,14 @@ namespace ErpBS100
     {
         readonly Dictionary<string, object> _ordens = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
-        public void Actualiza(object ordem, string avisos)
+        /// <summary>The warning that saving an order gives, by order code.</summary>
+        public Dictionary<string, string> Avisos { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        public void Actualiza(object ordem, ref string avisos)
         {
             string codigo = Convert.ToString(ordem.GetType().GetProperty("OrdemFabrico").GetValue(ordem, null));
             _ordens[codigo] = ordem;
+            if (Avisos.TryGetValue(codigo, out string aviso)) avisos = aviso;
         }
 
         public object Edita(string ordemFabrico)
