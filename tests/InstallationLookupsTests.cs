@@ -17,6 +17,7 @@ namespace SOLRITO.Utils.Tests
         {
             ErpStandIn.Setup(Inst, "P9REG");
             ErpStandIn.SetAdm(Inst, "PERCURSODADOS", @"C:\DADOS\");
+            ErpStandIn.SetAdm(Inst, "PERCURSODADOSDEF", @"C:\DEF\");
             ErpStandIn.SetAdm(Inst, "PERCURSOCONFIG", ConfigDir + "/");
             Prim = ErpStandIn.Open("P9REG", Inst);
         }
@@ -49,11 +50,12 @@ namespace SOLRITO.Utils.Tests
         {
             Assert.Throws<Exception>(() => Reg9.DaPercursoAPL("100", "XX", Inst, "ADM"));
             Assert.Throws<Exception>(() => Reg9.DaValorStringAPL("100", "LE", Inst, "NOAPP", "NOME"));
-            Assert.Equal(@"LE\", Reg9.DaPercursoDBTemplates("100", "le", Inst));
+            Assert.Equal(@"C:\DEF\LE\", Reg9.DaPercursoDBTemplates("100", "le", Inst));
             Assert.Throws<Exception>(() => Reg9.DaPercursoDBTemplates("100", "0", Inst));
-            // Missing from the registry: the runtime configuration's folder comes from a machine
-            // environment variable, which only Windows keeps.
+            // Missing from the registry (no app key, or a key without the value): the runtime
+            // configuration's folder comes from a machine environment variable, which only Windows keeps.
             Assert.Throws<ExpectedException>(() => Reg9.DaPercursoMapas("100", "LE", Inst, "NOAPP"));
+            Assert.Throws<ExpectedException>(() => Reg9.DaTipoAmbiente("100", "LE", Inst));
         }
 
         [Fact]

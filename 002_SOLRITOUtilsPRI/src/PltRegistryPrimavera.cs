@@ -300,13 +300,13 @@ namespace SOLRITO.Utils.PRI
             }
 
             /// <summary>
-            /// Verifica se a chave da aplicação existe no registo PRI
+            /// Verifica se o valor da chave da aplicação existe no registo PRI
             /// </summary>
             public static bool ExisteStringAPL(string Versao, string Linha, string Instancia, string AppCode, string RegKeyValueName)
             {
                 //AppCode: Código da aplicação para a qual foi instanciada a Engine: ADM, OPT, TOC
                 string strKeyPath = GetPrimaveraRegKeyPath(Versao, Linha, Instancia) + @"\" + AppCode;
-                return Reg.ExistKey(Reg.RegRootKey.LOCAL_MACHINE, strKeyPath);
+                return Reg.GetKeyValue(Reg.RegRootKey.LOCAL_MACHINE, strKeyPath, RegKeyValueName) != null;
             }
 
             public static string DaValorStringAPL(string Versao, string Linha, string Instancia, string AppCode, string RegKeyValueName)
