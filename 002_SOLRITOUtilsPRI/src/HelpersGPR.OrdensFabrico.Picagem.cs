@@ -249,10 +249,9 @@ namespace SOLRITO.Utils.PRI
                             IF NOT EXISTS( SELECT 1 FROM ArtigoLote WHERE (Artigo=@1@) AND (Lote=@2@) )
                                 INSERT INTO ArtigoLote (Artigo, Lote, Activo) SELECT @1@, @2@, 1 
                             ";
-                        // The lot registered is strComponentLoteUnico, while the document line
-                        // uses strProdutoLote. The same applies to the recycled and rejected
-                        // blocks.
-                        strSQL = Sql.FormatSql(strSQL, true, "@", false, strProdutoCode, strComponentLoteUnico);
+                        // The lot registered is the one the document line uses. The same applies
+                        // to the recycled and rejected blocks.
+                        strSQL = Sql.FormatSql(strSQL, true, "@", false, strProdutoCode, strProdutoLote);
                         // This runs immediately rather than being queued, so the lot row persists
                         // even if the queued statements never run.
                         EngineERP.ExecuteSQL(strSQL);
@@ -282,7 +281,7 @@ namespace SOLRITO.Utils.PRI
                             ";
                         // strProdutoCode_Recycled must not be null, because .Length in the
                         // condition above would throw first.
-                        strSQL = Sql.FormatSql(strSQL, true, "@", false, strProdutoCode_Recycled, strComponentLoteUnico);
+                        strSQL = Sql.FormatSql(strSQL, true, "@", false, strProdutoCode_Recycled, strProdutoLote_Recycled);
                         EngineERP.ExecuteSQL(strSQL);
                         //
                         if (dblProdutoPrecUnit_Recycled <= 0) { dblProdutoPrecUnit_Recycled = dblPrecoUnitarioCalculado; }
@@ -306,7 +305,7 @@ namespace SOLRITO.Utils.PRI
                             IF NOT EXISTS( SELECT 1 FROM ArtigoLote WHERE (Artigo=@1@) AND (Lote=@2@) )
                                 INSERT INTO ArtigoLote (Artigo, Lote, Activo) SELECT @1@, @2@, 1 
                             ";
-                        strSQL = Sql.FormatSql(strSQL, true, "@", false, strProdutoCode_Rejected, strComponentLoteUnico);
+                        strSQL = Sql.FormatSql(strSQL, true, "@", false, strProdutoCode_Rejected, strProdutoLote_Rejected);
                         EngineERP.ExecuteSQL(strSQL);
                         //
                         if (dblProdutoPrecUnit_Rejected <= 0) { dblProdutoPrecUnit_Rejected = dblPrecoUnitarioCalculado; }
