@@ -286,9 +286,10 @@ namespace SOLRITO.Utils
 				case eSqlServerVersion.SQL2022:
 				{
 					// From SQL 2008 R2 on, this returns one row per file, for data and log.
-					// DbFilePath reads only the first cell, which is the logical name.
+					// DbFilePath reads only the first cell, the file's folder as on SQL 2000.
 					return 
 					  "SELECT " + Environment.NewLine
+					 +"\tSubString( fil.physical_name, 1, CharIndex( '" + EscapeSqlLiteral( strDbName ) + "', fil.physical_name )-1 ) AS FilePath, " + Environment.NewLine
 					 +"\tfil.Name as LogicalName, " + Environment.NewLine
 					 +"\tCASE WHEN fil.type_Desc='Rows' THEN 'Data' ELSE 'Log' END AS Type, " + Environment.NewLine
 					 +"\tfil.physical_name AS PhysicalName" + Environment.NewLine
